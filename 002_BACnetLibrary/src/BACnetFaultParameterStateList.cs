@@ -1,0 +1,68 @@
+using BaseLibrary;
+using Reporters;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace BACnetLibrary
+{
+    public class BACnetFaultParameterStateList : BACnetFaultParameter
+    {
+        private List<BACnetPropertyStates> values = new List<BACnetPropertyStates>();
+
+        public uint value;
+        private BACnetPropertyStates.BACNET_PROPERTY_STATE_TYPE tag;
+
+        public BACnetFaultParameterStateList()
+        {
+        }
+
+
+        public BACnetFaultParameterStateList(BuildBuffer bbuf)
+        {
+            bbuf.AssertConstructedContextOpeningTag(0);
+
+            while (true)
+            {
+                if (bbuf.CheckConstructedContextClosingTag(0))
+                    break;
+
+                bool success = bbuf.DecodeTag(out int tagno, out int length, out _);
+                tag = (BACnetPropertyStates.BACNET_PROPERTY_STATE_TYPE)tagno;
+                value = bbuf.GetByte();
+            }
+            bbuf.AssertConstructedContextClosingTag(0);
+        }
+
+        public override string ToString()
+        {
+            string res = "";
+            foreach (var item in values)
+                res += item.ToString() + ", ";
+
+            return res.Trim(' ', ',');
+        }
+
+        public override void EncodeConstructedData(BuildBuffer bbuf)
+        {
+            bbuf.EncodeContextOpeningTag(0);
+            foreach (BACnetPropertyStates item in values)
+            {
+                bbuf.EncodeGenericTagWithUInt(isContext: true, tag: (int)tag, val: value);
+            }
+            bbuf.EncodeContextClosingTag(0);
+        }
+
+        public override BACnetDatatype Clone()
+        {
+            BACnetFaultParameterStateList res = new BACnetFaultParameterStateList()
+            {
+                values = values.ToList(),
+                value = value,
+                tag = tag
+            };
+            return res;
+        }
+    }
+
+}

@@ -1,0 +1,19 @@
+namespace BACnetLibrary
+{
+    /// <summary>
+    /// https://help.satchwell.com/tridium/3.7/Metasys_Integration/Content/BACnet_Zone_Objects/about_the_zone_members_property_of_bacnet_zone_objects.htm
+    /// </summary>
+    public class BACnetPropertyZoneMembers : BACnetPropertyTypeList
+    {
+        public override PROPERTY_ID? propertyID { get { return PROPERTY_ID.ZONE_MEMBERS; } }
+
+        public BACnetPropertyZoneMembers(BuildBuffer bbuf)
+        {
+            while (!bbuf.CheckConstructedContextClosingTag())
+            {
+                this.values.Add(new BACnetDeviceObjectReference(bbuf));
+            }
+        }
+
+    }
+}

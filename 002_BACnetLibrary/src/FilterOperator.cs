@@ -1,0 +1,8 @@
+namespace BACnetLibrary
+{
+    public enum FilterOperator
+    {
+        OR,
+        AND
+    }
+}

@@ -1,0 +1,6 @@
+using Reporters;
+using BaseLibrary;
+
+namespace BACnetLibrary
+{
+}

@@ -1,0 +1,17 @@
+using System.Xml.Serialization;
+
+using BaseLibrary;
+using Reporters;
+
+namespace BACnetLibrary
+{
+    public class ReqTypeBVLLReadForeignDeviceTable : ExchTypeBVLL
+    {
+        public BVLCinfoReadForeignDeviceTable bvlc;
+        public ReqTypeBVLLReadForeignDeviceTable(BVLCinfoReadForeignDeviceTable bvlc)
+            :base()
+        {
+            this.bvlc = bvlc;
+        }
+    }
+}

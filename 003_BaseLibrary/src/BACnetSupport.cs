@@ -1,0 +1,11 @@
+/*
+ * Callbacks for arriving UDP packets and thread completion, and channel shutdown.
+ */
+namespace BaseLibrary;
+
+public delegate void UDPPacketArrivedDelegate ( CommChannelPacketUDP updPacket );
+public delegate int ThreadCompleteDelegate ();
+
+public interface iPhysChannel {
+	void ShutDown ();
+}
