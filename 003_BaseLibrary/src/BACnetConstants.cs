@@ -15,12 +15,6 @@ public enum MyPorts {
 	BTTcommandPort = 41798,
 }
 
-public enum ApplicationID {
-	Unspecified = 0,
-	BSM = 1,
-	BSA = 2
-}
-
 /// <summary>
 /// Every value is set explicitly, so adding a member never shifts existing codes; 49 to 59 are left
 /// unused.

@@ -118,7 +118,9 @@ namespace BaseLibrary
             // The one-byte input false turns the behaviour off, so an ICMP port-unreachable reply
             // to an earlier send no longer makes the next ReceiveFrom fail with a connection-reset
             // SocketException.
-            commChannelSocket.IOControl((int)P, new byte[] {Convert.ToByte(false) }, null);
+            // Only Windows knows this control code; elsewhere the socket never reports the reset.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                commChannelSocket.IOControl((int)P, new byte[] {Convert.ToByte(false) }, null);
 
             // ---------------------------------------------------------------
 
@@ -332,6 +334,16 @@ namespace BaseLibrary
             // Every unicast send goes through the socket's own OurSendTo; a subclass can override
             // this to intercept outgoing traffic.
             commChannelSocket.OurSendTo(bbuf, ipep);
+        }
+
+        /// <summary>
+        /// As above, restarting the caller's stopwatch as the datagram leaves, so the caller can
+        /// time the response.
+        /// </summary>
+        public virtual void OurSendTo(BuildBufferBase bbuf, IPEndPoint ipep, System.Diagnostics.Stopwatch latencyStopwatch)
+        {
+            latencyStopwatch?.Restart();
+            OurSendTo(bbuf, ipep);
         }
 
         /// <summary>

@@ -32,6 +32,27 @@ namespace Reporters
         CurrentTarget = 2,
         SuppressDuringDevelopmentButForThisTarget = 3,
         NextTarget = 4,
+
+        // labels that callers in the other libraries tag their todos with; only CurrentTarget reports
+        ALPHA, Alpha, alpha01, always, bacnetsharp, BSA, CurrentVersion, developer, Development, Hypat,
+        JUST_SHIP_IT, KnownIssue, MEDTEST, MICRO__PCAPPLICATION, MICRO__PCAPPLICATION_EXTRA,
+        NEW_FUNCTIONALITY, NeverRelease, NextRelease, PUBLIC, RELEASE, RELEASE_1, Release, releaseBuild,
+        UNIVERSAL,
+    }
+
+    public enum ApplicationID
+    {
+        Unspecified = 0,
+        BSM = 1,
+        BSA = 2,
+        BACNET_TEST_SERVER,
+        BEHAVIOR_VERIFICATION_AGENT,
+        BTT_SITE_AUDITOR,
+        BTT_SITE_MONITOR,
+        BTT_SITE_MONITOR_SERVICE,
+        BTT_SITE_MONITOR_CONTROL,
+        who_is_tool,
+        device_scanner,
     }
 
     public enum TLD_Prio
@@ -50,6 +71,20 @@ namespace Reporters
         TLDP_Todo = 13,
         TLDP_Startup = 14,
         TLDP_Shutdown = 15,
+
+        // relayed by BaseLibrary's SiteErrorRelay, which ignores values of 32 and above
+        Scribe = 16,
+        Panic = 17,
+        PlgError = 18,
+        Config = 19,
+        Backtrack = 20,
+        Notify = 21,
+        Task = 22,
+        Filter = 23,
+        Error = 24,
+        Prgmer = 25,
+        Status = 26,
+        License = 27,
     }
 
     public static class Reports
@@ -58,9 +93,16 @@ namespace Reporters
         "StyleCop.CSharp.OrderingRules",
             "SA1201:ElementsMustAppearInTheCorrectOrder",
             Justification = "reviewed, cosistent with rest of module")]
-        public enum MESSAGE_TYPE { Notification = 1, Panic, Startup };
+        public enum MESSAGE_TYPE { Notification = 1, Panic, Startup, LOG_ALWAYS, DEBUG };
 
         public static bool developerMode = false;
+
+        public static ApplicationID applicationID = ApplicationID.Unspecified;
+
+        public static string productVersion
+        {
+            get { return Application.ProductVersion; }
+        }
 
         public static FormPacketLog packetLogForm = null;
 
@@ -339,6 +381,11 @@ namespace Reporters
         public static void MessagePanic(Exception ex)
         {
             MessagePanic(ex.ToString());
+        }
+
+        public static void MessagePanic(string format, params object[] args)
+        {
+            MessagePanic(string.Format(format, args));
         }
 
         public static void MessagePanic(string msga, string msgb)

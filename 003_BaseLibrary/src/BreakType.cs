@@ -1,6 +1,6 @@
 using System;
 
-namespace BACnetLibrary
+namespace BaseLibrary
 {
 	[Flags]
 	public enum BreakType
@@ -18,7 +18,14 @@ namespace BACnetLibrary
 		ENCODE_APDU = 512,
 		BREAK_ON_RETURN = 1024,
         DECODE_WPM = 2048,
-        UPDATE_TREEVIEW = 4096
+        UPDATE_TREEVIEW = 4096,
+        TreeViewBreak = UPDATE_TREEVIEW,
+        FinishOperation8 = 8192,
+        VALUE_CORRUPTION = 16384,
+        BadPropertyType = 32768,
+        ReadMultipleArray = 65536,
+        MessageTypeAPP = 131072,
+        ServiceComplexAck = 262144,
 	}
 
 }// namespace
