@@ -1,7 +1,6 @@
 using Reporters;
 using BaseLibrary;
 using static BaseLibrary.Extensions;
-using HelperLibrary;
 
 namespace BACnetLibrary
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Reporters;
 using BaseLibrary;
 using static BaseLibrary.Extensions;
-using HelperLibrary;
 
 namespace BACnetLibrary
 {

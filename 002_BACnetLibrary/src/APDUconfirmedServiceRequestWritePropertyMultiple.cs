@@ -4,7 +4,6 @@ using System.Linq;
 using Reporters;
 using BaseLibrary;
 using static BaseLibrary.Extensions;
-using HelperLibrary;
 
 namespace BACnetLibrary
 {

@@ -10,7 +10,6 @@ using Reporters;
 using System;
 using System.Collections.Generic;
 using BaseLibrary;
-using BaseLibrary.DeviceKnowledgebase;
 using System.Linq;
 
 namespace BACnetLibrary

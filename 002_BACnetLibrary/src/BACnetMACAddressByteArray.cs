@@ -1,94 +1,94 @@
 /*
- * Holds an address of any length as bytes and supplies the overrides the base requires. Encoding
- * writes a length byte and then the bytes reversed. Ordering compares length first, then bytes in
- * turn, and Equals is built on that ordering.
+ * Keeps an address of any byte length as its own copy of the bytes, used when no typed form fits.
+ * It compares byte by byte, prints as colon-separated hex and encodes as a length byte followed by
+ * the bytes.
  */
-using BaseLibrary;
 using System;
-using System.Linq;
+using BaseLibrary;
 
-namespace BACnetLibrary
-{
-    public class BACnetMACAddressByteArray : BACnetMACaddress
-    {
-        protected byte[] bytearr;
+namespace BACnetLibrary {
+    public partial class BACnetMACAddressByteArray : BACnetMACaddress {
+        public byte[] value;
 
-        public override myIPEndPoint ipEndPoint
-        {
-            get
-            {
-                return BACnetMACaddressIPEP.GetIPEndPoint(bytearr);
+        /// <summary>
+        /// Six bytes read as an IP endpoint (four address bytes, then the port high byte first).
+        /// </summary>
+        public override myIPEndPoint ipEndPoint {
+            get {
+                if (length != 6)
+                    return base.ipEndPoint;
+                myIPEndPoint ipep = new myIPEndPoint();
+                ipep.Decode(value);
+                return ipep;
             }
         }
 
-        public override string IDstring
-        {
-            get
-            {
-                return "BACnetMACAddressByteArray/" + btos.bytesToHex(bytearr);
+        public override byte[] GetBytes() {
+            return value;
+        }
+
+        public BACnetMACAddressByteArray(byte[] bytes, int offset, int len) {
+            value = new byte[len];
+            // Copying means later writes to the source buffer leave this address unchanged.
+            Buffer.BlockCopy(bytes, offset, value, 0, len);
+            length = (uint)len;
+        }
+
+        public override bool Equals(object mad) {
+            // Only another BACnetMACAddressByteArray with the same length and the same bytes is
+            // equal.
+            if(mad is BACnetMACAddressByteArray) {
+                BACnetMACAddressByteArray ba = mad as BACnetMACAddressByteArray;
+                if (ba == null)
+                    return false;
+                if (length != ba.length)
+                    return false;
+                for (int i = 0; i < length; i++) {
+                    if (value[i] != ba.value[i])
+                        return false;
+                }
+                return true;
+            }
+            return false;
+        }
+
+        public override int GetHashCode() {
+            return value.GetHashCode();
+        }
+
+        /// <summary>
+        /// Bytes 0A, 01, BA print as "0A:01:BA"; an empty array prints as an empty string.
+        /// </summary>
+        public override string ToString() {
+            string repStr = "";
+            foreach (byte bt in value)
+                repStr += bt.ToString("X2") + ':';
+
+            return repStr.TrimEnd(':');
+        }
+
+        internal override void EncodeGeneric(BuildBufferBase bbuf) {
+            // The length goes first, matching the byte count FactoryGeneric(BuildBufferBase)
+            // reads.
+            bbuf.AddByte(length);
+            for (int i = 0; i < length; i++) {
+                bbuf.AddByte((int)value[i]);
             }
         }
 
-        /// <summary>
-        /// ptr is an int passed by value, so the caller must advance its own read position past the
-        /// macaddrlen bytes.
-        /// </summary>
-        public BACnetMACAddressByteArray(byte[] buildbuf, int ptr, int macaddrlen)
-        {
-            bytearr = Funcs.ExtractByteArray(buildbuf, ptr, macaddrlen);
-        }
-
-        public override byte[] GetBytes()
-        {
-            return bytearr;
-        }
-
-        /*
-         * Size of MAC address encoding = 1 + length of MAC address.
-         */
-
-        internal override void EncodeGeneric(BuildBufferBase bbuf)
-        {
-            bbuf.InsertByte(0, bytearr.Length);
-
-            byte[] b = Funcs.ReverseByteArray(bytearr);
-            bbuf.Append(b);
-        }
-
-        public override bool Equals(object obj)
-        {
-            return CompareTo(obj) == 0;
-        }
-
-        /// <summary>
-        /// Null sorts higher, so Equals(null) is false. Another address subclass throws
-        /// ApplicationException rather than comparing unequal, and Equals throws with it.
-        /// </summary>
-        public override int CompareTo(object other)
-        {
-            if (other == null)
-                return 1;
-
-            if (!(other is BACnetMACAddressByteArray))
-                throw new ApplicationException("Unsupported comparetype");
-
-            BACnetMACAddressByteArray te = (BACnetMACAddressByteArray)other;
-
-            // Length decides first: {9} sorts before {0, 0}.
-            if (bytearr.Length < te.bytearr.Length)
+        public override int CompareTo(BACnetMACaddress other) {
+            // Sorts shorter arrays first, then compares bytes from the first onward, so 01:FF
+            // sorts before 02:00.
+            if (length < other.length)
                 return -1;
-
-            if (bytearr.Length > te.bytearr.Length)
+            if (length > other.length)
                 return 1;
-
-            for (int i = 0; i < bytearr.Length; i++)
-            {
-                if (bytearr[i] < te.bytearr[i])
+            for (int i = 0; i < length; i++) {
+                if (value[i] < ((BACnetMACAddressByteArray)other).value[i])
                     return -1;
-                if (bytearr[i] > te.bytearr[i])
+                if (value[i] > ((BACnetMACAddressByteArray)other).value[i])
                     return 1;
             }
-
             return 0;
         }
     }

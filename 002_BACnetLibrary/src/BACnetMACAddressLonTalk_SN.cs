@@ -6,6 +6,8 @@ using BaseLibrary;
 
 namespace BACnetLibrary {
     public partial class BACnetMACAddressLonTalk_SN : BACnetMACaddress {
+        public int subnet, node;
+
         public BACnetMACAddressLonTalk_SN(int s, int n) {
             subnet = s;
             node = n;

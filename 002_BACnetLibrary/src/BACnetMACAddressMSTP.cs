@@ -6,6 +6,8 @@ using BaseLibrary;
 
 namespace BACnetLibrary {
     public partial class BACnetMACAddressMSTP : BACnetMACaddress {
+        public byte value;
+
         public BACnetMACAddressMSTP(int mac) {
             // Only the low eight bits of mac are kept, so 256 stores 0.
             value = (byte)mac;

@@ -11,6 +11,8 @@ using BaseLibrary;
 
 namespace BACnetLibrary {
     public partial class BACnetMACaddressIPEP : BACnetMACaddress {
+        public myIPEndPoint value;
+
         public BACnetMACaddressIPEP(myIPEndPoint mac) {
             value = mac;
             length = 6;

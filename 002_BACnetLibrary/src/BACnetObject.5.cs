@@ -1,4 +1,3 @@
-using BACnetLibrary.Packets.APDUs;
 using BaseLibrary;
 using Reporters;
 using System;
@@ -258,7 +257,7 @@ namespace BACnetLibrary
                 int? almValNegation = ReadPropertyEnum(PROPERTY_ID.ALARM_VALUE);
                 if (!almValNegation.HasValue)
                     return false;
-                almValNegation = almValNegation.Value == (int)BACnetEnums.BINARY_PV.ACTIVE ? (int)BACnetEnums.BINARY_PV.INACTIVE : (int)BACnetEnums.BINARY_PV.ACTIVE;
+                almValNegation = almValNegation.Value == (int)BACnetEnums.BINARY_PV.BINARY_ACTIVE ? (int)BACnetEnums.BINARY_PV.BINARY_INACTIVE : (int)BACnetEnums.BINARY_PV.BINARY_ACTIVE;
 
                 WritePresentValue(new BACnetDatatypeBinaryPV(almValNegation.Value));        // write Complimentary Alarm_Value -- now in normal
                 System.Threading.Thread.Sleep((int)(timeDelay.Value + 2) * 1000);   // and then wait for this factor of time and...

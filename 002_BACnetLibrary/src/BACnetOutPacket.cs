@@ -49,14 +49,14 @@ namespace BACnetLibrary
                 if (bacnetRoute is BACnetRouteBroadcastGlobal || bacnetRoute is BACnetRouteBroadcastLocal)
                 {
                     if (bacnetRoute.commChannel is CommChannelBACnetFDClient)
-                        bvlcInfo = BVLCinfo.Factory(BVLC_FUNCTION.FOREIGN_DEVICE_DISTRIBUTE_BROADCAST_TO_NETWORK);
+                        bvlcInfo = BVLCinfo.Factory(BVLC_FUNCTION.DISTRIBUTE_BROADCAST_TO_NETWORK);
                     else if (bacnetRoute.commChannel is CommChannelBACnetBBMD)
                         bvlcInfo = new BVLCinfoOriginalBroadcast();
                     else
-                        bvlcInfo = BVLCinfo.Factory(BVLC_FUNCTION.ORIGINAL_BROADCAST);
+                        bvlcInfo = BVLCinfo.Factory(BVLC_FUNCTION.ORIGINAL_BROADCAST_NPDU);
                 }
                 else
-                    bvlcInfo = BVLCinfo.Factory(BVLC_FUNCTION.ORIGINAL_UNICAST);
+                    bvlcInfo = BVLCinfo.Factory(BVLC_FUNCTION.ORIGINAL_UNICAST_NPDU);
             }
         }
       

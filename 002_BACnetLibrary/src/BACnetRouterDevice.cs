@@ -1,5 +1,3 @@
-using BACnetLibrary.BACnetTypes;
-using BACnetLibrary.BACnetTypes.Enums;
 using System.Collections.Generic;
 
 namespace BACnetLibrary

@@ -1169,12 +1169,12 @@ namespace BACnetLibrary
         }
         public void EncodeApplicationTagSignedInt(int val)
         {
-            EncodeGenericTagWithInt(false, (int)MessageTypeApp.APPLICATION_TAG.SIGNEDINTEGER, val);
+            EncodeGenericTagWithInt(false, (int)MessageTypeApp.APPLICATION_TAG.SIGNED_INT, val);
         }
 
         public void EncodeApplicationTag(BACnetDatatypeObjectIdentifier objectID)
         {
-            EncodeGenericTagWithInt(false, (int)MessageTypeApp.APPLICATION_TAG.OBJECTIDENTIFIER, (int)objectID.ToInt());
+            EncodeGenericTagWithInt(false, (int)MessageTypeApp.APPLICATION_TAG.OBJECT_ID, (int)objectID.ToInt());
         }
         public void EncodeContextTag(int contextTagNumber, BACnetDatatypeObjectIdentifier bobj)
         {
@@ -1196,7 +1196,7 @@ namespace BACnetLibrary
         {
 
             // Note: actual UTF8 string has 1 byte tag - this will be one ahead at least
-            EncodeGenericTag(false, (int)MessageTypeApp.APPLICATION_TAG.CHARACTERSTRING, (name.Length + 1));
+            EncodeGenericTag(false, (int)MessageTypeApp.APPLICATION_TAG.CHARACTER_STRING, (name.Length + 1));
             buildbuf[ptr++] = (byte)(name.encoding);
             name.bytes.CopyTo(buildbuf, ptr);
             ptr += name.Length;

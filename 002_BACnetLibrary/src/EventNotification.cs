@@ -1,4 +1,4 @@
-using BACnetEnums;
+using static BACnetLibrary.BACnetEnums;
 using Reporters;
 using System;
 

@@ -1,6 +1,3 @@
-using BACnetLibrary.BACnetTypes;
-using BACnetLibrary.BACnetTypes.Enums;
-using BACnetLibrary.BACnetTypes.Primitives;
 using Reporters;
 
 namespace BACnetLibrary

@@ -1,4 +1,4 @@
-using BACnetEnums;
+using static BACnetLibrary.BACnetEnums;
 
 namespace BACnetLibrary {
   public class APDUconfirmedServiceGetEnrollmentSummary : APDUconfirmedServiceRequest {

@@ -118,10 +118,11 @@ namespace BACnetLibrary
                             while (bacnetManager.privatePacketReceiveQueues.Count > 0)
                                 {
                                 tempstack.Push(bacnetManager.privatePacketReceiveQueues.Pop());
-                                if (bacnetManager.privatePacketReceiveQueues.Peek() == this)
+                                if (bacnetManager.privatePacketReceiveQueues.Count > 0 && bacnetManager.privatePacketReceiveQueues.Peek() == this)
                                     { break; }
                                 }
-                            bacnetManager.privatePacketReceiveQueues.Pop();         // discard this one
+                            if (bacnetManager.privatePacketReceiveQueues.Count > 0)
+                                { bacnetManager.privatePacketReceiveQueues.Pop(); }         // discard this one
                             while (tempstack.Count > 0) { bacnetManager.privatePacketReceiveQueues.Push(tempstack.Pop()); }
                             Reports.MessageTodo("m1425 - Private packetQueue not on top of stack..", new DateTime(2016, 7, 23));
                             }

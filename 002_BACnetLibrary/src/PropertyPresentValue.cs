@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Reporters;
 using BaseLibrary;
-using Scorpion;
 
 namespace BACnetLibrary
 {
@@ -723,12 +722,12 @@ namespace BACnetLibrary
         {
             if (value.ToUInt() == 0)
             {
-                msg = string.Format("{0} = {1} and is suspicious", BaseLibrary.BACnetEnums.EnumToDescription(this.propertyID.Value), value);
+                msg = string.Format("{0} = {1} and is suspicious", BACnetEnums.EnumToDescription(this.propertyID.Value), value);
                 return SANITY_CHECK.WARNING;
             }
             if (value.ToUInt() > 127)
             {
-                msg = string.Format("{0} = {1} and any value greater than 127 is incorrect", BaseLibrary.BACnetEnums.EnumToDescription(this.propertyID.Value), value);
+                msg = string.Format("{0} = {1} and any value greater than 127 is incorrect", BACnetEnums.EnumToDescription(this.propertyID.Value), value);
                 return SANITY_CHECK.ERROR;
             }
             msg = "OK";
@@ -766,12 +765,12 @@ namespace BACnetLibrary
         {
             if (value.ToUInt() == 0)
             {
-                msg = string.Format("{0} of 0 is very suspicious", BaseLibrary.BACnetEnums.EnumToDescription(this.propertyID.Value));
+                msg = string.Format("{0} of 0 is very suspicious", BACnetEnums.EnumToDescription(this.propertyID.Value));
                 return SANITY_CHECK.WARNING;
             }
             if (value.ToUInt() > 500)
             {
-                msg = string.Format("{0} = {1} and any value greater than 500 is very suspicious", BaseLibrary.BACnetEnums.EnumToDescription(this.propertyID.Value), value);
+                msg = string.Format("{0} = {1} and any value greater than 500 is very suspicious", BACnetEnums.EnumToDescription(this.propertyID.Value), value);
                 return SANITY_CHECK.WARNING;
             }
             msg = "OK";

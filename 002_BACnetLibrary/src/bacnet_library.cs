@@ -252,41 +252,41 @@ namespace BACnetLibrary
         }
     }
 
-    public class BACnetDatatypeLifeSafetyState : BACnetDatatypeEnumerated<BACnetEnums.LIFE_SAFETY_STATE>
+    public class BACnetDatatypeLifeSafetyState : BACnetDatatypeEnumerated<LIFE_SAFETY_STATE>
     {
         public BACnetDatatypeLifeSafetyState(BuildBuffer bbuf)
         {
             uint val = bbuf.DecodeApplicationTagEnum();
-            if (!Enum.IsDefined(typeof(BACnetEnums.LIFE_SAFETY_STATE), checked((int)val))) {
-                throw new ProtocolException(String.Format("Parameter {0} is not a typeof {1}", val, typeof(BACnetEnums.LIFE_SAFETY_STATE)), ProtocolException.ExceptionType.ParsingProblem);
+            if (!Enum.IsDefined(typeof(LIFE_SAFETY_STATE), checked((int)val))) {
+                throw new ProtocolException(String.Format("Parameter {0} is not a typeof {1}", val, typeof(LIFE_SAFETY_STATE)), ProtocolException.ExceptionType.ParsingProblem);
             }
-                this.value = (BACnetEnums.LIFE_SAFETY_STATE)checked((int)val);
+                this.value = (LIFE_SAFETY_STATE)checked((int)val);
         }
 
     }
-    public class BACnetShedState : BACnetDatatypeEnumerated<BACnetEnums.SHED_STATE>
+    public class BACnetShedState : BACnetDatatypeEnumerated<SHED_STATE>
     {
         public BACnetShedState(BuildBuffer bbuf)
         {
             uint val = bbuf.DecodeApplicationTagEnum();
-            if (!Enum.IsDefined(typeof(BACnetEnums.SHED_STATE), checked((int)val)))
+            if (!Enum.IsDefined(typeof(SHED_STATE), checked((int)val)))
             {
-                throw new ProtocolException(String.Format("Parameter {0} is not a typeof {1}", val, typeof(BACnetEnums.SHED_STATE)), ProtocolException.ExceptionType.ParsingProblem);
+                throw new ProtocolException(String.Format("Parameter {0} is not a typeof {1}", val, typeof(SHED_STATE)), ProtocolException.ExceptionType.ParsingProblem);
             }
-            this.value = (BACnetEnums.SHED_STATE)checked((int)val);
+            this.value = (SHED_STATE)checked((int)val);
         }
 
     }
-    public class BACnetAccessEvent : BACnetDatatypeEnumerated<BACnetEnums.ACCESS_EVENT>
+    public class BACnetAccessEvent : BACnetDatatypeEnumerated<ACCESS_EVENT>
     {
         public BACnetAccessEvent(BuildBuffer bbuf)
         {
             uint val = bbuf.DecodeApplicationTagEnum();
-            if (!Enum.IsDefined(typeof(BACnetEnums.ACCESS_EVENT), checked((int)val)))
+            if (!Enum.IsDefined(typeof(ACCESS_EVENT), checked((int)val)))
             {
-                throw new ProtocolException(String.Format("Parameter {0} is not a typeof {1}", val, typeof(BACnetEnums.ACCESS_EVENT)), ProtocolException.ExceptionType.ParsingProblem);
+                throw new ProtocolException(String.Format("Parameter {0} is not a typeof {1}", val, typeof(ACCESS_EVENT)), ProtocolException.ExceptionType.ParsingProblem);
             }
-            this.value = (BACnetEnums.ACCESS_EVENT)checked((int)val);
+            this.value = (ACCESS_EVENT)checked((int)val);
         }
 
     }
@@ -406,7 +406,7 @@ namespace BACnetLibrary
             this.timeDelay = timeDelay;
             this.states = states.ToList<BACnetPropertyStates>();
         }
-        public BACnetEventParameterChangeOfState(BuildBuffer bbuf, BACnetEventParameter.EVENT_TYPE eventType)
+        public BACnetEventParameterChangeOfState(BuildBuffer bbuf, EVENT_TYPE eventType)
         {
             this.eventType = eventType;
             this.timeDelay = bbuf.DecodeContextTagUInt(0);

@@ -106,8 +106,8 @@ namespace BACnetLibrary
 			// Every Response pkt that is processed by Exchanges should override this method.
 			// Response types that are errors are typically good droppers (RespTypeErrorFooBarBaz : RespTypeError)
 
-			msg = "Expected: Error Class [" + BaseLibrary.BACnetEnums.EnumToDescription(errorClass) +
-				"], Error Code [" + BaseLibrary.BACnetEnums.EnumToDescription(errorCode) + "]  " + Environment.NewLine +
+			msg = "Expected: Error Class [" + BACnetEnums.EnumToDescription(errorClass) +
+				"], Error Code [" + BACnetEnums.EnumToDescription(errorCode) + "]  " + Environment.NewLine +
 				"Received: [" + this?.ToString() + "]";
 			// The message is built even though the result is false, so callers can show it. It
 			// calls ToString, which throws in any subclass that does not override it.
