@@ -944,7 +944,17 @@ namespace BACnet_Browser_Baseline
 
         private void diagnosticReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            
+            try
+            {
+                string file = Path.Combine(Reports.diagnosticLogfileDirectory, "Diagnostic Report - " + DateTime.UtcNow.ToString("yyyy-MM-dd HH-mm-ss") + ".txt");
+                File.WriteAllText(file, System.Windows.Forms.Application.ProductName + " " + Reports.version + Environment.NewLine + Environment.OSVersion + Environment.NewLine
+                    + "Panics reported: " + Reports.panicList.Count + Environment.NewLine + Environment.NewLine + String.Join(Environment.NewLine, Reports.panicList.ToArray()));
+                MessageBox.Show(this, "Diagnostic report written to " + file, "Diagnostic Report", MessageBoxButtons.OK);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, "Diagnostic Report", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void label1_Click(object sender, EventArgs e)
