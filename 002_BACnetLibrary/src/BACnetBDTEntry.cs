@@ -15,7 +15,7 @@ namespace BACnetLibrary
         {
             bbuf.AssertConstructedContextOpeningTag(0);
             bbmdAddress = new BACnetHostnPort(bbuf);
-            bbuf.AssertConstructedContextOpeningTag(0);
+            bbuf.AssertConstructedContextClosingTag(0);
             if (bbuf.CheckConstructedContextOpeningTag(1))
             {
                 bbuf.AssertConstructedContextOpeningTag(1);

@@ -18,12 +18,12 @@ namespace BACnetLibrary
         {
         }
 
-        public static BACnetPropertyCOVincrement Factory(BACnetEnums.OBJECT_TYPE objectType, BACnetDatatype value, bool allowBadDatatypes)
+        public static BACnetPropertyCOVincrement Factory(BACnetEnums.OBJECT_TYPE objectType, BACnetDatatype value, bool allowBadDatatype)
         {
             BACnetPropertyCOVincrement newone = new BACnetPropertyCOVincrement();
             if (value == null)
                 return newone;
-            if (!allowBadDatatypes)
+            if (!allowBadDatatype)
                 // make sure the data type matches the base type
                 switch (objectType)
                 {

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using BaseLibrary;
 
 namespace BACnetLibrary
 {

@@ -98,7 +98,7 @@ namespace BACnetLibrary
         }
         public BACnetpropertyValue(BACnetEnums.OBJECT_TYPE objectType, PROPERTY_ID pid, BACnetDatatype value)
         {
-            property = BACnetProperty.Factory(objectType, pid, value);
+            property = BACnetProperty.Factory(objectType, pid, value: value);
         }
         public void Encode(BuildBuffer bbuf)
         {

@@ -20,6 +20,14 @@ namespace BaseLibrary
         public ProgrammingException(string message, Exception inner) : base(message, inner)
         {
         }
+
+        /// <summary>the object (often a buffer) that was being worked on</summary>
+        public object source;
+
+        public ProgrammingException(string message, object source) : base(message)
+        {
+            this.source = source;
+        }
     }
 
     public class ProtocolException : Exception
