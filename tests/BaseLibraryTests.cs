@@ -34,3 +34,48 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    using System;
+    using System.IO;
+    using Reporters;
+
+    public class BufferAndReportTests
+    {
+        [Fact]
+        public void BufferEncodesAndDecodesValuesAndEndpoints()
+        {
+            var bbuf = new BuildBufferBase();
+            bbuf.EncodeString("Room 12");
+            bbuf.AddUInt32(0xDEADBEEF);
+            new myIPEndPoint("10.0.0.7:47808").Encode(bbuf);
+            int length = bbuf.ptr;
+
+            var rx = new BuildBufferBase(bbuf.buildbuf, 0, length);
+            Assert.Equal("Room 12", rx.DecodeString());
+            Assert.Equal(0xDEADBEEFu, rx.DecodeUInt32());
+            var ipep = new myIPEndPoint(rx);
+            Assert.Equal("10.0.0.7", ipep.Address.ToString());
+            Assert.Equal(47808, ipep.Port);
+            Assert.Equal(length, rx.ptr);
+
+            // reading past the end is a protocol fault that names the buffer
+            var ex = Assert.Throws<ProtocolException>(() => rx.GetByte());
+            Assert.Same(rx, ex.source);
+        }
+
+        [Fact]
+        public void ReportsWriteTheUserAndDiagnosticLogs()
+        {
+            string marker = "log-test " + Guid.NewGuid();
+            Reports.MessageLog(marker);
+            Reports.MessagePanic("panic " + marker);
+
+            string userLog = Path.Combine(Reports.userLogfileDirectory, string.Format("User Log - {0:yyyy.MM.dd}.txt", DateTime.UtcNow));
+            string diagLog = Path.Combine(Reports.diagnosticLogfileDirectory, string.Format("Diagnostic Log - {0:yyyy.MM.dd}.txt", DateTime.UtcNow));
+            Assert.Contains(marker, File.ReadAllText(userLog));
+            Assert.Contains("panic " + marker, File.ReadAllText(diagLog));
+        }
+    }
+}
