@@ -8,7 +8,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using FtpLib;
 using System.IO;
 using BaseLibrary;
 using GUILibrary;

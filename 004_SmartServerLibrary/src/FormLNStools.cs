@@ -21,7 +21,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Reporters;
 using BaseLibrary;
-using LnsPluginCompanion;
+using static SmartServer_Library.LnsPluginCompanion;
 
 namespace SmartServer_Library
 {

@@ -15,7 +15,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Timers;
-using LnsPluginCompanion;
+using static SmartServer_Library.LnsPluginCompanion;
 using GUILibrary;
 
 namespace SmartServer_Library

@@ -47,116 +47,116 @@ namespace SmartServer_Library
             #region LonUnits to BACnet Units
             // Each units entry pairs one type with one unit. A type can have several entries, and
             // Map returns them once each, in the order they were added.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_AMP, BACnetEnums.ENGINEERING_UNITS.UNITS_AMPERES));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_AMP, BACnetEnums.ENGINEERING_UNITS.AMPERES));
 
             // Types whose values carry no physical unit still get an explicit UNITS_NO_UNITS
             // entry. Map then finds a unit for them and does not raise the missing units message.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_ADDRESS, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_ANGLE_DEG, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_ANGULAR));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_ADDRESS, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_ANGLE_DEG, BACnetEnums.ENGINEERING_UNITS.DEGREES_ANGULAR));
 
             // All count variants share UNITS_NO_UNITS; they are also set up further down with
             // analog and multistate object choices.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT_32, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT_F, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT_INC, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT_INC_F, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT_32, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT_F, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT_INC, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_COUNT_INC_F, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
 
             // The level types map to percent, except SNVT_LEV_DISC, which is given UNITS_NO_UNITS.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LEV_DISC, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LEV_PERCENT, BACnetEnums.ENGINEERING_UNITS.UNITS_PERCENT));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LEV_CONT, BACnetEnums.ENGINEERING_UNITS.UNITS_PERCENT));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LEV_CONT_F, BACnetEnums.ENGINEERING_UNITS.UNITS_PERCENT));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LEV_DISC, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LEV_PERCENT, BACnetEnums.ENGINEERING_UNITS.PERCENT));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LEV_CONT, BACnetEnums.ENGINEERING_UNITS.PERCENT));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LEV_CONT_F, BACnetEnums.ENGINEERING_UNITS.PERCENT));
             // SNVT_FLOW offers a single unit here, while the two flow variants below offer five
             // each. The first unit added for each type becomes its default from this table, so
             // SNVT_FLOW_US defaults to cubic feet per minute and SNVT_FLOW_SI to cubic metres per
             // hour.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW, BACnetEnums.ENGINEERING_UNITS.UNITS_LITERS_PER_SECOND));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_FEET_PER_MINUTE));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_FEET_PER_SECOND));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_METERS_PER_HOUR));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_METERS_PER_MINUTE));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_METERS_PER_SECOND));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW, BACnetEnums.ENGINEERING_UNITS.LITERS_PER_SECOND));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.CUBIC_FEET_PER_MINUTE));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.CUBIC_FEET_PER_SECOND));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.CUBIC_METERS_PER_HOUR));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.CUBIC_METERS_PER_MINUTE));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_US, BACnetEnums.ENGINEERING_UNITS.CUBIC_METERS_PER_SECOND));
 
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_METERS_PER_HOUR));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_METERS_PER_MINUTE));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_METERS_PER_SECOND));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_FEET_PER_MINUTE));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_CUBIC_FEET_PER_SECOND));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.CUBIC_METERS_PER_HOUR));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.CUBIC_METERS_PER_MINUTE));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.CUBIC_METERS_PER_SECOND));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.CUBIC_FEET_PER_MINUTE));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FLOW_SI, BACnetEnums.ENGINEERING_UNITS.CUBIC_FEET_PER_SECOND));
 
             // Each frequency type gets one unit; SNVT_FREQ_MILHZ is given UNITS_NO_UNITS here.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FREQ_F, BACnetEnums.ENGINEERING_UNITS.UNITS_HERTZ));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FREQ_HZ, BACnetEnums.ENGINEERING_UNITS.UNITS_HERTZ));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FREQ_KILOHZ, BACnetEnums.ENGINEERING_UNITS.UNITS_KILOHERTZ));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FREQ_MILHZ, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FREQ_F, BACnetEnums.ENGINEERING_UNITS.HERTZ));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FREQ_HZ, BACnetEnums.ENGINEERING_UNITS.HERTZ));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FREQ_KILOHZ, BACnetEnums.ENGINEERING_UNITS.KILOHERTZ));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_FREQ_MILHZ, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
 
             // Status and mode types have no unit; their object choices include the multistate
             // types added further down.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_HVAC_STATUS, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_HVAC_MODE, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_HVAC_STATUS, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_HVAC_MODE, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
 
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LUX, BACnetEnums.ENGINEERING_UNITS.UNITS_LUXES));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_LUX, BACnetEnums.ENGINEERING_UNITS.LUXES));
 
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_OCCUPANCY, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_OVERRIDE, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_OCCUPANCY, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_OVERRIDE, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
 
             // Only SNVT_PRESS uses kilopascals; the other pressure types listed here use pascals.
             // SNVT_PRESS_F_SI has a units entry but no type entry below, so Map finds no object
             // type for it.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_PRESS, BACnetEnums.ENGINEERING_UNITS.UNITS_KILOPASCALS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_PRESS_F, BACnetEnums.ENGINEERING_UNITS.UNITS_PASCALS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_PRESS_P, BACnetEnums.ENGINEERING_UNITS.UNITS_PASCALS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_PRESS_F_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_PASCALS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_PRESS, BACnetEnums.ENGINEERING_UNITS.KILOPASCALS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_PRESS_F, BACnetEnums.ENGINEERING_UNITS.PASCALS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_PRESS_P, BACnetEnums.ENGINEERING_UNITS.PASCALS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_PRESS_F_SI, BACnetEnums.ENGINEERING_UNITS.PASCALS));
 
             // Each temperature type lists the same three units, and the first one added is what
             // GetDefault picks when no field entry replaces the list.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_FAHRENHEIT));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_KELVIN));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP, BACnetEnums.ENGINEERING_UNITS.DEGREES_CELSIUS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP, BACnetEnums.ENGINEERING_UNITS.DEGREES_FAHRENHEIT));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP, BACnetEnums.ENGINEERING_UNITS.DEGREES_KELVIN));
 
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_F, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_F, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_FAHRENHEIT));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_F, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_KELVIN));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_F, BACnetEnums.ENGINEERING_UNITS.DEGREES_CELSIUS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_F, BACnetEnums.ENGINEERING_UNITS.DEGREES_FAHRENHEIT));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_F, BACnetEnums.ENGINEERING_UNITS.DEGREES_KELVIN));
 
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_FAHRENHEIT));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_KELVIN));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P, BACnetEnums.ENGINEERING_UNITS.DEGREES_CELSIUS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P, BACnetEnums.ENGINEERING_UNITS.DEGREES_FAHRENHEIT));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P, BACnetEnums.ENGINEERING_UNITS.DEGREES_KELVIN));
 
             // Fahrenheit is added first for this type, unlike the other temperature types, so
             // GetDefault returns UNITS_DEGREES_FAHRENHEIT for it.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_US, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_FAHRENHEIT));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_US, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_US, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_KELVIN));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_US, BACnetEnums.ENGINEERING_UNITS.DEGREES_FAHRENHEIT));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_US, BACnetEnums.ENGINEERING_UNITS.DEGREES_CELSIUS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_US, BACnetEnums.ENGINEERING_UNITS.DEGREES_KELVIN));
 
             // SNVT_TEMP_P_SI has units here but no type entry below. Map therefore raises the
             // object mapping message for it, and GetDefault falls back to its fixed object text.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_FAHRENHEIT));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_SI, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_KELVIN));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_SI, BACnetEnums.ENGINEERING_UNITS.DEGREES_CELSIUS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_SI, BACnetEnums.ENGINEERING_UNITS.DEGREES_FAHRENHEIT));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_TEMP_P_SI, BACnetEnums.ENGINEERING_UNITS.DEGREES_KELVIN));
 
             // Types whose names start with UNVT are handled exactly like the standard ones; Map
             // gives the prefix no special meaning.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.UNVT_ELEC_KWH_LF, BACnetEnums.ENGINEERING_UNITS.UNITS_KILOWATT_HOURS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.UNVT_ELEC_KWH_LF, BACnetEnums.ENGINEERING_UNITS.KILOWATT_HOURS));
 
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.UNVT_FLOAT, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.UNVT_unsigned_long, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.UNVT_FLOAT, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.UNVT_unsigned_long, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
 
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.UNVT_POWER_LF, BACnetEnums.ENGINEERING_UNITS.UNITS_KILOWATTS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.UNVT_POWER_LF, BACnetEnums.ENGINEERING_UNITS.KILOWATTS));
 
             // Text-like types get UNITS_NO_UNITS so they have a unit entry; their object type
             // comes from the CHARACTERSTRING_VALUE entries added further down.
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_LOCATION, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_STR_ASC, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_STR_INT, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_RAW, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_DIAL_STRING, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_FIRE_TXT_1, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_FIRE_TXT_2, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_FIRE_TXT_3, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_OEM_TYPE, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_REG_NAME, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_SCHEDULE_NAME, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
-            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_SERIAL_NUMBER, BACnetEnums.ENGINEERING_UNITS.UNITS_NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_LOCATION, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_STR_ASC, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_STR_INT, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SNVT_RAW, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_DIAL_STRING, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_FIRE_TXT_1, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_FIRE_TXT_2, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_FIRE_TXT_3, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_OEM_TYPE, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_REG_NAME, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_SCHEDULE_NAME, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
+            storedUnitsMapping.Add(new LonToBACnetUnitsMapping(iLonTypes.LonType.SCPT_SERIAL_NUMBER, BACnetEnums.ENGINEERING_UNITS.NO_UNITS));
             #endregion
 
             #region Stanadard Readings
@@ -296,14 +296,14 @@ namespace SmartServer_Library
             ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.ANALOG_INPUT);
             ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.ANALOG_OUTPUT);
             ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.ANALOG_VALUE);
-            ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.MULTISTATE_INPUT);
-            ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.MULTISTATE_OUTPUT);
-            ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.MULTISTATE_VALUE);
+            ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.MULTI_STATE_INPUT);
+            ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.MULTI_STATE_OUTPUT);
+            ObjectTypesForAnalogAndMultistate.Add(BACnetEnums.OBJECT_TYPE.MULTI_STATE_VALUE);
 
             // Input-only choices: one analog and one multistate.
             var ObjectTypesForAnalogAndMultistateInput = new List<BACnetEnums.OBJECT_TYPE>();
             ObjectTypesForAnalogAndMultistateInput.Add(BACnetEnums.OBJECT_TYPE.ANALOG_INPUT);
-            ObjectTypesForAnalogAndMultistateInput.Add(BACnetEnums.OBJECT_TYPE.MULTISTATE_INPUT);
+            ObjectTypesForAnalogAndMultistateInput.Add(BACnetEnums.OBJECT_TYPE.MULTI_STATE_INPUT);
 
             // A single choice, ANALOG_INPUT.
             var ObjectTypesForAnalog = new List<BACnetEnums.OBJECT_TYPE>();
@@ -312,7 +312,7 @@ namespace SmartServer_Library
             // A None field entry is what Map matches when the caller passes an empty field name.
             // For SNVT_FLOW this entry replaces the object and unit lists gathered from the type
             // and units tables, so with no field name the result comes from this entry alone.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_FLOW, LonToBACnetMapper.ILON_FIELDS.None, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_LITERS_PER_SECOND));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_FLOW, LonToBACnetMapper.ILON_FIELDS.None, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.LITERS_PER_SECOND));
             // SNVT_ALARM has no type or units entries, so Map returns choices for it only when a
             // field name matches one of these entries. With an empty field name no entry matches,
             // both lists stay empty and both missing-mapping messages are raised.
@@ -328,13 +328,13 @@ namespace SmartServer_Library
             // Field entries may carry a unit, such as UNITS_YEARS here. Entries built without one,
             // like location above, still replace the units list in Map with whatever that entry
             // holds.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.year, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.UNITS_YEARS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.month, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.UNITS_MONTHS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.day, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.UNITS_DAYS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.hour, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.UNITS_HOURS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.minute, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.UNITS_MINUTES));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.second, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.UNITS_SECONDS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.millisecond, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_MILLISECONDS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.year, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.YEARS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.month, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.MONTHS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.day, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.DAYS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.hour, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.HOURS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.minute, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.MINUTES));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.second, ObjectTypesForAnalogAndMultistateInput, BACnetEnums.ENGINEERING_UNITS.SECONDS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.millisecond, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.MILLISECONDS));
             storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM, LonToBACnetMapper.ILON_FIELDS.alarm_limit, ObjectTypesForAnalog));
 
             // SNVT_MULDIV is mapped only through its two fields, so a query without a field name
@@ -346,29 +346,29 @@ namespace SmartServer_Library
             // also carry time units.
             storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM_2, LonToBACnetMapper.ILON_FIELDS.alarm_type, ObjectTypesForAnalogOutput));
             storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM_2, LonToBACnetMapper.ILON_FIELDS.priority_level, ObjectTypesForAnalogOutput));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM_2, LonToBACnetMapper.ILON_FIELDS.alarm_time, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_SECONDS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM_2, LonToBACnetMapper.ILON_FIELDS.milliseconds, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_MILLISECONDS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM_2, LonToBACnetMapper.ILON_FIELDS.alarm_time, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.SECONDS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM_2, LonToBACnetMapper.ILON_FIELDS.milliseconds, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.MILLISECONDS));
             storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM_2, LonToBACnetMapper.ILON_FIELDS.sequence_number, ObjectTypesForAnalogOutput));
             storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ALARM_2, LonToBACnetMapper.ILON_FIELDS.description, ObjectTypesForAnalogOutput));
 
 
             // days_to_active and days_to_inactive carry UNITS_DAYS, while Name is added without a
             // unit.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.days_to_active, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_DAYS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.days_to_inactive, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_DAYS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.days_to_active, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.DAYS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.days_to_inactive, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.DAYS));
             storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.Name, ObjectTypesForAnalogOutput));
 
             // Each environment field maps to ANALOG_INPUT only, with its own unit, so a field
             // query for SNVT_ENVIRONMENT returns a single object choice.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.lampCurrent, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_MILLIAMPERES));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.lampVoltage, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_VOLTS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.supplyVoltage, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_VOLTS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.supplyCurrent, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_MILLIAMPERES));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.ballastTemp, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.power, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_WATTS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.powerFactor, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_POWER_FACTOR));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.runHours, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_HOURS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.energy, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_JOULES));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.lampCurrent, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.MILLIAMPERES));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.lampVoltage, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.VOLTS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.supplyVoltage, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.VOLTS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.supplyCurrent, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.MILLIAMPERES));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.ballastTemp, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.DEGREES_CELSIUS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.power, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.WATTS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.powerFactor, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.POWER_FACTOR));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.runHours, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.HOURS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_ENVIRONMENT, LonToBACnetMapper.ILON_FIELDS.energy, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.JOULES));
 
             // SNVT_CURRENCY reuses the value field name also used by SNVT_ALARM and SNVT_SWITCH.
             // Map always filters by type first, so the same field name can map differently per
@@ -380,13 +380,13 @@ namespace SmartServer_Library
             // SNVT_PH has no entry in the type or units tables. This None entry is therefore the
             // only source of its object type and unit, and it applies only when no field name is
             // given.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_PH, LonToBACnetMapper.ILON_FIELDS.None, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_PH));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_PH, LonToBACnetMapper.ILON_FIELDS.None, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.PH));
 
             // SNVT_LEV_CONT and SNVT_LEV_CONT_F also have three analog type entries and a percent
             // units entry. With an empty field name this None entry wins and narrows the object
             // choices to ANALOG_INPUT alone.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_LEV_CONT, LonToBACnetMapper.ILON_FIELDS.None, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_PERCENT));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_LEV_CONT_F, LonToBACnetMapper.ILON_FIELDS.None, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.UNITS_PERCENT));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_LEV_CONT, LonToBACnetMapper.ILON_FIELDS.None, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.PERCENT));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_LEV_CONT_F, LonToBACnetMapper.ILON_FIELDS.None, ObjectTypesForAnalog, BACnetEnums.ENGINEERING_UNITS.PERCENT));
 
             // Both SNVT_OBJ_REQUEST fields take the analog choices; the type has no type-table
             // entry, so only field queries return object types.
@@ -514,8 +514,8 @@ namespace SmartServer_Library
             storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_SCENE, LonToBACnetMapper.ILON_FIELDS.scene_number, ObjectTypesForAnalogOutput));
 
             storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_SETTING, LonToBACnetMapper.ILON_FIELDS.function, ObjectTypesForAnalogOutput));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_SETTING, LonToBACnetMapper.ILON_FIELDS.setting, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_PERCENT));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_SETTING, LonToBACnetMapper.ILON_FIELDS.rotation, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_DEGREES_ANGULAR));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_SETTING, LonToBACnetMapper.ILON_FIELDS.setting, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.PERCENT));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_SETTING, LonToBACnetMapper.ILON_FIELDS.rotation, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.DEGREES_ANGULAR));
 
             // On SNVT_SWITCH the state field maps to binary objects and value to analog ones,
             // whereas on SNVT_SWITCH_2 state maps to the analog choices.
@@ -530,21 +530,21 @@ namespace SmartServer_Library
 
             // Each time-stamp field uses the three analog choices and the time unit matching its
             // part, from years down to seconds.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.year, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_YEARS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.month, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_MONTHS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.day, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_DAYS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.hour, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_HOURS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.minute, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_MINUTES));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.second, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_SECONDS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.year, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.YEARS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.month, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.MONTHS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.day, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.DAYS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.hour, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.HOURS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.minute, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.MINUTES));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_STAMP, LonToBACnetMapper.ILON_FIELDS.second, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.SECONDS));
 
             // time_offset is given UNITS_SECONDS.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_ZONE, LonToBACnetMapper.ILON_FIELDS.time_offset, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_SECONDS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.SNVT_TIME_ZONE, LonToBACnetMapper.ILON_FIELDS.time_offset, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.SECONDS));
 
 
             // UNVT_DATE_EVENT repeats the two day-count fields of SNVT_DATE_EVENT but has no Name
             // entry.
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.UNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.days_to_active, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_DAYS));
-            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.UNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.days_to_inactive, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.UNITS_DAYS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.UNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.days_to_active, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.DAYS));
+            storedFieldMapping.Add(new LonTypeToFieldMapping(iLonTypes.LonType.UNVT_DATE_EVENT, LonToBACnetMapper.ILON_FIELDS.days_to_inactive, ObjectTypesForAnalogOutput, BACnetEnums.ENGINEERING_UNITS.DAYS));
 
         }
         #endregion
@@ -570,9 +570,9 @@ namespace SmartServer_Library
         {
             AddStandardAnalogTypeSelection(ilt);
 
-            storedTypeMapping.Add(new LonToBACnetTypeMapping(ilt, BACnetEnums.OBJECT_TYPE.MULTISTATE_INPUT));
-            storedTypeMapping.Add(new LonToBACnetTypeMapping(ilt, BACnetEnums.OBJECT_TYPE.MULTISTATE_OUTPUT));
-            storedTypeMapping.Add(new LonToBACnetTypeMapping(ilt, BACnetEnums.OBJECT_TYPE.MULTISTATE_VALUE));
+            storedTypeMapping.Add(new LonToBACnetTypeMapping(ilt, BACnetEnums.OBJECT_TYPE.MULTI_STATE_INPUT));
+            storedTypeMapping.Add(new LonToBACnetTypeMapping(ilt, BACnetEnums.OBJECT_TYPE.MULTI_STATE_OUTPUT));
+            storedTypeMapping.Add(new LonToBACnetTypeMapping(ilt, BACnetEnums.OBJECT_TYPE.MULTI_STATE_VALUE));
         }
 
         #endregion

@@ -50,6 +50,11 @@ namespace SmartServer_Library
             Helper(iLonType, fieldName, objectTypes, unitsList);
         }
 
+        internal LonTypeToFieldMapping(iLonTypes.LonType iLonType, LonToBACnetMapper.ILON_FIELDS fieldName, List<BACnetEnums.OBJECT_TYPE> objectTypes)
+        {
+            Helper(iLonType, fieldName, objectTypes, new List<BACnetEnums.ENGINEERING_UNITS>());
+        }
+
         internal LonTypeToFieldMapping(iLonTypes.LonType iLonType, LonToBACnetMapper.ILON_FIELDS fieldName, List<BACnetEnums.OBJECT_TYPE> objectTypes,
                                List<BACnetEnums.ENGINEERING_UNITS> units)
         {

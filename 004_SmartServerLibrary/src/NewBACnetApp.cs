@@ -425,7 +425,7 @@ namespace SmartServer_Library
 		/// </summary>
 		/// <param name="worker"></param>
 		/// <returns>returns the latest valid version on disk, or null if there is none.</returns>
-		public string LatestVersionOnDisk(System.ComponentModel.BackgroundWorker worker)
+		public string LatestVersionOnDisk(System.ComponentModel.BackgroundWorker worker = null)
 		{
             if (worker != null)
                 worker.ReportProgress(40);

@@ -4,12 +4,9 @@ using System.Resources;
 using System.Windows.Forms;
 using Reporters;
 using System.Diagnostics;
-using SmartServer_Resources;
 using System.IO;
 using System.Net.NetworkInformation;
 using Network;
-using Network.FTP;
-using Network.TCP;
 
 namespace SmartServer_Library
 {
@@ -185,11 +182,11 @@ namespace SmartServer_Library
             catch (System.ComponentModel.Win32Exception w_ex)
             {
                 if (w_ex.ErrorCode == -2147467259)
-                    Reports.MessageLog(w_ex.Message, logging: true, rethrowException: false);
+                    Reports.MessageLog(w_ex.Message);
             }
             catch (Exception ex)
             {
-                Reports.MessageLog(ex.Message, logging: true, rethrowException: false);
+                Reports.MessageLog(ex.Message);
             }
         }
 
@@ -244,7 +241,7 @@ namespace SmartServer_Library
 
         public static string GetLnsConfigFileDirectory()
         {
-            if (Properties.Settings.Default.LNSconfigFileDirectory == null)
+            if (string.IsNullOrEmpty(Properties.Settings.Default.LNSconfigFileDirectory))
             {
                 string lnsOverwriteImportPath = configFileDirectory + "\\LonMaker";
                 if (!Directory.Exists(lnsOverwriteImportPath))

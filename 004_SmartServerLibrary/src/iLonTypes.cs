@@ -8,6 +8,7 @@ namespace SmartServer_Library
     {
         public enum LonType
         {
+            UNKNOWN = 0,
             [Description("SNVT_amp")]
             SNVT_AMP = 1,
             [Description("SNVT_amp_mil")]

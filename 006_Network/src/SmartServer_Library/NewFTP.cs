@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.FtpClient;
+using FluentFTP;
 using System.Threading;
 using System.Windows.Forms;
 using Reporters;
