@@ -21,7 +21,8 @@ namespace BACnetLibrary {
     }
 
     public override void Respond() {
-      // No response - we are the client
+      // We are the client: acknowledge, or the device keeps repeating the notification
+      new ReqTypeConfirmedRequest(parentBACnetInPacket).RespondSimpleAck();
     }
 
     public override BACnetProperty GetBacnetProperty() {

@@ -398,7 +398,10 @@ namespace BACnetLibrary
     public class BACnetAddress : BACnetDatatype, System.IComparable
     {   // don't forget to extend Equals and Clone for all changes
 
+        public const ushort GLOBAL_BROADCAST_NETWORK = 0xFFFF;
+
         public ushort networkNumber;
+        public BACnetMACaddress mac;
 
         public BACnetAddress(int networkNumber, int mstpMACaddr)
         {

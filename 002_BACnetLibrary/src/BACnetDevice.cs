@@ -535,7 +535,7 @@ namespace BACnetLibrary
         /// <param name="bacnetManager"></param>
         /// <param name="instance"></param>
         /// <param name="localDevice"></param>
-        public BACnetDevice(BACnetManager bacnetManager, uint instance, bool localDevice = false)
+        public BACnetDevice(BACnetManager bacnetManager, uint instance, bool localDevice = false) : base(bacnetManager, null)
         {
             concreteDevice = localDevice;
 
@@ -958,7 +958,7 @@ namespace BACnetLibrary
                 var invokeID = bpkt.EncodeAndSendConfirmedServicePacket();
 
                 return packetQueue.WaitForResponse(bpkt, 5000, null, timeoutsTolerated,
-                    errorsTolerated: errorsTolerated);
+                    bacnetErrorsOK: errorsTolerated);
             }
         }
 

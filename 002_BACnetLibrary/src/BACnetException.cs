@@ -32,7 +32,7 @@ namespace BACnetLibrary
         public RespType response;
         public string tpde;
 
-        public ExceptionFailedToRead(string tpde, BACnetObject bacnetObject, PROPERTY_ID pid, RespType response)
+        public ExceptionFailedToRead(string tpde, BACnetObject bacnetObject, PROPERTY_ID pid, RespType response = null)
         {
             this.tpde = tpde;
             this.bacnetObject = bacnetObject;

@@ -48,7 +48,7 @@ namespace BACnetLibrary
             bbuf.EncodeContextOpeningTag(0);
             foreach (BACnetPropertyStates item in values)
             {
-                bbuf.EncodeGenericTagWithUInt(isContext: true, tag: (int)tag, val: value);
+                bbuf.EncodeGenericTagWithUInt(true, (int)tag, value);
             }
             bbuf.EncodeContextClosingTag(0);
         }

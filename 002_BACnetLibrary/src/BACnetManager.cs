@@ -35,6 +35,18 @@ namespace BACnetLibrary
 
         public List<RouterCacheEntry> accessibleNetworks;
 
+        /// <summary>
+        /// Every packet received goes to each promiscuous queue, and to the most recent private
+        /// queue (top of the stack) only.
+        /// </summary>
+        public List<PacketQueue> promiscuousPacketReceiveQueues;
+        public Stack<PacketQueue> privatePacketReceiveQueues;
+
+        /// <summary>
+        /// The connection list being edited in the connections dialog.
+        /// </summary>
+        public SortableBindingList<ConnectionDetails> managerConnectionList;
+
         public BACnetNode bacnetNode;
 
         private List<Thread> closingThreadList;
@@ -752,8 +764,8 @@ namespace BACnetLibrary
                         var looping = true;
                         while (looping)
                         {
-                            var exchange = pq.WaitForExchange(defaultTimeout, expectNpdu: true, 
-                                NMT: MessageTypeNet.NETWORK_MESSAGE_TYPE.I_AM_ROUTER_TO_NETWORK);
+                            var exchange = pq.WaitForExchange(defaultTimeout, timeoutsTolerated: true, 
+                                expectedNetworkMessageType: MessageTypeNet.NETWORK_MESSAGE_TYPE.I_AM_ROUTER_TO_NETWORK);
                             if (exchange is ExchTypeNetworkMessageIAmRouter)
                             {
                                 if (((ExchTypeNetworkMessageIAmRouter)exchange).networkNumberList.Contains(remoteNet))
@@ -784,7 +796,7 @@ namespace BACnetLibrary
             if (route == null)
                 return;
             var dest = new BACnetRouteBroadcastRemote(route, remoteNet);
-            Reports.MessageLog(String.Format("Sending Remote Who-Is to NN:{0} at [{1}]", remoteNet, dest), logAliveMonitor: true);
+            Reports.MessageLog(String.Format("Sending Remote Who-Is to NN:{0} at [{1}]", remoteNet, dest));
             BACnetOutPacket pkt = new BACnetOutPacket(dest, new APDUUnconfirmedServiceRequestWhoIs());
             pkt.EncodeAndSendPacket();
         }

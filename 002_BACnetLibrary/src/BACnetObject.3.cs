@@ -659,7 +659,7 @@ namespace BACnetLibrary
             if (pid == null)
                 throw new ProgrammingException();
             BACnetOutPacket outPkt = new BACnetOutPacket(this);
-            PacketQueue pq = new PacketQueue(bacnetManager, this.ToString(), parentDevice: this.parentDevice);
+            PacketQueue pq = new PacketQueue(bacnetManager, this.ToString(), filterDevice: this.parentDevice);
             try
             {
                 outPkt.SetApplicationMessageFunction(APDUConfirmedService.CONFIRMED_SERVICE.READ_PROPERTY);

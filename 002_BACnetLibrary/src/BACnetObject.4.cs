@@ -341,8 +341,8 @@ namespace BACnetLibrary
 
                     while (t-- > 0)
                     {
-                        RespType returnResponse = pq.WaitForResponse(outPkt, timeout, invokeID, waitTimeoutsTolerated, expectedResponse: false,
-                            errorsTolerated: errorsTolerated);
+                        RespType returnResponse = pq.WaitForResponse(outPkt, timeout, invokeID, waitTimeoutsTolerated,
+                            bacnetErrorsOK: errorsTolerated);
                         if (returnResponse is RespTypeComplexAck)
                         {
                             latencyStopwatch?.Stop();
@@ -525,8 +525,7 @@ namespace BACnetLibrary
                     5000,
                     bid,
                     timeoutsTolerated,
-                    expectedResponse: false,
-                    errorsTolerated: errorsTolerated);
+                    bacnetErrorsOK: errorsTolerated);
 
                 if (resp is RespTypeComplexAck)
                 {
@@ -671,10 +670,9 @@ namespace BACnetLibrary
                 outPkt.SetIndex(index);
                 outPkt.SetValueToWrite(propToWrite.GetBACnetApplicationData());
                 byte invokeID = outPkt.EncodeAndSendConfirmedServicePacket();
-                returnResponse = pq.WaitForResponse(5000, timeoutsTolerated: timeoutsTolerated, expectedResponse: false,
-                    errorsTolerated: errorsTolerated,
-                    waitingForInvokeID: invokeID,
-                    messageType: null);
+                returnResponse = pq.WaitForResponse(5000, timeoutTolerated: timeoutsTolerated,
+                    bacnetErrorsOK: errorsTolerated,
+                    invokeID: invokeID);
             }
             if (errorsTolerated)
                 return returnResponse; // simpleack is responseType.ok
@@ -727,9 +725,9 @@ namespace BACnetLibrary
                     outPkt.SetIndex(index);
                     outPkt.SetValueToWrite(dataToWrite, allowBadDataType);
                     byte bid = outPkt.EncodeAndSendConfirmedServicePacket();
-                    rv = pq.WaitForResponse(5000, timeoutsTolerated: readTimeoutOK, expectedResponse: false,
-                        errorsTolerated: errorsTolerated,
-                        waitingForInvokeID: bid);
+                    rv = pq.WaitForResponse(5000, timeoutTolerated: readTimeoutOK,
+                        bacnetErrorsOK: errorsTolerated,
+                        invokeID: bid);
                     if (errorsTolerated) return rv;
 
                     if (!(rv is RespTypeSimpleAck))
@@ -794,9 +792,9 @@ namespace BACnetLibrary
                 outPkt.SetIndex(index);
                 outPkt.SetValueToWrite(propToWrite.GetBACnetApplicationData());
                 byte bid = outPkt.EncodeAndSendConfirmedServicePacket();
-                RespType rv = pq.WaitForResponse(5000, timeoutsTolerated: false, expectedResponse: false,
-                    errorsTolerated: errorsTolerated,
-                    waitingForInvokeID: bid);
+                RespType rv = pq.WaitForResponse(5000, timeoutTolerated: false,
+                    bacnetErrorsOK: errorsTolerated,
+                    invokeID: bid);
                 if (errorsTolerated)
                     return rv;
 
@@ -835,9 +833,9 @@ namespace BACnetLibrary
                 outPkt.SetIndex(index);
                 outPkt.SetValueToWrite(appdataToWrite);
                 byte bid = outPkt.EncodeAndSendConfirmedServicePacket();
-                RespType rv = pq.WaitForResponse(5000, timeoutsTolerated: false, expectedResponse: false,
-                    errorsTolerated: errorsTolerated,
-                    waitingForInvokeID: bid);
+                RespType rv = pq.WaitForResponse(5000, timeoutTolerated: false,
+                    bacnetErrorsOK: errorsTolerated,
+                    invokeID: bid);
                 if (errorsTolerated)
                     return rv;
 
@@ -954,7 +952,7 @@ namespace BACnetLibrary
             }
             else if (readChanged.Value == false)
             {
-                this.PushProperty(PROPERTY_ID.OUT_OF_SERVICE, true, errorsTolerated: false); // Read Success, off is ready to true
+                this.PushProperty(PROPERTY_ID.OUT_OF_SERVICE, true, throwError: true); // Read Success, off is ready to true
             }
 
 

@@ -92,7 +92,7 @@ namespace BACnetLibrary
         /// <returns></returns>
         public bool MacroInAlarm()
         {
-            BACnetPropertyAckedTransitions o = ReadProperty(PROPERTY_ID.ACKED_TRANSITIONS, fConfirmCrv: "tpde00227") as BACnetPropertyAckedTransitions;
+            BACnetPropertyAckedTransitions o = ReadProperty(PROPERTY_ID.ACKED_TRANSITIONS, tpde: "tpde00227") as BACnetPropertyAckedTransitions;
             if (!o.toNormal)
                 return true;
             if (!o.toOffNormal)
@@ -113,7 +113,7 @@ namespace BACnetLibrary
         /// <returns></returns>
         public bool MacroHasUnackedEvent()
         {
-            BACnetPropertyEventTimeStamps o = ReadProperty(PROPERTY_ID.EVENT_TIME_STAMPS, fConfirmCrv: "tpde00227") as BACnetPropertyEventTimeStamps;
+            BACnetPropertyEventTimeStamps o = ReadProperty(PROPERTY_ID.EVENT_TIME_STAMPS, tpde: "tpde00227") as BACnetPropertyEventTimeStamps;
             if (!o.toOffNormal.isDefault)
                 return true;
             if (!o.toNormal.isDefault)
@@ -294,13 +294,13 @@ namespace BACnetLibrary
                 ShelveProperty(PROPERTY_ID.LIMIT_ENABLE, false, "tpde00179");
                 ShelveProperty(PROPERTY_ID.EVENT_ENABLE, false, "tpde00179");
 
-                BACnetProperty pvHighLim = ReadProperty(PROPERTY_ID.HIGH_LIMIT, fConfirmCrv: "tpde00227");
-                BACnetProperty pvLowLim = ReadProperty(PROPERTY_ID.LOW_LIMIT, fConfirmCrv: "tpde00227");
+                BACnetProperty pvHighLim = ReadProperty(PROPERTY_ID.HIGH_LIMIT, tpde: "tpde00227");
+                BACnetProperty pvLowLim = ReadProperty(PROPERTY_ID.LOW_LIMIT, tpde: "tpde00227");
                 uint versA = parentDevice.EstablishProtocolRevision(false);
                 BACnetProperty pvDeadband;
                 if (isPropertyPossible(PROPERTY_ID.DEADBAND, versA))
                 {
-                    pvDeadband = ReadProperty(PROPERTY_ID.DEADBAND, fConfirmCrv: "tpde00227");
+                    pvDeadband = ReadProperty(PROPERTY_ID.DEADBAND, tpde: "tpde00227");
                 }
                 else
                 {
@@ -345,9 +345,9 @@ namespace BACnetLibrary
                         }
 
                         // it's tempting to just assign them in but this is a better test...
-                        pvDeadband = ReadProperty(PROPERTY_ID.DEADBAND, fConfirmCrv: "tpde00227");
-                        pvHighLim = ReadProperty(PROPERTY_ID.HIGH_LIMIT, fConfirmCrv: "tpde00227");
-                        pvLowLim = ReadProperty(PROPERTY_ID.LOW_LIMIT, fConfirmCrv: "tpde00227");
+                        pvDeadband = ReadProperty(PROPERTY_ID.DEADBAND, tpde: "tpde00227");
+                        pvHighLim = ReadProperty(PROPERTY_ID.HIGH_LIMIT, tpde: "tpde00227");
+                        pvLowLim = ReadProperty(PROPERTY_ID.LOW_LIMIT, tpde: "tpde00227");
                         if (!((pvHighLim.Equals(pvNewH) && pvLowLim.Equals(pvNewL))) || !pvDeadband.Equals(pvNewB))
                         {
                             errMsg = string.Format($"Unable to adjust Alarm limits");
@@ -393,9 +393,9 @@ namespace BACnetLibrary
                         }
 
                         // it's tempting to just assign them in but this is a better test...
-                        pvDeadband = ReadProperty(PROPERTY_ID.DEADBAND, fConfirmCrv: "tpde00227");
-                        pvHighLim = ReadProperty(PROPERTY_ID.HIGH_LIMIT, fConfirmCrv: "tpde00227");
-                        pvLowLim = ReadProperty(PROPERTY_ID.LOW_LIMIT, fConfirmCrv: "tpde00227");
+                        pvDeadband = ReadProperty(PROPERTY_ID.DEADBAND, tpde: "tpde00227");
+                        pvHighLim = ReadProperty(PROPERTY_ID.HIGH_LIMIT, tpde: "tpde00227");
+                        pvLowLim = ReadProperty(PROPERTY_ID.LOW_LIMIT, tpde: "tpde00227");
                         if (!((pvHighLim.Equals(pvNewH) && pvLowLim.Equals(pvNewL))) || !pvDeadband.Equals(pvNewB))
                         {
                             errMsg = string.Format($"Unable to adjust Alarm limits");

@@ -346,7 +346,7 @@ namespace BACnetLibrary
 		/// <returns></returns>
 		public override BACnetDatatype GetMinVal()
 		{
-			return new BACnetDatatypeReal(0);
+			return new BACnetDatatypeReal(0.0);
 		}
 
 		/// <summary>

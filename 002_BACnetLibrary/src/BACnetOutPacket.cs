@@ -15,6 +15,7 @@ namespace BACnetLibrary
         public FORCED_ERRORS forcedErrorFlags;  // flags to turn on when stress testing
         public BACnetRoute bacnetRoute;  // We should primarily be working through this
         public byte? invokeID = null;  // set when we send a packet - unconfirmed service requests don't need this
+        public BACnetNode device;   // the node the packet is for, when it was built for one
         public BACnetOutPacket(BACnetObject bacnetObject, APDUConfirmedService apdu) : this(bacnetObject.parentDevice, apdu)
         {
         }
@@ -29,6 +30,7 @@ namespace BACnetLibrary
         }
         public BACnetOutPacket(BACnetNode device, BACnetDatatypeObjectIdentifier oid, PROPERTY_ID prop, int indx = -1) : this(device.bacnetRoute)
         {
+            this.device = device;
             bacnetManager = device.bacnetManager;
             messageAPDU = APDUconfirmedServiceRequest.Factory(this, APDUConfirmedService.CONFIRMED_SERVICE.READ_PROPERTY);
             SetObjectID(oid);
@@ -71,6 +73,7 @@ namespace BACnetLibrary
 
         public BACnetOutPacket(BACnetNode destDevice) : this(destDevice.bacnetRoute)
         {
+            this.device = destDevice;
             bacnetManager = destDevice.bacnetManager;
         }
 
@@ -81,6 +84,7 @@ namespace BACnetLibrary
         // used for Confirmed Services
         public BACnetOutPacket(BACnetDevice device, APDUConfirmedService.CONFIRMED_SERVICE bacSvc) : this(device.bacnetRoute)
         {
+            this.device = device;
             bacnetManager = device.bacnetManager;
             if (!device.bacnetRoute.isOnLocalBACnetNetwork)
             {
@@ -92,6 +96,7 @@ namespace BACnetLibrary
         // Used for network messages
         public BACnetOutPacket(BACnetNode device, MessageTypeNet.NETWORK_MESSAGE_TYPE netMessageType, byte? performanceIndex = null) : this(device.bacnetRoute)
         {
+            this.device = device;
             bacnetManager= device.bacnetManager;
             networkMessage = MessageTypeNet.Factory(this, netMessageType, performanceIndex);
         }
@@ -103,6 +108,7 @@ namespace BACnetLibrary
         }
         public BACnetOutPacket(BACnetNode device, BACnetRoute route, MessageTypeNet.NETWORK_MESSAGE_TYPE netMessageType, byte? performanceIndex = null, ushort? networkNumber = null) : this(route)
         {
+            this.device = device;
             bacnetManager = device.bacnetManager;
             networkMessage = MessageTypeNet.Factory(this, netMessageType, performanceIndex, networkNumber);
         }
@@ -116,6 +122,7 @@ namespace BACnetLibrary
 
         public BACnetOutPacket(BACnetNode bacnetNode, MessageTypeApp apdu) : this(bacnetNode.bacnetRoute, apdu)
         {
+            this.device = bacnetNode;
         }
 
         // Used for Confirmed Services when the device is only to be remembered and we aren't actually going to send it. This could be a bug
@@ -132,6 +139,7 @@ namespace BACnetLibrary
 
         public BACnetOutPacket(BACnetDevice device, APDUConfirmedService.CONFIRMED_SERVICE bacSvc, BACnetDatatypeObjectIdentifier oid,PROPERTY_ID prop): this(device.bacnetRoute)
         {
+            this.device = device;
             bacnetManager = device.bacnetManager;
             messageAPDU = APDUconfirmedServiceRequest.Factory(this, bacSvc);
             SetDestinationAddress(device);
@@ -146,6 +154,7 @@ namespace BACnetLibrary
         // new stuff follows
         public BACnetOutPacket(BACnetDevice device, APDUUnconfirmedService.UNCONFIRMED_SERVICE bacSvc) : this(device.bacnetRoute)
         {
+            this.device = device;
             bacnetManager = device.bacnetManager;
             messageAPDU = APDUUnconfirmedServiceRequest.Factory(this, bacSvc);   // build the message type
         }
@@ -156,6 +165,7 @@ namespace BACnetLibrary
         }
         public BACnetOutPacket(BACnetManager manager, BACnetDevice device, MessageTypeNet.NETWORK_MESSAGE_TYPE netMessageType) : this(manager, device.bacnetRoute, netMessageType)
         {
+            this.device = device;
             bacnetManager = device.bacnetManager;
         }
 

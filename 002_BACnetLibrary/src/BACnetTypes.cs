@@ -320,6 +320,7 @@ namespace BACnetLibrary
 	public class BACnetDatastructureCOVsubscription : BACnetDatatype
 	{
 		public ushort networkNumber;
+		public BACnetMACaddress macAddr;
 		public uint processID;
 		public BACnetDatatypeObjectIdentifier objID;
 		public BACnetDatatypePropertyID pid;

@@ -11,6 +11,14 @@ namespace BACnetLibrary
 			}
 		}
 
+		/// <summary>
+		/// A schedule with the given days (a new array holding the same day objects).
+		/// </summary>
+		public BACnetWeeklySchedule(BACnetDailySchedule[] days)
+			: base((BACnetDailySchedule[])days.Clone())
+		{
+		}
+
 		public override string ToString()
 		{
 			string res = "";

@@ -51,7 +51,7 @@ namespace BACnetLibrary
         {
             BVLCoutPacket packet = new BVLCoutPacket(commChan, resultCode);
             packet.Encode(false);
-            commChan.OurSendTo(packet.bbuf, destIPEP);
+            commChan.OurSendTo(packet.bbuf, destIPEP, null);
         }
 
 

@@ -19,7 +19,7 @@ namespace BACnetLibrary
         Dictionary<IPAddress, uint> dupNATdetect = new Dictionary<IPAddress, uint>();
 
         public CommChannelBACnetFDClient(BACnetManager bacnetManager, ConnectionDetails connectionDetails, int localPort, myQueue<BACnetInPacket> incomingQueue) :
-            base(bacnetManager: bacnetManager, ifName: connectionDetails.ifName, localPort: localPort, staticRemoteEndPoint: connectionDetails.iPEndPoint, incomingQueue: incomingQueue, Local_NAT:connectionDetails.Local_NAT)
+            base(bacnetManager, connectionDetails.ifName, localPort, connectionDetails.iPEndPoint, incomingQueue, connectionDetails.Local_NAT)
         {
             ThreadPool.QueueUserWorkItem(MaintainConnection);
         }
@@ -106,7 +106,7 @@ namespace BACnetLibrary
                 try
                 {
                     BTA.SendBTAbacnetPacketCapture(new myIPEndPoint((IPEndPoint)udpComms.localIPEP), new myIPEndPoint((IPEndPoint)udpComms.localIPEP), staticRemoteEndPoint, bop);
-                    OurSendTo(bop.bbuf, staticRemoteEndPoint);
+                    OurSendTo(bop.bbuf, staticRemoteEndPoint, null);
                 }
                 catch { }   // if we are not connected, don't raise a stink
 

@@ -31,7 +31,7 @@ namespace BACnetLibrary
         public ConnectionDetails() // for xml serialization
         {
             Reports.MessageTodo("m2255 - Arrange Npcap license for VU/Microsoft", new DateTime(2021, 10, 01));
-            ifName = "Any";
+            ifName = staticsForBACnetLibrary.interfaceName;
         }
     }
 }

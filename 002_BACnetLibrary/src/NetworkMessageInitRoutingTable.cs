@@ -63,6 +63,33 @@ namespace BACnetLibrary
         }
 
         /// <summary>
+        /// Checks the received table for duplicate entries: a network number listed twice marks both
+        /// entries and is noted in the message's and packet's comments.
+        /// </summary>
+        void ConfirmDERset()
+        {
+            if ( routerTableList == null )
+                return;
+            for ( int i = 0; i < routerTableList.Count; i++ )
+            {
+                for ( int j = 0; j < i; j++ )
+                {
+                    RoutingTableEntry a = routerTableList[j], b = routerTableList[i];
+                    if ( a.networkNumber == b.networkNumber )
+                    {
+                        a.duplicateNetworkNumber = true;
+                        b.duplicateNetworkNumber = true;
+                        string msg = $"Duplicate Network Number {a.networkNumber} detected on ports P{a.BACnetRouterPortID} and P{b.BACnetRouterPortID}";
+                        BaseLibrary.MetaComment.AddError(ref metaComments, msg);
+                        if ( parentBACnetInPacket != null )
+                            BaseLibrary.MetaComment.AddError(ref parentBACnetInPacket.metaComments, msg);
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Responds this instance.
         /// </summary>
         public override void Respond()

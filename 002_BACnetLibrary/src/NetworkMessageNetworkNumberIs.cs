@@ -10,6 +10,7 @@ namespace BACnetLibrary
     /// </summary>
     public partial class NetworkNumberAgent :  IComparable
     {
+        public BACnetMACaddress macAddress;
         public ushort networkNumber;
         public byte configured;
         public bool directedRequest;

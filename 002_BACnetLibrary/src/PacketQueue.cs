@@ -10,7 +10,7 @@ namespace BACnetLibrary
     {
     public class PacketQueue : myQueue<BACnetInPacket>, IDisposable
         {
-        string myName; // just for diagnostics
+        internal string myName; // just for diagnostics
         bool disposedCorrectly = false;
         BACnetRoute filterRoute;
         BACnetMACaddress filterMac;

@@ -3,6 +3,7 @@ namespace BACnetLibrary
     public partial class RouteToNetwork
     {
         private CommChannelBACnet commChan;
+        public BACnetMACaddress directMACaddress;
         /// <summary>
         /// Don't use this one. It make a mess of the correct routing behaviour
         /// </summary>

@@ -22,6 +22,7 @@ public enum MyPorts {
 public enum BTApacketType {
 	// starts at 32 seems like higher numbers cause problems.
 	BACstd = 32,
+	PACKET_TYPE_UDP_BACNETIP = BACstd,
 	TextMsg = 33,
 	PTP_Delay_Req = 34,
 	PTP_Delay_Resp = 35,

@@ -1,5 +1,5 @@
 /*
- * Checks connectivity by pinging. Each read of IsConnected pings a fixed public host, so the read
+ * Checks connectivity by pinging. Each read of IsConnected pings the host named in the settings, so the read
  * blocks until the pings finish. PingSucceeds and PingTTL both split the timeout across several
  * attempts and log failures.
  */
@@ -72,7 +72,7 @@ namespace Network {
         }
 
         private static void CheckInternetStatus(object sender = null, System.EventArgs e = null) { 
-            _isConnected = PingSucceeds("www.google.com");
+            _isConnected = PingSucceeds(Properties.Settings.Default.internetCheckHostName);
         }
 
     }

@@ -116,7 +116,7 @@ namespace Network {
         protected string ResolveInvokeID(BACnetPacket bacPacket) {
             if (bacPacket == null) return "";
             if (!(bacPacket.bacnetMessage is APDUConfirmedService)) return "";
-            return (bacPacket.bacnetMessage as APDUConfirmedService).invokeId.ToString();
+            return (bacPacket.bacnetMessage as APDUConfirmedService).invokeID.ToString();
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace Network {
                 if (tbbuf.buildbuf[0] == 0x81) {
                     string str = "BVLC: ";
                     switch (tbbuf.buildbuf[1]) {
-                        case (byte) BVLC_FUNCTION.BVLC_REGISTER_FOREIGN_DEVICE:
+                        case (byte) BVLC_FUNCTION.REGISTER_FOREIGN_DEVICE:
                             str += "Register Foreign Device, TTL = ";
                             // Register Foreign Device appends the 16-bit TTL at offset 4 only when
                             // the 16-bit value at offset 2 equals 6; any other value appends a
@@ -152,13 +152,13 @@ namespace Network {
                             else
                                 str += "m0538 - Unexpected length";
                             return str;
-                        case (byte) BVLC_FUNCTION.BVLC_ORIGINAL_BROADCAST:
+                        case (byte) BVLC_FUNCTION.ORIGINAL_BROADCAST_NPDU:
                             return str + "Orig. B'cast";
-                        case (byte) BVLC_FUNCTION.BVLC_ORIGINAL_UNICAST:
+                        case (byte) BVLC_FUNCTION.ORIGINAL_UNICAST_NPDU:
                             return str + "Orig. U'cast";
-                        case (byte) BVLC_FUNCTION.BVLC_RESULT:
+                        case (byte) BVLC_FUNCTION.RESULT:
                             return str + "Result";
-                        case (byte) BVLC_FUNCTION.BVLC_FORWARDED_NPDU:
+                        case (byte) BVLC_FUNCTION.FORWARDED_NPDU:
                             return str + "Forwarded NPDU ( ) ";
                         default:
                             return str + BACnetEnums.EnumToDescription((BVLC_FUNCTION) tbbuf.buildbuf[1]);

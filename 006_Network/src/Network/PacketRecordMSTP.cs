@@ -125,7 +125,7 @@ namespace Network
                 case ColHdr.DestMAC:
                     return dest.ToString();
                 case ColHdr.InvokeID:
-                    return PacketRecordBACnet.ResolveInvokeID(this.bacnetPacket);
+                    return ResolveInvokeID(this.bacnetPacket);
                 case ColHdr.SADR: 
                     if (this.bacnetPacket?.npci?.sourceAdr != null)
                         return this.bacnetPacket.npci.sourceAdr.ToString();
@@ -207,7 +207,7 @@ namespace Network
             }
             sw.WriteLine(baseLabel);
             if (mstpFrameType == MSTPtype.DER || mstpFrameType == MSTPtype.DNER)
-                PacketRecordBACnet.WriteBACnetPacketDetails(sw, 2, this.bacnetPacket);
+                WriteBACnetPacketDetails(sw, 2, this.bacnetPacket);
             sw.WriteLine("");
         }
 

@@ -12,5 +12,17 @@ namespace Network.Properties {
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string internetCheckHostName {
+            get {
+                return ((string)(this["internetCheckHostName"]));
+            }
+            set {
+                this["internetCheckHostName"] = value;
+            }
+        }
     }
 }
