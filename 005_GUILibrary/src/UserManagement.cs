@@ -19,12 +19,7 @@ namespace GUILibrary
 
         public static string licenseServerName
         {
-            get
-            {
-                // Mono saves a setting still at its default as an empty value; read that as the default.
-                string name = Properties.Settings.Default.licenseServerName;
-                return String.IsNullOrWhiteSpace(name) ? (string)Properties.Settings.Default.Properties["licenseServerName"].DefaultValue : name;
-            }
+            get { return Properties.Settings.Default.licenseServerName; }
         }
 
         public static string organization
