@@ -600,7 +600,7 @@ namespace Reporters
 
             try
             {
-                client.Send(packet, Math.Min(1200, count + 7), "diagnostics.example", 502);
+                client.Send(packet, Math.Min(1200, count + 7), Properties.Settings.Default.diagnosticsServerName, 502);
             }
             catch (SocketException)
             {
