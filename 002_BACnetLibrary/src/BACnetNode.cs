@@ -13,7 +13,7 @@ using Reporters;
 
 namespace BACnetLibrary
 {
-    public abstract class BACnetNode
+    public class BACnetNode
     {
         public BACnetRouteDirect bacnetRoute;
         public BACnetManager bacnetManager;
@@ -60,7 +60,7 @@ namespace BACnetLibrary
             bacnetManager = route?.commChannel?.bacnetManager;
         }
 
-        protected BACnetNode(BACnetManager bacnetManager, BACnetRouteDirect route)
+        public BACnetNode(BACnetManager bacnetManager, BACnetRouteDirect route)
         {
             this.bacnetManager = bacnetManager;
             bacnetRoute = route;
@@ -69,7 +69,7 @@ namespace BACnetLibrary
         /// <summary>
         /// The sender of a received packet.
         /// </summary>
-        protected BACnetNode(BACnetInPacket pkt)
+        public BACnetNode(BACnetInPacket pkt)
         {
             bacnetManager = pkt.bacnetManager;
             bacnetRoute = pkt.route;

@@ -109,7 +109,7 @@ namespace GUILibrary
                 {
                     // Other property values are not automatically set
                     if (mtn.device.bacnetDeviceObject == null) continue;
-                    BACnetPropertyModelName n = mtn.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.PROP_MODEL_NAME) as BACnetPropertyModelName;
+                    BACnetPropertyModelName n = mtn.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.MODEL_NAME) as BACnetPropertyModelName;
                     if (n != null && n.ToString().Contains(modelName.ToString()))
                         if (networkNumber !=0) 
                         {
@@ -522,8 +522,8 @@ namespace GUILibrary
                         rtParent.Nodes.Add(trd);
 
                         trd.device.bacnetDeviceObject.StoreProperty(IAm.vendorID);
-                        trd.device.bacnetDeviceObject.StoreProperty(PROPERTY_ID.PROP_SEGMENTATION_SUPPORTED, IAm.segmentationSupported);
-                        trd.device.bacnetDeviceObject.StoreProperty(PROPERTY_ID.PROP_MAX_APDU_LENGTH_ACCEPTED, IAm.maxAPDUlen);
+                        trd.device.bacnetDeviceObject.StoreProperty(PROPERTY_ID.SEGMENTATION_SUPPORTED, IAm.segmentationSupported);
+                        trd.device.bacnetDeviceObject.StoreProperty(PROPERTY_ID.MAX_APDU_LENGTH_ACCEPTED, IAm.maxAPDUlen);
                         trd.ExpandToTurtles();
                         return trd;
                     }
@@ -681,7 +681,7 @@ namespace GUILibrary
                         }
                     }
                     // Add tooltip text to device
-                    if (tnp.associatedProperty.propertyID.Value == PROPERTY_ID.PROP_SYSTEM_STATUS)
+                    if (tnp.associatedProperty.propertyID.Value == PROPERTY_ID.SYSTEM_STATUS)
                     {
 
                         BACnetProperty p = tnd.device.bacnetDeviceObject.FindProperty(typeof(BACnetPropertyModelName));
@@ -694,7 +694,7 @@ namespace GUILibrary
                             tnd.ToolTipText = "Not Authorized, will only run for 72 hours. Contact info@vendor.example";
                         }
                     }
-                    if (tnp.associatedProperty.propertyID.Value == PROPERTY_ID.PROP_FIRMWARE_REVISION)
+                    if (tnp.associatedProperty.propertyID.Value == PROPERTY_ID.FIRMWARE_REVISION)
                     {
 
                         BACnetProperty p = tnd.device.bacnetDeviceObject.FindProperty(typeof(BACnetPropertyModelName));
@@ -709,7 +709,7 @@ namespace GUILibrary
                             tnd.AddToolTipText(Color.Orange, s);
                         }
                     }
-                    else if (tnp.associatedProperty.propertyID.Value == PROPERTY_ID.PROP_MODEL_NAME)
+                    else if (tnp.associatedProperty.propertyID.Value == PROPERTY_ID.MODEL_NAME)
                     {
                         // don't need to go overboard with this.
                         BACnetProperty p = tnd.device.bacnetDeviceObject.FindProperty(typeof(BACnetPropertyFirmwareRevision));
@@ -811,7 +811,7 @@ namespace GUILibrary
             MessageTypeApp mtapp = pkt.bacnetMessage as MessageTypeApp;
 
             if (mtapp == null ||
-                mtapp.pduType != APDUType.UnconfirmedServiceRequest ||
+                mtapp.pduType != MessageTypeApp.PDU_TYPE.UNCONFIRMED_SERVICE_REQUEST ||
                 mtapp.unconfirmedServiceChoice != APDUUnconfirmedService.UNCONFIRMED_SERVICE.I_AM)
                 return true;
 
@@ -835,8 +835,8 @@ namespace GUILibrary
                         {
                             if (t.bacnetNode.bacnetRoute.Equals(pkt.route))
                             {
-                                BACnetProperty vendorID = t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.PROP_VENDOR_IDENTIFIER);
-                                BACnetProperty maxapdu = t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.PROP_MAX_APDU_LENGTH_ACCEPTED);
+                                BACnetProperty vendorID = t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.VENDOR_IDENTIFIER);
+                                BACnetProperty maxapdu = t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.MAX_APDU_LENGTH_ACCEPTED);
                                 bool ok = true;
 
                                 if (vendorID == null || maxapdu == null)
@@ -887,8 +887,8 @@ namespace GUILibrary
                         if (t.bacnetNode.bacnetRoute.Equals(pkt.route) && 
                             t.device.bacnetDeviceObject != null &&
                             t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance == ascuur.objectID.objectInstance &&
-                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.PROP_VENDOR_IDENTIFIER).Equals(ascuur.vendorID) &&
-                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.PROP_MAX_APDU_LENGTH_ACCEPTED).Equals(ascuur.maxAPDUlen))
+                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.VENDOR_IDENTIFIER).Equals(ascuur.vendorID) &&
+                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.MAX_APDU_LENGTH_ACCEPTED).Equals(ascuur.maxAPDUlen))
                         {
                             // One device comes online, and the other others goes offline
                             if (DeactivateDevID(t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance, pkt.route))
@@ -966,7 +966,7 @@ namespace GUILibrary
             APDUUnconfirmedServiceRequestIAm iAm = new APDUUnconfirmedServiceRequestIAm(
                 new BACnetPropertyObjectIdentifier(BACnetEnums.OBJECT_TYPE.DEVICE,(uint)instance),
                 1024,
-                new BACnetPropertySegmentation(BACnetPropertySegmentation.SEGMENTATION.NO_SEGMENTATION),
+                new BACnetPropertySegmentation(BACnetPropertySegmentation.SEGMENTATION.NONE),
                 (VendorID)343
                 );
 

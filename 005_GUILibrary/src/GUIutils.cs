@@ -29,20 +29,20 @@ namespace GUILibrary
 
 				switch (theProperty.propertyID)
 				{
-					case BACnetLibrary.PROPERTY_ID.PROP_EXCEPTION_SCHEDULE:		// 38
+					case BACnetLibrary.PROPERTY_ID.EXCEPTION_SCHEDULE:		// 38
 						editProperty = new FormWriteExceptionSchedule(theProperty.parentBACnetObject);
 						break;
 
-					case BACnetLibrary.PROPERTY_ID.PROP_OBJECT_TYPE:			// 79
-					case BACnetLibrary.PROPERTY_ID.PROP_PROPERTY_LIST:			// 371
+					case BACnetLibrary.PROPERTY_ID.OBJECT_TYPE:			// 79
+					case BACnetLibrary.PROPERTY_ID.PROPERTY_LIST:			// 371
 						MessageBox.Show(String.Format("{0} is read-only", BACnetLibrary.BACnetEnums.EnumToDescription(theProperty.propertyID)));
 						break;
 
-					case BACnetLibrary.PROPERTY_ID.PROP_UNITS:			// 117
+					case BACnetLibrary.PROPERTY_ID.UNITS:			// 117
 						editProperty = new FormWriteEnum(theProperty, typeof(BACnetLibrary.BACnetEnums.ENGINEERING_UNITS));
 						break;
 
-					case BACnetLibrary.PROPERTY_ID.PROP_PRESENT_VALUE:				// 85
+					case BACnetLibrary.PROPERTY_ID.PRESENT_VALUE:				// 85
 						editProperty = new FormWritePresentValue(theProperty.parentBACnetObject);
 						break;
 

@@ -287,8 +287,8 @@ namespace GUILibrary
                 {
                     BACnetPropertyModelName probe = device.bacnetDeviceObject.FindProperty(typeof(BACnetPropertyModelName)) as BACnetPropertyModelName;
                     BACnetPropertyDescription description = device.bacnetDeviceObject.FindProperty(typeof(BACnetPropertyDescription)) as BACnetPropertyDescription;
-                    BACnetProperty p = device.bacnetDeviceObject.FindProperty(PROPERTY_ID.PROP_OBJECT_NAME);
-                    BACnetProperty pVender = device.bacnetDeviceObject.FindProperty(PROPERTY_ID.PROP_VENDOR_IDENTIFIER);
+                    BACnetProperty p = device.bacnetDeviceObject.FindProperty(PROPERTY_ID.OBJECT_NAME);
+                    BACnetProperty pVender = device.bacnetDeviceObject.FindProperty(PROPERTY_ID.VENDOR_IDENTIFIER);
 
                     Text += s + string.Format("Model: {0,-15}", probe);
                     Text += s + PadRight(ref padVendorName, pVender, "Vendor:");

@@ -67,7 +67,7 @@ namespace GUILibrary
 
             if (pkt.bvlcInfo != null)
             {
-                if (pkt.bvlcInfo.function == BVLC_FUNCTION.BVLC_DISTRIBUTE_BROADCAST_TO_NETWORK)
+                if (pkt.bvlcInfo.function == BVLC_FUNCTION.DISTRIBUTE_BROADCAST_TO_NETWORK)
                 {
                     bacnetNode.foreignDevice = true;
                 }
@@ -152,28 +152,28 @@ namespace GUILibrary
             UpdateText();
         }
 
-        public TreeNodeObject AddTreeNodeObject(BACnetObjectIdentifier oid)
+        public TreeNodeObject AddTreeNodeObject(BACnetDatatypeObjectIdentifier oid)
         {
             TreeNodeObject nt = new TreeNodeObject(device, oid);
             Nodes.Add(nt);
             return nt;
         }
 
-        public TreeNodeObject FindTreeNodeObject(BACnetObjectIdentifier oid)
+        public TreeNodeObject FindTreeNodeObject(BACnetDatatypeObjectIdentifier oid)
         {
             foreach (TreeNode t in Nodes)
             {
                 if (t is TreeNodeObject)
                 {
                     TreeNodeObject nt = (TreeNodeObject)t;
-                    if (((BACnetObjectIdentifier)nt.objectID).Equals(oid))
+                    if (((BACnetDatatypeObjectIdentifier)nt.objectID).Equals(oid))
                         return nt;
                 }
             }
             return null;
         }
 
-        public TreeNodeObject EstablishTreeNodeObject(BACnetObjectIdentifier oid)
+        public TreeNodeObject EstablishTreeNodeObject(BACnetDatatypeObjectIdentifier oid)
         {
             TreeNodeObject t = FindTreeNodeObject(oid);
             if (t != null)

@@ -10,13 +10,13 @@ namespace GUILibrary
     {
         public BACnetObject referencedBACnetObject;
 
-        public BACnetObjectIdentifier objectID { get { return referencedBACnetObject?.propObjectID?.objectID; } }
+        public BACnetDatatypeObjectIdentifier objectID { get { return referencedBACnetObject?.propObjectID?.objectID; } }
 
         public TreeNodeObject(BACnetDevice device, BACnetInPacket pkt) : this(device, pkt.messageAPDU.objectID)
         {
         }
 
-        public TreeNodeObject(BACnetDevice device, BACnetObjectIdentifier oID) : base(TREENODE_LEAF_TYPE.DiagnosticComment, oID.ToString())
+        public TreeNodeObject(BACnetDevice device, BACnetDatatypeObjectIdentifier oID) : base(TREENODE_LEAF_TYPE.DiagnosticComment, oID.ToString())
         {
             this.device = device;
             referencedBACnetObject = BACnetObject.Factory( device, oID);
@@ -155,7 +155,7 @@ namespace GUILibrary
             if (bnProp.hasSubitems)
             {
                 Nodes.Clear();
-                List<string> l1 = associatedProperty.GetSubitems(false);
+                IEnumerable<string> l1 = associatedProperty.GetSubitems(false);
                 foreach (string s in l1)
                 {
                     AddMyTreeNodeTextUnique(s);

@@ -31,6 +31,7 @@ namespace GUILibrary
 			networkNumber = netnumb;
 			this.Text = ToString();
 		}
+		public TreeNodeNetwork(BACnetLibrary.BACnetRoute route) : this(route.bacnetAddress.networkNumber) { }
 		public TreeNodeNetwork(int udpPort)
 		{
 			this.ImageKey = SelectedImageKey = "N.png";
