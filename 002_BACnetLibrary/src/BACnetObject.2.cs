@@ -192,6 +192,7 @@ namespace BACnetLibrary
                         continue;
                     }
                 }
+                if (entry.property_id.obsoletedRevision != null && bacnetRevision >= entry.property_id.obsoletedRevision.Value) continue;
 
                 if (entry.objectType == objectType && entry.required == required)
                 {
