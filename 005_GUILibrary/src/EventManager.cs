@@ -83,24 +83,24 @@ namespace GUILibrary
                 MessageTypeApp msgApp = pkt.bacnetMessage as MessageTypeApp;
                 switch (msgApp.pduType) // list all the ways possible
                 {
-                    case MessageTypeApp.PDU_TYPE.ConfirmedRequest:
+                    case MessageTypeApp.PDU_TYPE.CONFIRMED_SERVICE_REQUEST:
                     {
                         break;
                     }
-                    case MessageTypeApp.PDU_TYPE.Unconfirmed:
+                    case MessageTypeApp.PDU_TYPE.UNCONFIRMED_SERVICE_REQUEST:
                     {
                         // Identify unconfirmed service type
                         switch (msgApp.unconfirmedServiceChoice)
                         {
-                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.IAm:
-                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.IHave:
-                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.unconfirmedPrivateTransfer:
-                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.WhoHas:
-                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.WhoIs:
+                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.I_AM:
+                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.I_HAVE:
+                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.PRIVATE_TRANSFER:
+                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.WHO_HAS:
+                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.WHO_IS:
                             {
                                 break;
                             }
-                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.unconfirmedCOVnotification:
+                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.COV_NOTIFICATION:
                             {
                                 lock(ourEvents2)
                                 {
@@ -109,7 +109,7 @@ namespace GUILibrary
                                 }
                                 break;
                             }
-                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.unconfirmedEventNotification:
+                            case APDUUnconfirmedService.UNCONFIRMED_SERVICE.EVENT_NOTIFICATION:
                             {
                                 APDUunconfirmedServiceRequestEventNotification eventNoti = msgApp as APDUunconfirmedServiceRequestEventNotification;
                                 if (eventNoti == null)
@@ -133,12 +133,12 @@ namespace GUILibrary
                         }
                         break;
                     }
-                    case MessageTypeApp.PDU_TYPE.SimpleAck:
-                    case MessageTypeApp.PDU_TYPE.ComplexAck:
-                    case MessageTypeApp.PDU_TYPE.SegmentAck:
-                    case MessageTypeApp.PDU_TYPE.Error:
-                    case MessageTypeApp.PDU_TYPE.Reject:
-                    case MessageTypeApp.PDU_TYPE.Abort:
+                    case MessageTypeApp.PDU_TYPE.SIMPLE_ACK:
+                    case MessageTypeApp.PDU_TYPE.COMPLEX_ACK:
+                    case MessageTypeApp.PDU_TYPE.SEGMENT_ACK:
+                    case MessageTypeApp.PDU_TYPE.ERROR:
+                    case MessageTypeApp.PDU_TYPE.REJECT:
+                    case MessageTypeApp.PDU_TYPE.ABORT:
                     {
                        break;
                     }

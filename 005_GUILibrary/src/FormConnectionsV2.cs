@@ -19,6 +19,7 @@ namespace GUILibrary
         public static string connectionFilename { get { return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\" + Application.ProductName + @"\connectionsv2.xml"; ; } }
 
         BACnetManager ourBACnetManager; //we will get this passed
+        delegateOnCompletion ourStartScan, ourOnCompletion; //run after OK has restarted the listeners
         //Connections needed since they can be moved out of the manager if they are invalid
         public SortableBindingList<ConnectionDetails> tempConnectionList;
         bool changeUnderway;
@@ -59,6 +60,9 @@ namespace GUILibrary
 
                 //Remember our BACnetManager
                 ourBACnetManager = bm;
+                Owner = mainForm;
+                this.ourStartScan = ourStartScan;
+                this.ourOnCompletion = ourOnCompletion;
 
                 AddMyColumn("Enable",null, DataGridViewAutoSizeColumnMode.ColumnHeader, typeof(DataGridViewCheckBoxColumn));
                 dataGridViewConnections.Columns.Add(new DataGridViewComboBoxColumn() { Name = "datalinkType", HeaderText ="Type", Width = 80});
@@ -101,7 +105,7 @@ namespace GUILibrary
                 ((DataGridViewComboBoxColumn)dataGridViewConnections.Columns[ConnectionColumnName.connectionType]).DataSource = Enum.GetValues(typeof(ConnectionDetails.ConnectionType));
                 dataGridViewConnections.Columns[ConnectionColumnName.connectionType].ValueType = typeof(ConnectionDetails.ConnectionType);
 
-                tempConnectionList = ourBACnetManager.LoadConnectionList(connectionFilename);
+                tempConnectionList = BACnetManager.LoadConnectionList(connectionFilename);
                 dataGridViewConnections.DataSource = tempConnectionList;
 
                 //Change column widths
@@ -131,7 +135,7 @@ namespace GUILibrary
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            BACnetLibrary.Properties.Settings.Default.Reload();
+            GUILibrary.Properties.Settings.Default.Reload();
             this.Close();
         }
 
@@ -140,7 +144,6 @@ namespace GUILibrary
             try
             {
                 //Save all of the settings
-                BACnetLibrary.Properties.Settings.Default.Save();
                 GUILibrary.Properties.Settings.Default.Save();
 
                 ourBACnetManager.CloseAllListeners(); //Close those programatically
@@ -148,6 +151,8 @@ namespace GUILibrary
                 ourBACnetManager.SaveConnectionList(connectionFilename, tempConnectionList);
 
                 StartListeners(ourBACnetManager);
+                ourStartScan?.Invoke();
+                ourOnCompletion?.Invoke();
             }
             catch (System.Exception ex)
             {
@@ -250,8 +255,8 @@ namespace GUILibrary
                 ConnectionDetails.ConnectionType connectionType = (ConnectionDetails.ConnectionType)row.Cells[ConnectionColumnName.connectionType].Value;
                 switch (connectionType)
                 {
-                    case ConnectionDetails.ConnectionType.BIP:
-                    case ConnectionDetails.ConnectionType.BIP6:
+                    case ConnectionDetails.ConnectionType.Normal:
+                    case ConnectionDetails.ConnectionType.BBMD:
                         Color bgcolor = Color.LightGray;
 
                         remoteNATback = bgcolor; 
@@ -259,7 +264,8 @@ namespace GUILibrary
                         remotePortBackground = bgcolor;
                         remoteIPback = bgcolor;
                         break;
-                    case ConnectionDetails.ConnectionType.MSTP:
+                    case ConnectionDetails.ConnectionType.Foreign_Device:
+                    case ConnectionDetails.ConnectionType.Direct:
                         if (row.Cells[ConnectionColumnName.localPortDec].Value.ToString() == null || row.Cells[ConnectionColumnName.localPortDec].Value.ToString().Length == 0) //Check for null
                         {
                             localPortBackground = localIF1Background = Color.LightGray;
@@ -268,17 +274,6 @@ namespace GUILibrary
                         {
                             localPortBackground = Color.White; //back to default
                         }
-                        break;
-                    case ConnectionDetails.ConnectionType.Static:
-                        bgcolor = Color.LightGray;
-
-                        remoteNATback = bgcolor;
-                        localNATBackground = bgcolor;
-                        localPortBackground = bgcolor;
-                        localIF1Background = bgcolor;
-                        remotePortBackground = bgcolor;
-                        remoteIPback = bgcolor;
-
                         break;
                     default:
                         break;
@@ -316,10 +311,10 @@ namespace GUILibrary
 
         private void dataGridViewConnections_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            //name cell is generally missing text contents
-            if (dataGridViewConnections[ConnectionColumnName.connectionType, e.RowIndex].Value == null)
+            //name cell is generally missing text contents; not so on the new row (DefaultValuesNeeded fills it; Mono enters it while binding and the value would land in the first connection)
+            if (dataGridViewConnections[ConnectionColumnName.connectionType, e.RowIndex].Value == null && !dataGridViewConnections.Rows[e.RowIndex].IsNewRow)
             {
-                dataGridViewConnections[ConnectionColumnName.connectionType, e.RowIndex].Value = ConnectionDetails.ConnectionType.BIP;
+                dataGridViewConnections[ConnectionColumnName.connectionType, e.RowIndex].Value = ConnectionDetails.ConnectionType.Normal;
             }
 
             ColorizeRowAccordingToRules(this.dataGridViewConnections.Rows[e.RowIndex]);
@@ -383,7 +378,7 @@ namespace GUILibrary
             row.Cells[ConnectionColumnName.connectionType].Value = type;
             row.Cells[ConnectionColumnName.localIFname].Value = "Any";
             row.Cells[ConnectionColumnName.description].Value = "Add a description to save entry";
-            if (type == ConnectionDetails.ConnectionType.MSTP)
+            if (type == ConnectionDetails.ConnectionType.Foreign_Device || type == ConnectionDetails.ConnectionType.Direct)
             {
                 row.Cells[ConnectionColumnName.localPortDec].Value = "Any";
                 row.Cells[ConnectionColumnName.localPortHex].Value = "Sys";
@@ -408,7 +403,7 @@ namespace GUILibrary
         private void dataGridViewConnections_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
         {
             //Set all fields to what they would like
-            SetRowDefaultsForType(e.Row, ConnectionDetails.ConnectionType.BIP);
+            SetRowDefaultsForType(e.Row, ConnectionDetails.ConnectionType.Normal);
             dataGridViewConnections.InvalidateRow(e.Row.Index);
             dataGridViewConnections.Update();
         }
@@ -419,8 +414,11 @@ namespace GUILibrary
             {
                 dataGridViewConnections.BeginEdit(true); //let them change cells
                 FormChooseInterface fci = new FormChooseInterface();
-                fci.ShowDialog(this);
-                dataGridViewConnections.Rows[e.RowIndex].Cells[e.ColumnIndex].Value =  Properties.Settings.Default.interfaceToUse;
+                if (fci.ShowDialog(this) == DialogResult.OK) //an empty setting means the default, Any
+                {
+                    dataGridViewConnections.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = String.IsNullOrEmpty(Properties.Settings.Default.interfaceToUse) ? "Any" : Properties.Settings.Default.interfaceToUse;
+                    dataGridViewConnections.RefreshEdit(); //else EndEdit puts back the text the edit began with
+                }
                 dataGridViewConnections.EndEdit();
                 dataGridViewConnections.InvalidateRow(e.RowIndex);
                 dataGridViewConnections.Update();

@@ -7,24 +7,23 @@ using GUILibrary;
 using System.Windows.Forms;
 using BACnetLibrary;
 using Reporters;
-using BaseLib;
 
 namespace GUILibrary
 {
     public partial class FormReadProperty : FormOurStandard
     {
-        BACnetObjectIdentifier oid;
+        BACnetDatatypeObjectIdentifier oid;
         BACnetDevice device;
         PROPERTY_ID property;
         RespType resp;
 
-        public FormReadProperty(BACnetDevice device, BACnetObjectIdentifier oid)
+        public FormReadProperty(BACnetDevice device, BACnetDatatypeObjectIdentifier oid)
         {
             InitializeComponent();
 
             this.device = device;
             this.oid = oid;
-            property = PROPERTY_ID.PROP_DESCRIPTION;
+            property = PROPERTY_ID.DESCRIPTION;
             labelObjectID.Text = oid.ToString();
             labelProperty.Text = property.ToString();
         }

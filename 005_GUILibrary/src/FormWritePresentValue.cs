@@ -15,7 +15,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
-using BACnetLibrary.BACnetEnums;
+using static BACnetLibrary.BACnetEnums;
 using BaseLibrary;
 using Reporters;
 using System.ComponentModel;
@@ -79,12 +79,11 @@ namespace GUILibrary
         public FormWritePresentValue(BACnetLibrary.BACnetObject bacnetObject)
         {
             InitializeComponent();
-            // A Graphics for the whole desktop supplies the device context from which the DPI
-            // values are read.
+            // A Graphics for the whole desktop supplies the DPI values (DpiX/DpiY, the values
+            // GetDeviceCaps gives, also where there is no gdi32, as under Mono).
             var g = Graphics.FromHwnd(IntPtr.Zero);
-            var desktop = g.GetHdc();
-            int LogicalScreenHeight = GetDeviceCaps(desktop, (int) DeviceCap.LOGPIXELSY);
-            int PhysicalScreenWidth = GetDeviceCaps(desktop, (int) DeviceCap.LOGPIXELSX);
+            float LogicalScreenHeight = g.DpiY;
+            float PhysicalScreenWidth = g.DpiX;
             xFac = PhysicalScreenWidth / 96;
             yFac = LogicalScreenHeight / 96;
             baseXloc = 115;
@@ -129,7 +128,7 @@ namespace GUILibrary
                     checkBoxCOV.Enabled = true;
 
                 // A null read result counts as not out of service.
-                if (objectToWriteTo.ReadProperty(BACnetLibrary.PROPERTY_ID.PROP_OUT_OF_SERVICE)?.ToBool() ?? false)
+                if (objectToWriteTo.ReadProperty(BACnetLibrary.PROPERTY_ID.OUT_OF_SERVICE)?.ToBool() ?? false)
                 {
                     checkBoxOutOfService.Checked = true;
                     buttonPVset.Enabled = true;
@@ -211,13 +210,13 @@ namespace GUILibrary
             UseWaitCursor = true;
             try
             {
-                RespType r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PROP_OUT_OF_SERVICE);
+                RespType r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.OUT_OF_SERVICE);
                 if (r is RespTypeError) return;
                 checkBoxOutOfService.Checked = r.GetBACnetDatatype().ToBool();
 
                 buttonPVset.Enabled = checkBoxOutOfService.Checked;
 
-                r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PROP_PRESENT_VALUE);
+                r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PRESENT_VALUE);
                 if (r is RespTypeError) return;
 
                 // A box the user is editing keeps its text rather than being overwritten by the
@@ -227,13 +226,13 @@ namespace GUILibrary
 
                 if (objectToWriteTo.isCommandable())
                 {
-                    r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PROP_RELINQUISH_DEFAULT);
+                    r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.RELINQUISH_DEFAULT);
                     if (r is RespTypeError) return;
 
                     if (!textBoxRelinquishDefault.ContainsFocus && !(r is RespTypeError))
                         textBoxRelinquishDefault.Text = r.ToString();
 
-                    r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PROP_PRIORITY_ARRAY);
+                    r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PRIORITY_ARRAY);
                     if (r is RespTypeError) return;
                     if (!(r is RespTypeError))
                     {
@@ -316,25 +315,25 @@ namespace GUILibrary
                 // and the catch below reports it.
                 switch (objectToWriteTo.propObjectID.objectID.objectType)
                 {
-                    case BACnetEnums.OBJECT_TYPE.OBJECT_ANALOG_OUTPUT:
-                    case BACnetEnums.OBJECT_TYPE.OBJECT_ANALOG_VALUE:
+                    case BACnetEnums.OBJECT_TYPE.ANALOG_OUTPUT:
+                    case BACnetEnums.OBJECT_TYPE.ANALOG_VALUE:
                         BACnetDatatypeReal r = new BACnetDatatypeReal(Convert.ToDouble(textBoxRelinquishDefault.Text));
-                        objectToWriteTo.WriteProperty(PROPERTY_ID.PROP_RELINQUISH_DEFAULT, r);
+                        objectToWriteTo.WriteProperty(PROPERTY_ID.RELINQUISH_DEFAULT, r);
                         break;
-                    case BACnetEnums.OBJECT_TYPE.OBJECT_MULTI_STATE_OUTPUT:
-                    case BACnetEnums.OBJECT_TYPE.OBJECT_MULTI_STATE_VALUE:
+                    case BACnetEnums.OBJECT_TYPE.MULTI_STATE_OUTPUT:
+                    case BACnetEnums.OBJECT_TYPE.MULTI_STATE_VALUE:
                         BACnetDatatypeUnsignedInt u =
                             new BACnetDatatypeUnsignedInt((uint) (Convert.ToInt32(textBoxRelinquishDefault.Text)));
 
 
-                        objectToWriteTo.WriteProperty(PROPERTY_ID.PROP_RELINQUISH_DEFAULT, u);
+                        objectToWriteTo.WriteProperty(PROPERTY_ID.RELINQUISH_DEFAULT, u);
                         break;
 
-                    case BACnetEnums.OBJECT_TYPE.OBJECT_BINARY_OUTPUT:
-                    case BACnetEnums.OBJECT_TYPE.OBJECT_BINARY_VALUE:
+                    case BACnetEnums.OBJECT_TYPE.BINARY_OUTPUT:
+                    case BACnetEnums.OBJECT_TYPE.BINARY_VALUE:
 
                         BACnetDatatypeEnumerated e = PriorityArrayDisplay.WhatShouldWeWrite(textBoxRelinquishDefault.Text);
-                        objectToWriteTo.WriteProperty(PROPERTY_ID.PROP_RELINQUISH_DEFAULT, e);
+                        objectToWriteTo.WriteProperty(PROPERTY_ID.RELINQUISH_DEFAULT, e);
                         break;
                     default:
                         // Any other type is only reported, and the fields are still re-read below.
@@ -393,11 +392,11 @@ namespace GUILibrary
         {
             get
             {
-                if (objectToWriteTo.propObjectID.objectID.objectType == OBJECT_TYPE.OBJECT_BINARY_OUTPUT)
+                if (objectToWriteTo.propObjectID.objectID.objectType == OBJECT_TYPE.BINARY_OUTPUT)
                     return true;
-                if (objectToWriteTo.propObjectID.objectID.objectType == OBJECT_TYPE.OBJECT_BINARY_VALUE)
+                if (objectToWriteTo.propObjectID.objectID.objectType == OBJECT_TYPE.BINARY_VALUE)
                     return true;
-                if (objectToWriteTo.propObjectID.objectID.objectType == OBJECT_TYPE.OBJECT_BINARY_INPUT)
+                if (objectToWriteTo.propObjectID.objectID.objectType == OBJECT_TYPE.BINARY_INPUT)
                     return true;
                 return false;
 
@@ -436,21 +435,21 @@ namespace GUILibrary
                     // polled.
                     if (!checkBoxCOV.Checked)
                     {
-                        r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PROP_OUT_OF_SERVICE);
+                        r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.OUT_OF_SERVICE);
                         if (!(r is RespTypeError))
                             GUIhelp.ctSetCheckBox(checkBoxOutOfService, r.GetBACnetDatatype().ToBool());
                     }
 
                     if (!checkBoxCOV.Checked)
                     {
-                        r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PROP_PRESENT_VALUE);
+                        r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PRESENT_VALUE);
                         if (!(r is RespTypeError))
                             GUIhelp.ctSetControlText(textBoxValue, r.ToString());
                     }
 
                     if (objectToWriteTo.isCommandable())
                     {
-                        PROPERTY_ID p16 = PROPERTY_ID.PROP_RELINQUISH_DEFAULT;
+                        PROPERTY_ID p16 = PROPERTY_ID.RELINQUISH_DEFAULT;
                         r = objectToWriteTo.ReadPropertyResp(p16);
                         if (!(r is RespTypeError))
                         {
@@ -460,7 +459,7 @@ namespace GUILibrary
                                 GUIhelp.ctSetControlText(textBoxRelinquishDefault, r.ToString());
                         }
 
-                        r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PROP_PRIORITY_ARRAY);
+                        r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.PRIORITY_ARRAY);
                         if (!(r is RespTypeError))
                         {
                             BACnetPropertyPriorityArray pa = r.GetBACnetProperty() as BACnetPropertyPriorityArray;
@@ -537,7 +536,7 @@ namespace GUILibrary
             {
                 // Click is raised after the checkbox has toggled, so Checked is the state the user
                 // just chose. Value entry is then allowed only while the object is out of service.
-                objectToWriteTo.WriteProperty(PROPERTY_ID.PROP_OUT_OF_SERVICE, checkBoxOutOfService.Checked);
+                objectToWriteTo.WriteProperty(PROPERTY_ID.OUT_OF_SERVICE, checkBoxOutOfService.Checked);
                 textBoxValue.Enabled = checkBoxOutOfService.Checked;
                 buttonPVset.Enabled = checkBoxOutOfService.Checked;
              

@@ -35,18 +35,18 @@ namespace GUILibrary
                     setvalForm.UseWaitCursor = true;
                     switch (setvalForm.objectToWriteTo.propObjectID.objectID.objectType)
                     {
-                        case BACnetEnums.OBJECT_TYPE.OBJECT_ANALOG_OUTPUT:
-                        case BACnetEnums.OBJECT_TYPE.OBJECT_ANALOG_VALUE:
+                        case BACnetEnums.OBJECT_TYPE.ANALOG_OUTPUT:
+                        case BACnetEnums.OBJECT_TYPE.ANALOG_VALUE:
                             BACnetDatatypeReal bdr = new BACnetDatatypeReal(Convert.ToDouble(tb.Text));
-                            setvalForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PROP_PRESENT_VALUE, bdr, index + 1, -1, false, false, 3u);
+                            setvalForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PRESENT_VALUE, bdr, index + 1, -1, false, false, 3u);
                             break;
-                        case BACnetEnums.OBJECT_TYPE.OBJECT_MULTI_STATE_OUTPUT:
-                        case BACnetEnums.OBJECT_TYPE.OBJECT_MULTI_STATE_VALUE:
+                        case BACnetEnums.OBJECT_TYPE.MULTI_STATE_OUTPUT:
+                        case BACnetEnums.OBJECT_TYPE.MULTI_STATE_VALUE:
                             BACnetDatatypeUnsignedInt bdui = new BACnetDatatypeUnsignedInt((uint)Convert.ToInt32(tb.Text));
-                            setvalForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PROP_PRESENT_VALUE, bdui, index + 1, -1, false, false, 3u);
+                            setvalForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PRESENT_VALUE, bdui, index + 1, -1, false, false, 3u);
                             break;
-                        case BACnetEnums.OBJECT_TYPE.OBJECT_BINARY_OUTPUT:
-                        case BACnetEnums.OBJECT_TYPE.OBJECT_BINARY_VALUE:
+                        case BACnetEnums.OBJECT_TYPE.BINARY_OUTPUT:
+                        case BACnetEnums.OBJECT_TYPE.BINARY_VALUE:
                             // The problem with this is the text is written as active/inactive and to write a value it must be a 1 (or 2..)
                             break;
                     }    
@@ -74,7 +74,7 @@ namespace GUILibrary
             BACnetDatatypeEnumerated bde = WhatShouldWeWrite(tbLocal.Text);
             if (bde != null)
             {
-                parentForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PROP_PRESENT_VALUE, bde, priArrayIndex, -1, true, true, 3u);
+                parentForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PRESENT_VALUE, bde, priArrayIndex, -1, true, true, 3u);
             }
             parentForm.ReadAndPopulate();
             parentForm.UseWaitCursor = false;
@@ -101,7 +101,7 @@ namespace GUILibrary
             try
             {
                 setvalForm.UseWaitCursor = true;
-                setvalForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PROP_PRESENT_VALUE, new BACnetDatatypeNull(), index + 1, -1, false, false, 3u);
+                setvalForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PRESENT_VALUE, new BACnetDatatypeNull(), index + 1, -1, false, false, 3u);
                 setvalForm.ReadAndPopulate();
             }
             catch (Exception eeee)
@@ -142,6 +142,7 @@ namespace GUILibrary
             lb = new Label();
             lb.Location = new Point(FormWritePresentValue.RescaleX(f.baseXloc - 20), FormWritePresentValue.RescaleY(Yspot + 2));
             lb.Size = new Size(FormWritePresentValue.RescaleX(38), FormWritePresentValue.RescaleY(13));
+            lb.AutoSize = true;     // like the designer's labels; a fixed 13-pixel height hides the text under Mono
             lb.Text = (index + 1).ToString();
 
             // Now create the text box
