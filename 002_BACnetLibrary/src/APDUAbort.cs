@@ -29,7 +29,7 @@ namespace BACnetLibrary
         {
             int w;
 
-            w = (((int)pduType & 0xFF)>>4);
+            w = ((int)pduType & 0xFF);
             if (srv)
                 w |= 0x01;
             bbuf.AddByte((byte)w);

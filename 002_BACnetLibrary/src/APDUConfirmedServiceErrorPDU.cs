@@ -54,7 +54,7 @@ namespace BACnetLibrary
 
         protected override byte? Encode2()
         {
-            bbuf.AddByte((byte)(((int)pduType & 0xFF) >> 4));
+            bbuf.AddByte((byte)((int)pduType & 0xFF));
             bbuf.AddByte(invokeID);
             bbuf.AddByte((byte)confirmedServiceChoice);
             error.Encode(bbuf);

@@ -42,7 +42,7 @@ namespace BACnetLibrary
 
         protected override byte? Encode2()
         {
-            bbuf.AddByte((byte)(((int)pduType & 0xFF )>>4));
+            bbuf.AddByte((byte)((int)pduType & 0xFF));
             bbuf.AddByte(invokeID);
             bbuf.AddByte((byte)pduRejectReason);
             return null;

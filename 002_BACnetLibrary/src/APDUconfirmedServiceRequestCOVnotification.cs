@@ -23,6 +23,7 @@ namespace BACnetLibrary {
     public override void Respond() {
       // We are the client: acknowledge, or the device keeps repeating the notification
       new ReqTypeConfirmedRequest(parentBACnetInPacket).RespondSimpleAck();
+      commonCOV.StoreValues(bacnetManager);
     }
 
     public override BACnetProperty GetBacnetProperty() {

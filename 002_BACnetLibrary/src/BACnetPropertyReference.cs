@@ -17,9 +17,8 @@ namespace BACnetLibrary
         public BACnetPropertyReference(BuildBuffer bbuf)
         {
             propertyID = (PROPERTY_ID)bbuf.DecodeContextTagEnum(0);
-            uint? i = bbuf.DecodeContextTagUInt(1, true);
-            if (i.HasValue)
-                index = checked((int)i.Value);
+            if (bbuf.CheckContext(1))       // not the closing tag [1] of a ReadAccessSpecification
+                index = checked((int)bbuf.DecodeContextTagUInt(1));
         }
 
         public void Encode(BuildBuffer bbuf)

@@ -57,6 +57,19 @@ namespace BACnetLibrary
         }
 
         /// <summary>
+        /// Stores the notified values in the monitored object, when the manager knows the device and the object.
+        /// </summary>
+        public void StoreValues(BACnetManager bacnetManager)
+        {
+            BACnetDevice device;
+            lock (bacnetManager.listOfBACnetDevices)
+                device = bacnetManager.listOfBACnetDevices.OfType<BACnetDevice>().FirstOrDefault(d => d.ourInstance == deviceID.objectInstance);
+            BACnetObject obj = device?.FindObject(parentAPDU.objectID);
+            foreach (var pv in propertyValues)
+                obj?.EstablishProperty(pv.propertyID).SetValue(pv.value);
+        }
+
+        /// <summary>
         /// Essential Field
         /// </summary>
         public BACnetDatatype presentValue
@@ -159,7 +172,7 @@ namespace BACnetLibrary
 
         public override void Respond()
         {
-            return;
+            commonCOV.StoreValues(bacnetManager);
         }
 
         public override BACnetProperty GetBacnetProperty()

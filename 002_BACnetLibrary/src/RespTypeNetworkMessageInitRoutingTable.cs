@@ -1,6 +1,6 @@
 /*
  * Wraps an incoming routing-table message for display; the packet's network message must be a
- * NetworkMessageInitRtTableAck, the same type the acknowledgement response reads.
+ * NetworkMessageInitRoutingTable.
  */
 using System.Collections.Generic;
 
@@ -19,7 +19,7 @@ namespace BACnetLibrary
 
 		public RespTypeNetworkMessageInitRoutingTable(BACnetInPacket pkt) : base (pkt)
 		{
-			  routingTable = ((NetworkMessageInitRtTableAck)pkt.networkMessage).routerTableList;
+			  routingTable = ((NetworkMessageInitRoutingTable)pkt.networkMessage).routerTableList;
 		}
 
 		public override string ToString()
