@@ -353,6 +353,11 @@ namespace BACnet_Browser_Baseline
                             menuBACnetNode = mtn.bacnetNode;
                             this.contextMenuStripForObject.Show(this.TreeViewDevicesOnUI, e.Location);
                         }
+                        else if (mtn is TreeNodeProperty)
+                        {
+                            menuBACnetNode = null;
+                            GUIutils.ToolStripForProperty(this.TreeViewDevicesOnUI, e);
+                        }
                         else
                         {
                             menuBACnetNode = null;
@@ -696,7 +701,7 @@ namespace BACnet_Browser_Baseline
 
             KnownProperty kp = locDevPage.FindAnyKnownProperty(dvcID, ovjID);
             BACnetObjectIdentifier oId = kp.objectID;
-            BACnetObject bacnetobject = BACnetObject.Factory(kp.device, oId);
+            BACnetObject bacnetobject = BACnetObject.Factory(kp.device, new BACnetDatatypeObjectIdentifier(oId.objectType, oId.objectInstance));
             return bacnetobject;                
         }
 
@@ -840,7 +845,9 @@ namespace BACnet_Browser_Baseline
 
         private void dataGridViewMainForm_DragDrop(object sender, DragEventArgs e)
         {
-            myTreeNode node = (myTreeNode)e.Data.GetData("BACnetLibrary.myTreeNode", true);
+            TreeNodeObject node = e.Data.GetData(typeof(TreeNodeObject)) as TreeNodeObject;
+            if (node != null)
+                pageViewMainForm.AddObjectFromTreeView(node);
         }
 
         private void dataGridViewMainForm_DragEnter(object sender, DragEventArgs e)
@@ -927,7 +934,7 @@ namespace BACnet_Browser_Baseline
 
         private void RefreshKnownProperty_DoWork(object sender, DoWorkEventArgs e)
         {
-
+            pageViewMainForm.RefreshRow((DPgridRow)dataGridViewMainForm.SelectedRows[0].DataBoundItem);
         }
 
         private void toolStripButtonUser_Click(object sender, EventArgs e)

@@ -84,6 +84,7 @@ namespace BACnet_Browser_Baseline {
             this.ToolStripMenuItemChangeValue.Name = "ToolStripMenuItemChangeValue";
             this.ToolStripMenuItemChangeValue.Size = new System.Drawing.Size(155, 22);
             this.ToolStripMenuItemChangeValue.Text = "Change Value";
+            this.ToolStripMenuItemChangeValue.Click += new System.EventHandler(this.ToolStripMenuItemChangeValue_Click);
             // 
             // ToolStripMenuItemDeleteProperty
             // 

@@ -134,6 +134,7 @@ namespace BACnet_Browser_Baseline {
             Color c = ((Bitmap) pictBoxCorpLogo.Image).GetPixel(1, 1);
             panelCorpLogo.BackColor = c;
 
+            pictBoxBACnet.Image = pictBoxBACnet.Image ?? BACnet_Browser_SmartServer.Properties.Resources.BACnetLogo;
             c = ((Bitmap) pictBoxBACnet.Image).GetPixel(1, 1);
             panelBACnetLogo.BackColor = c;
 
@@ -341,7 +342,7 @@ namespace BACnet_Browser_Baseline {
             DeviceBrowserManager.ShutDown();
 
             if (Settings.Default.demoModeOn) {
-                slideShow.CancelAsync();
+                slideShow?.CancelAsync();
             }
 
             SaveFormSizeAndPosition();
@@ -423,8 +424,8 @@ namespace BACnet_Browser_Baseline {
             if (cellcount.Count == 0) { return; }
 
             if (cellcount.Count == 1) {
-                // The first two characters of the selected cell's value pick the menu layout.
-                var str = dataGridViewDevice.SelectedCells[0].Value.ToString();
+                // The first two characters of the selected row's Object_ID pick the menu layout.
+                var str = dataGridViewDevice.Rows[dataGridViewDevice.SelectedCells[0].RowIndex].Cells[1].Value.ToString();
                 str = str.Substring(0, 2);
 
                 // Only AO, BO, AV and BV show Change Value; AI, BI and any other prefix hide it.
@@ -779,6 +780,17 @@ namespace BACnet_Browser_Baseline {
         }
 
         private void RefreshKnownProperty_DoWork(object sender, DoWorkEventArgs e) {
+            DeviceBrowserManager.GetCurrentPage()?.RefreshRow((DPgridRow) dataGridViewDevice.SelectedRows[0].DataBoundItem);
+        }
+
+        private void ToolStripMenuItemChangeValue_Click(object sender, EventArgs e) {
+            try {
+                FormWritePresentValue wPV = new FormWritePresentValue(FormMain.SelectedRowToBACnetObject(DeviceBrowserManager.GetCurrentPage(), dataGridViewDevice));
+                wPV.ShowDialog(this);
+            }
+            catch (Exception E) {
+                Reports.MessagePanic("m1646", E);
+            }
         }
 
     } // end of partial class PageBrowser
