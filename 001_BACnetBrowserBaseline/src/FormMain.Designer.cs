@@ -428,6 +428,7 @@ namespace BACnet_Browser_Baseline
             this.updateSmartServerImagesToolStripMenuItem.Name = "updateSmartServerImagesToolStripMenuItem";
             this.updateSmartServerImagesToolStripMenuItem.Size = new System.Drawing.Size(397, 22);
             this.updateSmartServerImagesToolStripMenuItem.Text = "Download latest SmartServer Images from LanvoRix website";
+            this.updateSmartServerImagesToolStripMenuItem.Click += new System.EventHandler(this.updateSmartServerImagesToolStripMenuItem_Click);
             // 
             // aboutToolStripMenuItem
             // 
@@ -513,6 +514,7 @@ namespace BACnet_Browser_Baseline
             this.toolStripButtonExpandTreeView.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonExpandTreeView.Name = "toolStripButtonExpandTreeView";
             this.toolStripButtonExpandTreeView.Size = new System.Drawing.Size(23, 26);
+            this.toolStripButtonExpandTreeView.Click += new System.EventHandler(this.toolStripButtonExpandTreeView_Click);
             this.toolStripButtonExpandTreeView.Text = "Expand all nodes in the tree";
             // 
             // toolStripButtonCollapseTreeView
@@ -522,6 +524,7 @@ namespace BACnet_Browser_Baseline
             this.toolStripButtonCollapseTreeView.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonCollapseTreeView.Name = "toolStripButtonCollapseTreeView";
             this.toolStripButtonCollapseTreeView.Size = new System.Drawing.Size(23, 26);
+            this.toolStripButtonCollapseTreeView.Click += new System.EventHandler(this.toolStripButtonCollapseTreeView_Click);
             this.toolStripButtonCollapseTreeView.Text = "Collapse all nodes the tree";
             // 
             // toolStripButtonClearTreeView
@@ -531,6 +534,7 @@ namespace BACnet_Browser_Baseline
             this.toolStripButtonClearTreeView.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonClearTreeView.Name = "toolStripButtonClearTreeView";
             this.toolStripButtonClearTreeView.Size = new System.Drawing.Size(23, 26);
+            this.toolStripButtonClearTreeView.Click += new System.EventHandler(this.toolStripButtonClearTreeView_Click);
             this.toolStripButtonClearTreeView.Text = "Clear the entire tree";
             // 
             // tableLayoutPanel2
@@ -606,17 +610,21 @@ namespace BACnet_Browser_Baseline
             // toolStripButtonNewPage
             // 
             this.toolStripButtonNewPage.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonNewPage.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButtonNewPage.Image")));
             this.toolStripButtonNewPage.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonNewPage.Name = "toolStripButtonNewPage";
             this.toolStripButtonNewPage.Size = new System.Drawing.Size(23, 26);
+            this.toolStripButtonNewPage.Click += new System.EventHandler(this.toolStripButtonNewPage_Click);
             this.toolStripButtonNewPage.Text = "Create new page from grid";
             // 
             // toolStripButtonPageView
             // 
             this.toolStripButtonPageView.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonPageView.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButtonPageView.Image")));
             this.toolStripButtonPageView.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonPageView.Name = "toolStripButtonPageView";
             this.toolStripButtonPageView.Size = new System.Drawing.Size(23, 26);
+            this.toolStripButtonPageView.Click += new System.EventHandler(this.toolStripButtonPageView_Click);
             this.toolStripButtonPageView.Text = "Launch page browser";
             this.toolStripButtonPageView.ToolTipText = "Launch Page Browser";
             // 

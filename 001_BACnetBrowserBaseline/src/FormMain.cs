@@ -11,6 +11,7 @@ using BACnetLibrary;
 using System.Diagnostics;
 using System.Collections.Specialized;
 using BaseLibrary;
+using SmartServer_Library;
 
 namespace BACnet_Browser_Baseline
 {
@@ -947,6 +948,13 @@ namespace BACnet_Browser_Baseline
         {
             About about = new About(true);
             about.ShowDialog();
+        }
+
+        private void updateSmartServerImagesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SmartServerGlobals.Initialize();
+            BACnetAppInstaller installer = new BACnetAppInstaller(SmartServerGlobals.sServerToUse);
+            installer.ShowDialog(this);
         }
 
         private void diagnosticReportToolStripMenuItem_Click(object sender, EventArgs e)

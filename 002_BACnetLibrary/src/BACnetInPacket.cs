@@ -198,7 +198,7 @@ namespace BACnetLibrary
                     messageAPDU = MessageTypeApp.Factory(this);
                 }
                 decoded = true;
-                decodeStatus = RESPONSE_STATUS.Good;
+                if (decodeStatus == RESPONSE_STATUS.DecodingError) DecodeFailed(); else decodeStatus = RESPONSE_STATUS.Good;     // a message decoder may have marked it
             }
             catch (ThreadAbortException)
             {

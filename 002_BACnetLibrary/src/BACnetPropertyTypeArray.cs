@@ -124,7 +124,16 @@ namespace BACnetLibrary
         public override void EncodeConstructedContextData(BuildBuffer bbuf, int contextNo)
         {
             bbuf.EncodeContextOpeningTag(contextNo);
+            Encode(bbuf);
+            bbuf.EncodeContextClosingTag(contextNo);
+        }
 
+        /// <summary>
+        /// The array's value as a ReadProperty acknowledgement carries it: the size for index 0, one
+        /// element for another index, else every element.
+        /// </summary>
+        public override void Encode(BuildBuffer bbuf)
+        {
             if (this.arrayIndex.HasValue)
             {
                 if (arrayIndex.Value == 0)
@@ -165,8 +174,6 @@ namespace BACnetLibrary
                     }
                 }
             }
-
-            bbuf.EncodeContextClosingTag(contextNo);
         }
 
         public override bool Equals(object obj)
