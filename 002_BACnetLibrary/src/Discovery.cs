@@ -118,6 +118,12 @@ namespace BACnetLibrary
             }
             finally
             {
+                // Not running any more once the completion runs, so it may start the next round.
+                lock (runLock)
+                {
+                    if (discoveryThread == Thread.CurrentThread)
+                        discoveryThread = null;
+                }
                 if (!staticsForBACnetLibrary.shutDownInitiated)
                 {
                     try
