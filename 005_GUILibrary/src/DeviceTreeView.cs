@@ -862,7 +862,7 @@ namespace GUILibrary
                             }
                             else
                                 // device instance conflict 
-                                DeactivateInstance(t, ascuur.objectID.objectInstance, t.device.bacnetRoute);
+                                DeactivateInstance(t, ascuur.objectID.objectInstance, pkt.route);
                         }
                         else
                             // not set, waiting for ack
