@@ -1,6 +1,6 @@
 /*
- * Thread-safe helpers for the forms: each ct* call may come from a worker thread, so it runs the
- * change on the control's own thread when it must. SetupStandardForm gives a form the program's
+ * Thread-safe helpers for the forms: each ct* call may come from a worker thread, so it posts the
+ * change to the control's own thread when it must. SetupStandardForm gives a form the program's
  * icon and title.
  */
 using System;
@@ -16,7 +16,7 @@ namespace BaseLibrary
             if (control.IsDisposed)
                 return;
             if (control.InvokeRequired)
-                control.Invoke(action);
+                control.BeginInvoke(action);
             else
                 action();
         }
