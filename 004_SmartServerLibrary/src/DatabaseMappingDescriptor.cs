@@ -23,7 +23,7 @@ namespace SmartServer_Library {
         public ServiceReferenceLNS.Item itemPtr;
         [XmlIgnore]
         [NonSerialized]
-        public ServiceReferenceLNS.Dp_Cfg dataPoint;
+        public ServiceReferenceLNS.Dp_Cfg_Base dataPoint;
 
         [CsvColumn(FieldIndex = 10, Name = "SmartServer Name", CanBeNull = false)]
         [DisplayName("SmartServer Name")]

@@ -2218,7 +2218,7 @@ namespace SmartServer_Library
 
             private static void GetAndSaveNetwork(String objName)
             {
-                Item_CfgColl returnedItems = GetNetwork("192.168.1.222", objName);
+                Item_CfgColl returnedItems = GetNetwork(Properties.Settings.Default.testBenchIPAddress, objName);
 
                 if (returnedItems == null) return;
 
@@ -2229,7 +2229,7 @@ namespace SmartServer_Library
 
             private static void GetAndSaveChannel(String objName)
             {
-                Item_CfgColl returnedItems = GetChannel("192.168.1.222", objName);
+                Item_CfgColl returnedItems = GetChannel(Properties.Settings.Default.testBenchIPAddress, objName);
 
                 if (returnedItems == null) return;
 
@@ -2240,7 +2240,7 @@ namespace SmartServer_Library
 
             private static void GetAndSaveDevice(String objName)
             {
-                Item_Cfg returnedItem = GetDevice("192.168.1.222", objName);
+                Item_Cfg returnedItem = GetDevice(Properties.Settings.Default.testBenchIPAddress, objName);
 
                 if (returnedItem == null) return;
 
@@ -2251,7 +2251,7 @@ namespace SmartServer_Library
 
             private static void GetAndSaveFunctionalBlock(String objName)
             {
-                Item_CfgColl returnedItems = GetFunctionalBlock("192.168.1.222", objName);
+                Item_CfgColl returnedItems = GetFunctionalBlock(Properties.Settings.Default.testBenchIPAddress, objName);
 
                 if (returnedItems == null) return;
 
@@ -2262,7 +2262,7 @@ namespace SmartServer_Library
 
             private static void GetAndSaveVariable(String objName)
             {
-                Item_CfgColl returnedItems = GetVariable("192.168.1.222", objName);
+                Item_CfgColl returnedItems = GetVariable(Properties.Settings.Default.testBenchIPAddress, objName);
 
                 if (returnedItems == null) return;
 

@@ -372,7 +372,7 @@ namespace SmartServer_Library
                         // Set the result in the proper place ...
                         for (int i = 0; i < maxItems; i++)
                         {
-                            shortList.list[min + i].dataPoint = ((object)Response.Item[i]) as Dp_Cfg;
+                            shortList.list[min + i].dataPoint = ((object)Response.Item[i]) as Dp_Cfg_Base;
                         }
                     }
                     catch (Exception ex)

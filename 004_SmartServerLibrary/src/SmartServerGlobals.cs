@@ -115,7 +115,7 @@ namespace SmartServer_Library
 
                         item = new SmartServerAppFileName( 
                             SmartServerAppFileName.Names.DemoConfigFile, SmartServerGlobals.GetTemplateFileDirectory(), 
-                            "http://downloads.example/download/SmartServerConfigurations/", 
+                            Properties.Settings.Default.downloadsAddress + "SmartServerConfigurations/", 
                             GetSmartServerAppFtpDirectoryAddress(),
                             false, SmartServerAppFileName.Destination.SmartServer
                             );
@@ -126,7 +126,7 @@ namespace SmartServer_Library
                         //not required on the SmartServer, but only necessary on the client machine's demo configuration
                         item = new SmartServerAppFileName( 
                             SmartServerAppFileName.Names.DemoGridView, SmartServerGlobals.GetMainFormGridViewFileDirectory(), 
-                            "http://downloads.example//download/GridViews/", 
+                            Properties.Settings.Default.downloadsAddress + "GridViews/", 
                             null, false, SmartServerAppFileName.Destination.ClientMachine
                             );
 
@@ -316,7 +316,7 @@ namespace SmartServer_Library
 
         public static string GetDemoConfigPathOnWebsite()
         {
-            return "http://downloads.example/download/SmartServerConfigurations/" + GetDemoConfigFileName();
+            return Properties.Settings.Default.downloadsAddress + "SmartServerConfigurations/" + GetDemoConfigFileName();
         }
 
         public static string GetDemoConfigFileName()
@@ -331,7 +331,7 @@ namespace SmartServer_Library
 
         public static string GetDemoGridViewPathOnWebsite()
         {
-            return "http://downloads.example/download/GridViews/" + GetDemoGridVewFileName();
+            return Properties.Settings.Default.downloadsAddress + "GridViews/" + GetDemoGridVewFileName();
         }
 
         public static string GetMainFormGridViewFileDirectory()
@@ -381,7 +381,7 @@ namespace SmartServer_Library
 
         public static string GetSmartServerImagesRootAddress()
         {
-            return "http://downloads.example/download/SmartServerImages/";
+            return Properties.Settings.Default.downloadsAddress + "SmartServerImages/";
         }
     }
 }

@@ -1,8 +1,9 @@
 //------------------------------------------------------------------------------
 // The SmartServer library's user settings: the working folders and file names of the LNS tools,
 // the last LonMaker export opened, the plug-in window's size, and the SmartServer's FTP address
-// and login. Addresses default to this machine. LNSconfigFileDirectory has no default, so it reads
-// null until SmartServerGlobals sets it.
+// and login, the downloads web site of the app images, and the LNS server the test bench reads.
+// Addresses default to this machine. LNSconfigFileDirectory has no default, so it reads null until
+// SmartServerGlobals sets it.
 //------------------------------------------------------------------------------
 
 namespace SmartServer_Library.Properties {
@@ -148,6 +149,30 @@ namespace SmartServer_Library.Properties {
             }
             set {
                 this["FormLnsPluginSize"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"http://127.0.0.1:8931/")]
+        public string downloadsAddress {
+            get {
+                return ((string)(this["downloadsAddress"]));
+            }
+            set {
+                this["downloadsAddress"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"127.0.0.1")]
+        public string testBenchIPAddress {
+            get {
+                return ((string)(this["testBenchIPAddress"]));
+            }
+            set {
+                this["testBenchIPAddress"] = value;
             }
         }
     }

@@ -362,44 +362,58 @@ namespace SmartServer_Library.ServiceReferenceLNS {
                 base(binding, remoteAddress) {
         }
         
+        // Under Mono a synchronous call made on a thread with a Windows Forms synchronization context
+        // (the UI thread, where the LNS tools make their calls) can wait for a continuation posted
+        // back to that same busy thread, and then hangs until its timeout. Each call runs without it.
+        static T WithoutSynchronizationContext<T>(System.Func<T> call) {
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try {
+                return call();
+            }
+            finally {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+        
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         ClearResponse LnsProxyService.Clear(ClearRequest request) {
-            return base.Channel.Clear(request);
+            return WithoutSynchronizationContext(() => base.Channel.Clear(request));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         ListResponse LnsProxyService.List(ListRequest request) {
-            return base.Channel.List(request);
+            return WithoutSynchronizationContext(() => base.Channel.List(request));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         InvokeCmdResponse LnsProxyService.InvokeCmd(InvokeCmdRequest request) {
-            return base.Channel.InvokeCmd(request);
+            return WithoutSynchronizationContext(() => base.Channel.InvokeCmd(request));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetResponse LnsProxyService.Get(GetRequest request) {
-            return base.Channel.Get(request);
+            return WithoutSynchronizationContext(() => base.Channel.Get(request));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         WriteResponse LnsProxyService.Write(WriteRequest request) {
-            return base.Channel.Write(request);
+            return WithoutSynchronizationContext(() => base.Channel.Write(request));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         SetResponse LnsProxyService.Set(SetRequest request) {
-            return base.Channel.Set(request);
+            return WithoutSynchronizationContext(() => base.Channel.Set(request));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         ReadResponse LnsProxyService.Read(ReadRequest request) {
-            return base.Channel.Read(request);
+            return WithoutSynchronizationContext(() => base.Channel.Read(request));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         DeleteResponse LnsProxyService.Delete(DeleteRequest request) {
-            return base.Channel.Delete(request);
+            return WithoutSynchronizationContext(() => base.Channel.Delete(request));
         }
         
         public void Clear(ref messageProperties messageProperties, ref Item_Coll iLonItem) {

@@ -735,9 +735,9 @@ namespace SmartServer_Library
             catch (WebException ex)
             {
                 if(ex.Message == "The remote server returned an error: (501) Syntax error in parameters or arguments.")
-                    exists = false;
-                else
                     exists = true;
+                else
+                    exists = false;
             }
             finally
             {

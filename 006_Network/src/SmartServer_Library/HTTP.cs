@@ -111,7 +111,8 @@ namespace SmartServer_Library
                 {
                     //Seriously? if this wasn't already random my bet would be caching... (IE9 x64, 11)
                     Random random = new Random();
-                    return FileHandling.GetMD5(client.OpenRead(webPath + "?poison=" + random.Next().ToString()));
+                    using (Stream webStream = client.OpenRead(webPath + "?poison=" + random.Next().ToString()))
+                        return FileHandling.GetMD5(webStream);
                 }
                 catch (Exception ex)
                 {
