@@ -14,7 +14,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using BACnet_Browser_Baseline;
 using BACnetLibrary;
@@ -216,8 +215,10 @@ namespace Tests
             var server = Process.Start(new ProcessStartInfo("python3", "stubs/licence-server.py " + port)
                 { WorkingDirectory = Root(), UseShellExecute = false, RedirectStandardOutput = true });
             var lines = new List<string>();
-            server.OutputDataReceived += (s, e) => { lock (lines) if (e.Data != null) lines.Add(e.Data); };
-            server.BeginOutputReadLine();
+            new Thread(() =>    // its own thread: a pool thread may come late while other tests run
+            {
+                for (string line; (line = server.StandardOutput.ReadLine()) != null;) lock (lines) lines.Add(line);
+            }) { IsBackground = true }.Start();
             try
             {
                 Assert.True(StandIn.WaitUntil(() => { lock (lines) return lines.Count > 0; }));
@@ -245,8 +246,9 @@ namespace Tests
             using (var silent = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 WithLogin(((IPEndPoint)silent.Client.LocalEndPoint).Port, tester, () =>
                 {
-                    var login = Task.Run(() => UserLogin.Startup());
-                    Assert.True(login.Wait(5000));      // gives up waiting for the answer
+                    var login = new Thread(UserLogin.Startup);
+                    login.Start();
+                    Assert.True(login.Join(5000));      // gives up waiting for the answer
                     Assert.True(silent.Available > 0);
                     Assert.False(UserManagement.validated);
                 });

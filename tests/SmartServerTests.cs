@@ -37,6 +37,7 @@ namespace Tests
 
         public SmartServerStandIns()
         {
+            Directory.CreateDirectory(Scratch);
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "BACnetBrowser.sln")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
@@ -59,12 +60,9 @@ namespace Tests
         void Start(int port, string program, string arguments, string directory)
         {
             if (Listening(port)) return;
-            var p = Process.Start(new ProcessStartInfo(program, arguments)
-                { WorkingDirectory = directory, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-            p.ErrorDataReceived += (s, e) => { };
-            p.OutputDataReceived += (s, e) => { };
-            p.BeginErrorReadLine();
-            p.BeginOutputReadLine();
+            // their logs go to a file: under Mono each redirected stream read holds a pool thread
+            var p = Process.Start(new ProcessStartInfo("sh", $"-c 'exec {program} {arguments} >>\"{Scratch}/stand-ins.log\" 2>&1'")
+                { WorkingDirectory = directory, UseShellExecute = false });
             started.Add(p);
             if (!SmartServerTests.WaitUntil(() => Listening(port), 10000))
                 throw new InvalidOperationException(program + " " + arguments + " did not start");
