@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using BACnetLibrary;
 using Xunit;
@@ -283,6 +285,44 @@ namespace Tests
                 Assert.Equal(APDURejectPDU.REJECT_REASON.UNRECOGNIZED_SERVICE, ((RespTypeRejectPDU)reject)._rejectReason);
             }
             finally { StandIn.Close(a, b); }
+        }
+
+        [Fact]
+        public void SegmentationRefusedByTheDeviceIsAnAbortAndAFailedRead()
+        {
+            int peerPort = StandIn.FreePort();
+            var a = StandIn.DirectTo(peerPort);
+            var b = StandIn.Peer(a, peerPort, 4327);
+            try
+            {
+                var device = StandIn.FindDevice(a, 4327);
+                StandIn.Close(b);
+                // in its place, a device that refuses to segment any answer
+                using (var refusing = new UdpClient(new IPEndPoint(IPAddress.Loopback, peerPort)))
+                {
+                    new Thread(() =>
+                    {
+                        try
+                        {
+                            while (true)
+                            {
+                                IPEndPoint from = null;
+                                byte[] request = refusing.Receive(ref from);
+                                // BVLC unicast, NPDU with no addresses, Abort from the server with the request's invoke ID
+                                byte[] abort = { 0x81, 0x0A, 0, 9, 0x01, 0x00, 0x71, request[8], (byte)MessageTypeApp.ABORT_REASON.SEGMENTATION_NOT_SUPPORTED };
+                                refusing.Send(abort, abort.Length, from);
+                            }
+                        }
+                        catch (ObjectDisposedException) { }
+                        catch (SocketException) { }
+                    }) { IsBackground = true }.Start();
+                    var refused = (RespTypeAbortPDU)device.ReadPropertyResp(PROPERTY_ID.OBJECT_NAME, errorsTolerated: true);
+                    Assert.Equal(MessageTypeApp.ABORT_REASON.SEGMENTATION_NOT_SUPPORTED, refused.abortReason);
+                    Assert.Null(device.bacnetDeviceObject.ReadProperty(PROPERTY_ID.OBJECT_NAME, errorsTolerated: true));
+                    Assert.Throws<BACnetErrorException>(() => device.bacnetDeviceObject.ReadProperty(PROPERTY_ID.OBJECT_NAME, errorsTolerated: false));
+                }
+            }
+            finally { StandIn.Close(a); }
         }
 
         [Fact]
