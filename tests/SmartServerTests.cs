@@ -23,7 +23,8 @@ using static SmartServer_Library.LnsPluginCompanion;
 
 namespace Tests
 {
-    [CollectionDefinition("SmartServer")]
+    // alone: the FTP client waits on pool threads for each reply, which other tests' waits would hold up
+    [CollectionDefinition("SmartServer", DisableParallelization = true)]
     public class SmartServerCollection : ICollectionFixture<SmartServerStandIns>
     {
     }
@@ -37,6 +38,7 @@ namespace Tests
 
         public SmartServerStandIns()
         {
+            ThreadPool.SetMinThreads(64, 64);     // Mono adds pool threads slowly, and the tests keep many waiting
             Directory.CreateDirectory(Scratch);
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "BACnetBrowser.sln")))

@@ -32,6 +32,7 @@ namespace Tests
 
         public StandIn()
         {
+            ThreadPool.SetMinThreads(64, 64);     // Mono adds pool threads slowly, and the tests keep many waiting
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "BACnetBrowser.sln")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
