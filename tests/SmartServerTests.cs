@@ -56,6 +56,9 @@ namespace Tests
             Start(8931, "python3", "-m http.server 8931 --bind 127.0.0.1 --directory app-images", stubs);
 
             SmartServerGlobals.sServerToUse = new SmartServer(new LoginInfo("127.0.0.1", User, Password));
+            try { _ = SmartServer_Library.Properties.Settings.Default.downloadsAddress; }
+            // Mono's first read of a configuration file can fail while another thread reads one
+            catch (Exception) { _ = SmartServer_Library.Properties.Settings.Default.downloadsAddress; }
             SmartServerGlobals.Initialize();
         }
 
