@@ -313,5 +313,12 @@ namespace Tests
         {
             Assert.True(Internet.IsConnected);
         }
+
+        [Fact]
+        public void PingToAnAddressWithNoRouteOrAnUnknownHostFails()
+        {
+            Assert.False(Internet.PingSucceeds("192.0.2.1", 400, 1));
+            Assert.Equal(-1, Internet.PingTTL("no-such-host.invalid", 400, 1));
+        }
     }
 }

@@ -230,6 +230,13 @@ namespace Tests
                 Assert.Equal(4400u, StandIn.FindDevice(f, 4400).ourInstance);
                 // the BBMD's Who-Is is forwarded to the registered foreign device, which answers
                 Assert.Equal(4401u, StandIn.FindDevice(m, 4401).ourInstance);
+                // so is a ranged Who-Is
+                using (var pq = new PacketQueue(m, "ranged", null, null, null, true))
+                {
+                    m.SendWhoIs(4401, 4401);
+                    var iam = pq.WaitForRequest(5000, true, expectedUnconfirmed5: APDUUnconfirmedService.UNCONFIRMED_SERVICE.I_AM) as ReqTypeIAm;
+                    Assert.Equal(4401u, iam?.deviceObjectID.objectInstance);
+                }
             }
             finally { StandIn.Close(m, f); }
         }
@@ -267,6 +274,24 @@ namespace Tests
                 var noObject = (RespTypeErrorPDU)device.ReadProperty(oid, PROPERTY_ID.PRESENT_VALUE, errorsTolerated: true);
                 Assert.True(noObject.Equals(MessageTypeApp.ERROR_CLASS.OBJECT, MessageTypeApp.ERROR_CODE.UNKNOWN_OBJECT));
                 Assert.Throws<BACnetErrorException>(() => device.ReadPropertyResp(PROPERTY_ID.UNITS));
+            }
+            finally { StandIn.Close(bm); }
+        }
+
+        [Fact]
+        public void DeviceWritesTheGivenPropertyAndReturnsTheAnswer()
+        {
+            var bm = StandIn.DirectTo(standIn.port);
+            try
+            {
+                var device = StandIn.FindDevice(bm, StandIn.Instance);
+                var av = Object(device, BACnetEnums.OBJECT_TYPE.ANALOG_VALUE);
+                Assert.IsType<RespTypeSimpleAck>(device.WriteProperty(av.propObjectID.objectID, PROPERTY_ID.RELINQUISH_DEFAULT, new BACnetDatatypeReal(11)));
+                Assert.Equal(11f, Real(av.ReadPropertyResp(PROPERTY_ID.RELINQUISH_DEFAULT).GetBACnetDatatype()));
+                device.WriteProperty(av.propObjectID.objectID, PROPERTY_ID.RELINQUISH_DEFAULT, new BACnetDatatypeReal(20));
+                var ai = Object(device, BACnetEnums.OBJECT_TYPE.ANALOG_INPUT);
+                var denied = (RespTypeErrorPDU)device.WriteProperty(ai.propObjectID.objectID, PROPERTY_ID.PRESENT_VALUE, new BACnetDatatypeReal(1));
+                Assert.True(denied.Equals(MessageTypeApp.ERROR_CLASS.PROPERTY, MessageTypeApp.ERROR_CODE.WRITE_ACCESS_DENIED));
             }
             finally { StandIn.Close(bm); }
         }

@@ -907,7 +907,7 @@ namespace BACnetLibrary
             try
             {
                 var o = EstablishObject(oid);
-                var retval = o.WritePresentValue(val);
+                return o.WriteProperty(pid, val, null, index, errorsTolerated: true, timeoutsTolerated: timeoutsTolerated);
             }
             catch (Exception e)
             {

@@ -458,7 +458,7 @@ namespace BACnetLibrary
                 {
                     lock ((chan as CommChannelBACnetBBMD).foreignDeviceTable)
                     {
-                        foreach (var fds in staticsForBACnetLibrary.siteDatabase.fdt2)
+                        foreach (var fds in (chan as CommChannelBACnetBBMD).foreignDeviceTable)
                         {
                             SendWhoIs(new BACnetRouteDirect(chan, new BACnetMACaddressIPEP(fds.remoteIPEndPoint)), lowInstance, highInstance);
                         }

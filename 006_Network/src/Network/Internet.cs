@@ -37,7 +37,7 @@ namespace Network {
                 }
                 catch (Exception e) {
                     Reports.MessageLog("m0702 - Failure in PingSucceeds. Error Message: " +
-                                       e.Message + ". Inner Exception: " + e.InnerException.Message);
+                                       e.Message + ". Inner Exception: " + e.InnerException?.Message);
                     break;
                 }
             }
@@ -61,7 +61,7 @@ namespace Network {
                 }
                 catch (Exception e) {
                     Reports.MessageLog("m0703 - Failure in PingTTL. Error Message: " +
-                                       e.Message + ". Inner Exception: " + e.InnerException.Message);
+                                       e.Message + ". Inner Exception: " + e.InnerException?.Message);
                     return -1;
                 }
             }
