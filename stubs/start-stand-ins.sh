@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts (or stops) the SmartServer stand-ins, all on 127.0.0.1:
-#   FTP   port 21    pyftpdlib (Debian's python3-pyftpdlib), user "ilon", password "standin", over
+#   FTP   port 21    stubs/ftp-server.py: pyftpdlib (Debian's python3-pyftpdlib), user "ilon", password "standin", over
 #                    a fresh copy of stubs/ftp-root (config/, lonWorks/, modules/)
 #   SOAP  port 80    stubs/ilon-soap.py, the SmartServer's SOAP web service
 #   SOAP  port 8080  stubs/ilon-soap.py again, the LNS server's proxy web service (same API)
@@ -50,7 +50,7 @@ if ! listening 21; then
     rm -rf "$run/ftp-root"
     cp -r ftp-root "$run/ftp-root"
 fi
-start ftp 21 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 21 -w -u ilon -P standin -d "$run/ftp-root"
+start ftp 21 /usr/bin/python3 ftp-server.py -i 127.0.0.1 -p 21 -w -u ilon -P standin -d "$run/ftp-root"
 start soap 80 python3 ilon-soap.py 80
 start lns 8080 python3 ilon-soap.py 8080
 start http 8931 python3 -m http.server 8931 --bind 127.0.0.1 --directory app-images

@@ -49,7 +49,7 @@ namespace Tests
             {
                 foreach (string dir in Directory.GetDirectories(Path.Combine(stubs, "ftp-root")))
                     Directory.CreateDirectory(Path.Combine(ftpRoot, Path.GetFileName(dir)));
-                Start(21, "/usr/bin/python3", $"-m pyftpdlib -i 127.0.0.1 -p 21 -w -u {User} -P {Password} -d {ftpRoot}", stubs);
+                Start(21, "/usr/bin/python3", $"ftp-server.py -i 127.0.0.1 -p 21 -w -u {User} -P {Password} -d {ftpRoot}", stubs);
             }
             Start(80, "python3", "ilon-soap.py 80", stubs);
             Start(8080, "python3", "ilon-soap.py 8080", stubs);
@@ -188,12 +188,23 @@ namespace Tests
         }
 
         [Fact]
-        public void FtpBrowserListsTheSmartServerFolders()
+        public void FtpBrowserListsTheSmartServerFoldersAndUploadsIntoTheSelectedOne()
         {
-            var root = new ftpDirectoryEntry(SS);
-            FTP.GetDirectoryListing(SS, SmartServerStandIns.User, SmartServerStandIns.Password, root, 2);
-            var folders = root.Nodes.Cast<ftpDirectoryEntry>().Where(n => n.isFolder).Select(n => n.Text);
-            Assert.Superset(new HashSet<string> { "config", "lonWorks", "modules" }, new HashSet<string>(folders));
+            SmartServer_Library.Properties.Settings.Default.FTPpassword = SmartServerStandIns.Password;
+            string file = TempFile(Unique("upload") + ".txt", "uploaded");
+            using (var form = new FormFTP())
+            {
+                Click(form, "btnGetDirectoryListing_Click");
+                var tree = Find<TreeView>(form, "treeViewFTPdirectory");
+                var root = (ftpDirectoryEntry)tree.Nodes[0];
+                var folders = root.Nodes.Cast<ftpDirectoryEntry>().Where(n => n.isFolder).Select(n => n.Text);
+                Assert.Superset(new HashSet<string> { "config", "lonWorks", "modules" }, new HashSet<string>(folders));
+
+                tree.SelectedNode = root.FindNode("config");
+                ((OpenFileDialog)typeof(FormFTP).GetField("openFileDialogFTP", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).FileName = file;
+                Click(form, "btnUploadFile_Click");
+            }
+            Assert.Equal("uploaded", FtpText("/config/" + Path.GetFileName(file)));
         }
 
         [Fact]
@@ -237,12 +248,11 @@ namespace Tests
         }
 
         [Fact]
-        public void GatewaySettingsFileIsSentToTheSmartServer()
+        public void GatewaySettingsSentToTheSmartServerAreReadBack()
         {
             var app = new NewBACnetApp(Server);
             Assert.True(app.SendAppConfigFileToSmartServer(new LoginInfo(SS, ssName: "Hall 3", instance: "462077")));
-            var sent = (LoginInfo)new XmlSerializer(typeof(LoginInfo))
-                .Deserialize(new StringReader(FtpText("/modules/User/ConnectEx/configuration.fpmcfg")));
+            LoginInfo sent = app.GetNameAndInstanceFromSmartServer();
             Assert.Equal(("Hall 3", "462077"), (sent.BACnetDeviceObjectName, sent.BACnetObjectInstance));
         }
 
@@ -307,6 +317,7 @@ namespace Tests
         [Fact]
         public void ASmartServerWithoutGatewaySettingsGetsTheDefaultNameAndInstance()
         {
+            FTP.DeleteFile(SS + "/modules/User/LanvoRix/configuration.fpmcfg", SmartServerStandIns.User, SmartServerStandIns.Password);
             LoginInfo li = new NewBACnetApp(Server).GetNameAndInstanceFromSmartServer();
             Assert.Equal(("Please name your SmartServer", "462001"), (li.BACnetDeviceObjectName, li.BACnetObjectInstance));
         }

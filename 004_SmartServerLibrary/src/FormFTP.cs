@@ -44,7 +44,11 @@ namespace SmartServer_Library
         private void btnUploadFile_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-
+            // The chosen file goes into the folder selected in the tree, or into the root when
+            // nothing is selected.
+            ftpDirectoryEntry selected = treeViewFTPdirectory.SelectedNode as ftpDirectoryEntry;
+            string folder = selected != null ? selected.GetFolderPath() : Properties.Settings.Default.FTPaddress;
+            FTP.UploadFile(openFileDialogFTP.FileName, folder + "/" + Path.GetFileName(openFileDialogFTP.FileName), Properties.Settings.Default.FTPusername, Properties.Settings.Default.FTPpassword);
             Cursor.Current = Cursors.Default;
         }
 

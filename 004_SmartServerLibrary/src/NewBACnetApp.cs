@@ -361,7 +361,7 @@ namespace SmartServer_Library
             if (GenerateAppConfigFile(li))
             {
                 string localPath = SmartServerGlobals.GetTempFilePathForFPMCFG();
-                string ftpPath = "/modules/User/ConnectEx/" + Path.GetFileName(localPath);
+                string ftpPath = SmartServerGlobals.GetSmartServerAppFtpDirectoryAddress() + Path.GetFileName(localPath);
 
                 if (NewFTP.Upload(host, credentials, localPath, ftpPath))
                     return true;
