@@ -143,6 +143,34 @@ namespace Tests
         }
 
         [Fact]
+        public void WriteValueDialogWithCovTickedShowsTheNotifiedPresentValue()
+        {
+            var bm = StandIn.DirectTo(standIn.port);
+            try
+            {
+                var ao = StandIn.FindDevice(bm, StandIn.Instance).EstablishObject(new BACnetDatatypeObjectIdentifier(BACnetEnums.OBJECT_TYPE.ANALOG_OUTPUT, 1));
+                var form = new FormWritePresentValue(ao);
+                try
+                {
+                    form.Show();
+                    var cov = Find<CheckBox>(form, "checkBoxCOV");
+                    cov.Checked = true;
+                    Click(form, "checkBoxCOV_Click");
+                    ao.WritePresentValue(66.5, 8);
+                    Assert.True(Pump(() => Find<TextBox>(form, "textBoxValue").Text.StartsWith("66.5"), 8000));
+                    cov.Checked = false;
+                    Click(form, "checkBoxCOV_Click");
+                }
+                finally
+                {
+                    form.Close(); form.Dispose();
+                    ao.WriteProperty(PROPERTY_ID.PRESENT_VALUE, new BACnetDatatypeNull(), 8, -1, false, false, 3u);
+                }
+            }
+            finally { StandIn.Close(bm); }
+        }
+
+        [Fact]
         public void ConnectionsDialogSavesTheEditedConnectionOnOkAndTheManagerOpensIt()
         {
             string file = FormConnectionsV2.connectionFilename;

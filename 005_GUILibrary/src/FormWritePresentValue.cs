@@ -432,13 +432,15 @@ namespace GUILibrary
                     RespType r;
 
                     // With COV subscribed, the out-of-service flag and present value are not
-                    // polled.
+                    // polled: they show what the notifications stored in the object.
                     if (!checkBoxCOV.Checked)
                     {
                         r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.OUT_OF_SERVICE);
                         if (!(r is RespTypeError))
                             GUIhelp.ctSetCheckBox(checkBoxOutOfService, r.GetBACnetDatatype().ToBool());
                     }
+                    else if (objectToWriteTo.FindProperty(PROPERTY_ID.STATUS_FLAGS) is BACnetProperty flags)
+                        GUIhelp.ctSetCheckBox(checkBoxOutOfService, flags.GetBACnetApplicationData().ToBool(3));    // bit 3: out-of-service
 
                     if (!checkBoxCOV.Checked)
                     {
@@ -446,6 +448,8 @@ namespace GUILibrary
                         if (!(r is RespTypeError))
                             GUIhelp.ctSetControlText(textBoxValue, r.ToString());
                     }
+                    else if (objectToWriteTo.FindProperty(PROPERTY_ID.PRESENT_VALUE) is BACnetProperty pv)
+                        GUIhelp.ctSetControlText(textBoxValue, pv.ToString());
 
                     if (objectToWriteTo.isCommandable())
                     {
@@ -523,7 +527,7 @@ namespace GUILibrary
         private void checkBoxCOV_Click(object sender, EventArgs e)
         {
             // While subscribed, the polling loop stops reading the out-of-service flag and present
-            // value.
+            // value and shows what the notifications store in the object instead.
             if (checkBoxCOV.Checked)
                 objectToWriteTo.SubscribeCOV();
             else
