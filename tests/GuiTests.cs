@@ -91,6 +91,54 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void DeviceTurningOutToBeARouterKeepsItsObjectsOnce()
+        {
+            int peerPort = StandIn.FreePort();
+            var bm = StandIn.DirectTo(peerPort);
+            var router = StandIn.Peer(bm, peerPort, 4321);
+            var queue = new PacketQueue(bm, "TreeView", null, null, null, true);
+            var treeView = new BufferedTreeView();
+            try
+            {
+                var tree = new DeviceTreeView(treeView);
+                Discover(bm, tree, queue);
+                // an I-Am it routes from network 7 shows the device is a router too
+                var routed = new BACnetOutPacket(new BACnetRouteBroadcastLocal(router.listOfBACnetChannels[0]), new APDUUnconfirmedServiceRequestIAm(
+                    new BACnetPropertyObjectIdentifier(BACnetEnums.OBJECT_TYPE.DEVICE, 7001), 1476, new BACnetPropertySegmentation(), VendorID.BACTest));
+                routed.SetSourceAddress(new ADR(7, new BACnetMACaddressIPEP(IPAddress.Loopback, 47807)));
+                routed.EncodeAndSendPacket();
+                Assert.True(Pump(() => { GUIutils.UpdateDeviceTreeFromQueue(tree, queue); return tree.AllTreeNodeDevices().Any(d => d is TreeNodeRouterDevice); }, 5000));
+                Discover(bm, tree, queue);      // its I-Am again
+
+                var routerDevice = tree.AllTreeNodeDevices().OfType<TreeNodeRouterDevice>().Single();
+                var deviceObject = Assert.Single(routerDevice.Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("Dev:0004321"));
+                Assert.NotNull(Assert.IsType<TreeNodeObject>(deviceObject).FindTreeNodeProperty(PROPERTY_ID.VENDOR_IDENTIFIER));
+            }
+            finally { Discovery.Stop(); queue.Dispose(); treeView.Dispose(); StandIn.Close(bm, router); }
+        }
+
+        [Fact]
+        public void RefreshPropertyOnAPropertyFromTheIAmReadsItFromTheDevice()
+        {
+            var bm = StandIn.DirectTo(standIn.port);
+            var queue = new PacketQueue(bm, "TreeView", null, null, null, true);
+            var treeView = new BufferedTreeView();
+            try
+            {
+                var tree = new DeviceTreeView(treeView);
+                Discover(bm, tree, queue);
+                var deviceObject = tree.AllTreeNodeDevices().Single().Nodes.OfType<TreeNodeObject>().Single(o => o.objectID.objectType == BACnetEnums.OBJECT_TYPE.DEVICE);
+                var vendor = deviceObject.FindTreeNodeProperty(PROPERTY_ID.VENDOR_IDENTIFIER);
+
+                typeof(GUIutils).GetMethod("ReadPropertyToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, EventArgs.Empty, vendor });
+                Assert.False(vendor.associatedProperty.neverRead);      // read from the device
+                Pump(() => { GUIutils.UpdateDeviceTreeFromQueue(tree, queue); return false; }, 500);
+                Assert.EndsWith(vendor.associatedProperty.ToString(), vendor.Text);
+            }
+            finally { Discovery.Stop(); queue.Dispose(); treeView.Dispose(); StandIn.Close(bm); }
+        }
+
         // One discovery round, its packets fed into the tree as the main form's timer does
         static void Discover(BACnetManager bm, DeviceTreeView tree, PacketQueue queue)
         {

@@ -85,6 +85,34 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void RoutersObjectListReadFillsItsNodeWithItsDeviceAndObjects()
+        {
+            int routerPort = StandIn.FreePort();
+            BACnetManager router = null;
+            try
+            {
+                RunProgram(form =>
+                {
+                    Assert.True(Pump(() => DeviceNode(form) != null && !Discovery.IsRunning, 20000));
+                    // a router the discovery did not meet, made known by its I-Am-Router-To-Network
+                    int programPort = ((CommChannelBACnetIP)Manager(form).listOfBACnetChannels[1]).udpComms.localIPEP.Port;
+                    router = new BACnetManager("Router", 4321);
+                    router.AddBACnetListenerStaticBinding("127.0.0.1", routerPort, "127.0.0.1", programPort);
+                    router.SendIAmRouter(new BACnetRouteBroadcastLocal(router.listOfBACnetChannels[0]), new List<ushort> { 7 });
+                    Assert.True(Pump(() => All(Tree(form).Nodes).OfType<TreeNodeRouter>().Any(), 5000));
+
+                    // right-click on the router, "Read Property - Object List"
+                    var routerNode = All(Tree(form).Nodes).OfType<TreeNodeRouter>().Single();
+                    typeof(FormMain).GetField("menuBACnetNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, routerNode.bacnetNode);
+                    Click(form, "readPropertyObjectListToolStripMenuItem_Click");
+                    Assert.True(Pump(() => All(Tree(form).Nodes).OfType<TreeNodeRouterDevice>()
+                        .Any(d => d.Nodes.OfType<TreeNodeObject>().Any(o => o.objectID.objectInstance == 4321)), 5000));
+                }, StandIn.Connection(ConnectionDetails.ConnectionType.Direct, 0, routerPort));
+            }
+            finally { router?.CloseAllListeners(); }
+        }
+
         #endregion
 
         #region Main grid and Page Browser
@@ -211,7 +239,7 @@ namespace Tests
         // Starts the main window as Program.Main does, on a UI thread of its own, with the
         // connection file pointing at the stand-in and the legal warning accepted; runs the steps
         // there, closes the window and puts back what the start and the closing changed
-        void RunProgram(Action<FormMain> steps)
+        void RunProgram(Action<FormMain> steps, params ConnectionDetails[] moreConnections)
         {
             // the window's Application.ProductName: under the test host Mono takes it from the calling assembly
             string product = typeof(FormMain).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
@@ -259,7 +287,7 @@ namespace Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(connections));
                 using (var s = File.Create(connections))       // as BACnetManager.SaveConnectionList writes it
                     XmlSerializer.FromTypes(new[] { typeof(SortableBindingList<ConnectionDetails>) })[0].Serialize(s, new SortableBindingList<ConnectionDetails>(
-                        new List<ConnectionDetails> { StandIn.Connection(ConnectionDetails.ConnectionType.Direct, 0, standIn.port) }));
+                        new List<ConnectionDetails> { StandIn.Connection(ConnectionDetails.ConnectionType.Direct, 0, standIn.port) }.Concat(moreConnections).ToList()));
                 Setting(gui, "legalWarningAccepted", true);
                 Setting(program, "autoLoadPageBrowser", false);
                 program.GetType().GetMethod("Save").Invoke(program, null);      // the window reloads its settings

@@ -381,7 +381,10 @@ namespace BACnet_Browser_Baseline
 
         private void readPropertyObjectListToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new BaseLibrary.ProgrammingException("m1641", null);
+            // A router's device instance is not known: the wildcard instance addresses its Device
+            // object. The answer reaches the tree through its packet queue, as a device's object list
+            // does during discovery; a router that does not answer ends in the library's timeout report.
+            new BACnetDevice(menuBACnetNode, 4194303).ReadObjectList();
         }
 
         private void buttonMinimize_Click(object sender, EventArgs e)

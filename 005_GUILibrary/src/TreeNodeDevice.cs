@@ -93,11 +93,12 @@ namespace GUILibrary
 
         void CheckParameters( TreeNodeBACnetNode tnd)
         {
-            foreach( TreeNode child2 in tnd.Nodes)
+            // The children move to this node with their kind (objects keep their properties)
+            foreach( TreeNode child2 in tnd.Nodes.Cast<TreeNode>().ToList())
             {
                 if( child2 is myTreeNode)
                 {
-                    myTreeNode mtn = new myTreeNode((myTreeNode)child2);
+                    myTreeNode mtn = (myTreeNode)child2;
                     // See if it is already in my list
                     bool foundIt = false;
                     foreach( TreeNode child1 in Nodes)
@@ -109,7 +110,10 @@ namespace GUILibrary
                         }
                     }
                     if( foundIt==false)
+                    {
+                        tnd.Nodes.Remove(mtn);
                         Nodes.Add(mtn);
+                    }
                 }
             }
         }

@@ -64,7 +64,8 @@ namespace GUILibrary
 
         private TreeNodeProperty AddTreeNodeProperty(BACnetProperty prop, uint? pktIndex)
         {
-            TreeNodeProperty tnp = new TreeNodeProperty(prop, pktIndex);
+            // The object holds the property too, so that Refresh and Change Property find it
+            TreeNodeProperty tnp = new TreeNodeProperty(referencedBACnetObject.EstablishPropertyWithUpdate(prop), pktIndex);
             Nodes.Add(tnp);
             return tnp;
         }

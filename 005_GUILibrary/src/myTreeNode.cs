@@ -43,19 +43,6 @@ namespace GUILibrary
             Text = text;
         }
 
-        public myTreeNode(myTreeNode other)
-        {
-            leafType = other.leafType;
-            bacnetNode = other.bacnetNode;
-            Text = other.Text;
-            ToolTipText = other.ToolTipText;
-            ImageKey = other.ImageKey;
-            SelectedImageKey = other.SelectedImageKey;
-            foreach (TreeNode child in other.Nodes)
-                if (child is myTreeNode)
-                    Nodes.Add(new myTreeNode((myTreeNode)child));
-        }
-
         public virtual string ShowParent
         {
             get { return (Parent == null) ? "" : Parent.Text; }
