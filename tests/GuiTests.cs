@@ -196,7 +196,8 @@ namespace Tests
             var bm = StandIn.DirectTo(standIn.port);
             try
             {
-                var ao = StandIn.FindDevice(bm, StandIn.Instance).EstablishObject(new BACnetDatatypeObjectIdentifier(BACnetEnums.OBJECT_TYPE.ANALOG_OUTPUT, 1));
+                // an object of its own, as the grid's Change Value makes it (FormMain.SelectedRowToBACnetObject)
+                var ao = BACnetObject.Factory(StandIn.FindDevice(bm, StandIn.Instance), new BACnetDatatypeObjectIdentifier(BACnetEnums.OBJECT_TYPE.ANALOG_OUTPUT, 1));
                 var form = new FormWritePresentValue(ao);
                 try
                 {

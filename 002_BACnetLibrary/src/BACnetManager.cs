@@ -27,6 +27,10 @@ namespace BACnetLibrary
         public myQueue<BACnetInPacket> bacnetManagerIncomingQueue;
         public List<CommChannelBACnet> listOfBACnetChannels;
         public List<BACnetNode> listOfBACnetDevices;
+        /// <summary>
+        /// The objects subscribed with SubscribeCOV: the values their notifications carry are stored in them.
+        /// </summary>
+        public List<BACnetObject> covSubscribers = new List<BACnetObject>();
         public List<NetworkNumberAgent> listOfNetworkNumberAgents;
 
         private UniqueUIntManager uniqueNetworkNumberList;

@@ -626,6 +626,12 @@ namespace BACnetLibrary
                 byte pktId = outPkt.EncodeAndSendConfirmedServicePacket();
                 retval = pq.WaitForResponse(5000, false, false, false, pktId);
             }
+            lock (bacnetManager.covSubscribers)
+            {
+                bacnetManager.covSubscribers.RemoveAll(o => ReferenceEquals(o, this));
+                if (confirmedUnconfirmedUnsubscribe != null)
+                    bacnetManager.covSubscribers.Add(this);
+            }
 
             return retval;
         }

@@ -57,16 +57,25 @@ namespace BACnetLibrary
         }
 
         /// <summary>
-        /// Stores the notified values in the monitored object, when the manager knows the device and the object.
+        /// Stores the notified values in the monitored objects: those subscribed with SubscribeCOV, or
+        /// else the object of the manager's device, when the manager knows the device and the object.
         /// </summary>
         public void StoreValues(BACnetManager bacnetManager)
         {
-            BACnetDevice device;
-            lock (bacnetManager.listOfBACnetDevices)
-                device = bacnetManager.listOfBACnetDevices.OfType<BACnetDevice>().FirstOrDefault(d => d.ourInstance == deviceID.objectInstance);
-            BACnetObject obj = device?.FindObject(parentAPDU.objectID);
-            foreach (var pv in propertyValues)
-                obj?.EstablishProperty(pv.propertyID).SetValue(pv.value);
+            List<BACnetObject> monitored;
+            lock (bacnetManager.covSubscribers)
+                monitored = bacnetManager.covSubscribers.Where(o => o.parentDevice.ourInstance == deviceID.objectInstance && o.propObjectID.objectID.Equals(parentAPDU.objectID)).ToList();
+            if (monitored.Count == 0)
+            {
+                BACnetDevice device;
+                lock (bacnetManager.listOfBACnetDevices)
+                    device = bacnetManager.listOfBACnetDevices.OfType<BACnetDevice>().FirstOrDefault(d => d.ourInstance == deviceID.objectInstance);
+                BACnetObject obj = device?.FindObject(parentAPDU.objectID);
+                if (obj != null) monitored.Add(obj);
+            }
+            foreach (var obj in monitored)
+                foreach (var pv in propertyValues)
+                    obj.EstablishProperty(pv.propertyID).SetValue(pv.value);
         }
 
         /// <summary>
