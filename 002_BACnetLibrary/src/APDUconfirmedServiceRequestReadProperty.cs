@@ -95,9 +95,8 @@ namespace BACnetLibrary
         {
             MessageTypeApp errorMessage = null;
 
-            // Which object to access: the wildcard device instance 4194303 stands for this device's own Device object
-            BACnetObject bobject = objectID.objectType == BACnetEnums.OBJECT_TYPE.DEVICE && objectID.objectInstance == 4194303
-                ? bacnetManager.device.bacnetDeviceObject : bacnetManager.device.FindObject(objectID);
+            // Which object to access
+            BACnetObject bobject = bacnetManager.device.FindObject(objectID);
             if (bobject == null)
             {
                 errorMessage = new APDUConfirmedServiceErrorPDU(MessageTypeApp.ERROR_CLASS.OBJECT, MessageTypeApp.ERROR_CODE.UNKNOWN_OBJECT, this.confirmedServiceChoice_local, confReqHeader.crHeaderInvokeID);
