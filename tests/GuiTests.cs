@@ -203,10 +203,18 @@ namespace Tests
                 {
                     form.Show();
                     var cov = Find<CheckBox>(form, "checkBoxCOV");
+                    // Only the newest waiting request gets the device's answers, so the dialog's poll is
+                    // held, as while the user types a value, around the test's own requests
+                    Action<bool> hold = on => form.GetType().GetField("pvUnderFocus", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, on);
+                    hold(true);
+                    Pump(() => false, 1500);
                     cov.Checked = true;
                     Click(form, "checkBoxCOV_Click");
                     ao.WritePresentValue(66.5, 8);
+                    hold(false);
                     Assert.True(Pump(() => Find<TextBox>(form, "textBoxValue").Text.StartsWith("66.5"), 8000));
+                    hold(true);
+                    Pump(() => false, 1500);
                     cov.Checked = false;
                     Click(form, "checkBoxCOV_Click");
                 }

@@ -159,7 +159,8 @@ namespace SmartServer_Library
 
                         try
                         {
-                            using (Stream outputStream = client.OpenWrite(ftpPath))
+                            // FtpDataStream's own Close reads the server's reply, so the read below does not take it for its own
+                            using (FtpDataStream outputStream = (FtpDataStream)client.OpenWrite(ftpPath))
                             {
                                 try
                                 {
