@@ -242,11 +242,11 @@ namespace BACnet_Browser_Baseline
                     Array.Sort(sortHelper);
 
                     if (temp.Count != dataGridViewMainForm.Columns.Count)
-                        for (int i = 0; i < temp.Count; i++)
+                        for (int i = 0; i < dataGridViewMainForm.Columns.Count; i++)
                         {
-                            dataGridViewMainForm.Columns[iDGVc].DisplayIndex = i;
-                            dataGridViewMainForm.Columns[iDGVc].Width = dataGridViewMainForm.Width / temp.Count;
-                            dataGridViewMainForm.Columns[iDGVc].Visible = true;
+                            dataGridViewMainForm.Columns[i].DisplayIndex = i;
+                            dataGridViewMainForm.Columns[i].Width = dataGridViewMainForm.Width / dataGridViewMainForm.Columns.Count;
+                            dataGridViewMainForm.Columns[i].Visible = true;
                         }
                     else
                     {
@@ -539,7 +539,8 @@ namespace BACnet_Browser_Baseline
         {
             if (pageViewMainForm.knownPropertyList2.Count == 0)
             {
-                MessageBox.Show(new Form() { TopMost = true }, "There are no items on the grid to save.", "Grid Empty", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "There are no items on the grid to save.", "Grid Empty", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
@@ -562,17 +563,17 @@ namespace BACnet_Browser_Baseline
                 Cursor.Current = Cursors.WaitCursor;
                 if (!(String.IsNullOrEmpty(saveFileDialogGridView.FileName)))
                 {
-                    Properties.Settings.Default.lastUsedGridViewFile = saveFileDialogGridView.FileName;
-                    Properties.Settings.Default.Save();
-
                     Cursor.Current = Cursors.WaitCursor;
                     try
                     {
                         pageViewMainForm.knownPropertyList2.Serialize(saveFileDialogGridView.FileName);
+                        Properties.Settings.Default.lastUsedGridViewFile = saveFileDialogGridView.FileName;
+                        Properties.Settings.Default.Save();
                     }
                     catch (Exception E)
                     {
                         Reports.MessageLog("m1645 - A gridview failed to serialize: " + E.Message, false, false);                           
+                        MessageBox.Show(this, "The grid could not be saved: " + E.Message, "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     Cursor.Current = Cursors.Default;
                 }
@@ -684,7 +685,8 @@ namespace BACnet_Browser_Baseline
             string title = "New Page View";
             if (dataGridViewMainForm.Rows.Count == 0)
             {
-                MessageBox.Show(new Form() { TopMost = true }, "There are no grid items to create a new page from. Please right-click items on the left pane to add items to the grid", title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "There are no grid items to create a new page from. Please right-click items on the left pane to add items to the grid", title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
@@ -755,12 +757,14 @@ namespace BACnet_Browser_Baseline
                 }
                 else
                 {
-                    MessageBox.Show(new Form() { TopMost = true }, "Failed to delete selected property.", "Delete Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    using (Form owner = new Form() { TopMost = true })
+                        MessageBox.Show(owner, "Failed to delete selected property.", "Delete Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
             {
-                MessageBox.Show(new Form() { TopMost = true }, "No cells selected for deletion. Please try again.", "Delete Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "No cells selected for deletion. Please try again.", "Delete Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -900,6 +904,11 @@ namespace BACnet_Browser_Baseline
 
         private void loadDemoGridView_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Reports.MessageLog("Failure to load the demo gridview: " + e.Error.Message, true, false);
+                return;
+            }
             Cursor.Current = Cursors.WaitCursor;
 
             treeViewDevices.TreeViewOnUI2.Nodes[0].Nodes[0].Expand();
