@@ -64,12 +64,11 @@ namespace BACnetLibrary
 	        }
 	        else if (messageClassCharacterString != null)
 	        {
-		        return string.Format("{0} - {1}", textMessageSourceDevice, message);
+		        return string.Format("{0} - {1}", textMessageSourceDevice, messageClassCharacterString);
 	        }
 	        else
 	        {
-		        Reports.MessagePanic("m1711");
-		        return "?";
+		        return string.Format("{0}", textMessageSourceDevice);
 	        }
         }
     }
