@@ -42,7 +42,7 @@ namespace BACnetLibrary
                         break;
                     default:
                         Reports.MessageTodoBecauseSomeoneInTheFieldGotHere("m1261");
-                        break;
+                        throw new ProtocolException("m1261 - Unexpected context tag in Who-Has");
                 }
             }
 
