@@ -8,12 +8,12 @@ namespace BACnetLibrary
   public class APDUconfirmedServiceRequestAtomicReadFile : APDUconfirmedServiceRequest
   {
     public APDUconfirmedServiceRequestAtomicReadFile() :
-      base(APDUConfirmedService.CONFIRMED_SERVICE.ATOMIC_WRITE_FILE, MAX_APDU.UP_TO_1476)
+      base(APDUConfirmedService.CONFIRMED_SERVICE.ATOMIC_READ_FILE, MAX_APDU.UP_TO_1476)
     {
     }
 
     public APDUconfirmedServiceRequestAtomicReadFile(BACnetInPacket pkt, ConfRequestHeader invokeID) :
-      base(MessageTypeApp.PDU_TYPE.CONFIRMED_SERVICE_REQUEST, pkt, invokeID, APDUConfirmedService.CONFIRMED_SERVICE.ATOMIC_WRITE_FILE)
+      base(MessageTypeApp.PDU_TYPE.CONFIRMED_SERVICE_REQUEST, pkt, invokeID, APDUConfirmedService.CONFIRMED_SERVICE.ATOMIC_READ_FILE)
     {
       objectID = new BACnetDatatypeObjectIdentifier (bbuf);
       bbuf.AssertConstructedContextOpeningTag (0);
