@@ -16,7 +16,7 @@ namespace BACnetLibrary {
     }
 
     public override string ToString() {
-      string instructions = "COV Notification / " + this.commonCOV.ToString();
+      string instructions = "COV Notification / " + (this.commonCOV != null ? this.commonCOV.ToString() : "");
       return instructions;
     }
 
