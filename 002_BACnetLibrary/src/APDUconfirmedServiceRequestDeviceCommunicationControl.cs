@@ -98,7 +98,7 @@ namespace BACnetLibrary
       s += ", "+ password.ToString();
 
 
-      return s.Substring(0, s.Length - 2);
+      return s;
     }
   } 
 } // End of namespace
