@@ -49,8 +49,8 @@ namespace BACnetLibrary
 
             while (inbuf.remainingSpace > 0)
             {
-                BACnetPropertyVendorIdentifier vendorId = new BACnetPropertyVendorIdentifier(inbuf.DecodeContextTagUInt(0));
-                UInt32 serviceNumber = inbuf.DecodeContextTagUInt(1);
+                vendorId = (UInt16)inbuf.DecodeContextTagUInt(0);
+                serviceNumber = inbuf.DecodeContextTagUInt(1);
                 inbuf.DecodeConstruction();
             }
         }
