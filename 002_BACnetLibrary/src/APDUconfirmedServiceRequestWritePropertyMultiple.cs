@@ -61,6 +61,10 @@ namespace BACnetLibrary
             bbuf.EncodeContextOpeningTag(2);
             data.EncodeConstructedData(bbuf);
             bbuf.EncodeContextClosingTag(2);
+            if (prop.priority.HasValue)
+            {
+              bbuf.EncodeContextTag(3, (int)prop.priority.Value);
+            }
         }
         bbuf.EncodeContextClosingTag(1);
       }
