@@ -171,7 +171,7 @@ namespace BACnetLibrary
         public override BACnetDatatype Clone()
         {
             var ret = (BACnetDatatypeList) Activator.CreateInstance(this.GetType());
-            ret.values = values.ToList();
+            ret.values = values.Select(item => item.Clone()).ToList();
             return ret;
         }
 
