@@ -67,7 +67,7 @@ namespace BACnetLibrary
         }
         public override BACnetDatatype Clone()
         {
-            return new BACnetDatatypeDateRange(this.startDate, this.endDate);
+            return new BACnetDatatypeDateRange((BACnetDate)this.startDate?.Clone(), (BACnetDate)this.endDate?.Clone());
         }
 
         public override void SetDefaultValue()
