@@ -56,7 +56,7 @@ namespace BACnetLibrary
         }
         public override void MakeMeUnique()
         {
-            value = 0 - value;
+            value = (value == 0) ? 1 : 0 - value;
         }
         public override bool Equals(object obj)
         {
@@ -109,16 +109,16 @@ namespace BACnetLibrary
         }
         public override BACnetDatatype BACnetDatatypeDivide(double second)
         {
-            return new BACnetDatatypeSignedInt(value / (int)second);
+            return new BACnetDatatypeSignedInt((int)(value / second));
         }
         public override BACnetDatatype CreateUniqueDataDeltaLess(float delta)
         {
-            BACnetDatatypeReal ret = new BACnetDatatypeReal(value + delta - 1);
+            BACnetDatatypeSignedInt ret = new BACnetDatatypeSignedInt((int)(value + delta - 1));
             return ret;
         }
         public override BACnetDatatype CreateUniqueDataDeltaMore(float delta)
         {
-            BACnetDatatypeReal ret = new BACnetDatatypeReal(value + delta + 1);
+            BACnetDatatypeSignedInt ret = new BACnetDatatypeSignedInt((int)(value + delta + 1));
             return ret;
         }
         public override void SetDefaultValue()
