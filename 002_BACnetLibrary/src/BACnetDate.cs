@@ -149,7 +149,7 @@ namespace BACnetLibrary
 
 		public override BACnetDatatype Clone()
 		{
-			return new BACnetDate(this.year + 1900, this.month, this.dayOfMonth);
+			return new BACnetDate(this.year + 1900, this.month, this.dayOfMonth) { dayOfWeek = this.dayOfWeek };
 		}
 
 		internal static string CleverFormat(int val, string fmt)
@@ -268,9 +268,14 @@ namespace BACnetLibrary
 
 		public override void EncodeContextTag(BuildBuffer bbuf, int contextNo)
 		{
-			bbuf.EncodeContextOpeningTag(contextNo);
-			EncodePrimitive(bbuf);
-			bbuf.EncodeContextClosingTag(contextNo);
+			if (contextNo < 15)
+				bbuf.AddByte((byte)((contextNo << 4) | 0x0C));
+			else
+			{
+				bbuf.AddByte((byte)0xFC);
+				bbuf.AddByte((byte)contextNo);
+			}
+			EncodeCommon(bbuf);
 		}
 
 		[System.Obsolete("Date encoding should always be primitive")]
@@ -286,7 +291,7 @@ namespace BACnetLibrary
 
 		public BACnetDate DeepClone()
 		{
-			return new BACnetDate(this.year + 1900, this.month, this.dayOfMonth);
+			return new BACnetDate(this.year + 1900, this.month, this.dayOfMonth) { dayOfWeek = this.dayOfWeek };
 		}
 
 		public bool isDefault
@@ -308,10 +313,11 @@ namespace BACnetLibrary
 
 		public override void SetDefaultValue()
 		{
-			this.year = System.DateTime.Now.Year - 1900;
-			this.month = (Month)System.DateTime.Now.Month;
-			this.dayOfMonth = (DayOfMonth)System.DateTime.Now.Day;
-			this.dayOfWeek = (BACnetEnums.DAYS_OF_WEEK)(System.DateTime.Now.DayOfWeek == 0 ? 7 : (int)System.DateTime.Now.DayOfWeek);
+			var now = System.DateTime.Now;
+			this.year = now.Year - 1900;
+			this.month = (Month)now.Month;
+			this.dayOfMonth = (DayOfMonth)now.Day;
+			this.dayOfWeek = (BACnetEnums.DAYS_OF_WEEK)(now.DayOfWeek == 0 ? 7 : (int)now.DayOfWeek);
 		}
 	}
 }
