@@ -75,7 +75,7 @@ namespace BACnetLibrary
 			DateTime tt = this.ToDateTime();
 			DateTime ot = t1.ToDateTime();
 			if (earlierOK) if (tt <= ot) return true;
-			if ((ot - tt).TotalSeconds < toleranceSeconds) return true; else return false;
+			if (Math.Abs((ot - tt).TotalSeconds) < toleranceSeconds) return true; else return false;
 		}
 
 		public override void EncodeConstructedData(BuildBuffer bbuf)
