@@ -176,7 +176,7 @@ namespace BACnetLibrary
         {
             get
             {
-                if (modelDelays.ContainsKey(bacnetDeviceObject.modelName.ToString()))
+                if (bacnetDeviceObject.modelName != null && modelDelays.ContainsKey(bacnetDeviceObject.modelName.ToString()))
                     return modelDelays[bacnetDeviceObject.modelName.ToString()];
 
                 Reports.MessageTodo("m0374 - Enter coldstart delay for model " + bacnetDeviceObject.modelName?.ToString());
@@ -283,6 +283,7 @@ namespace BACnetLibrary
                     catch (TimeoutException)
                     {
                         if (errorsTolerated) return false;
+                        throw;
                     }
                     catch (Exception e)
                     {
@@ -709,9 +710,15 @@ namespace BACnetLibrary
                         Reports.MessageNotify(
                             "Autocreating object (change autoCreateObjects flag if this is not desired): " +
                             ooi);
-                        var obj = BACnetObject.Factory(this, ooi);
-                        listOfObjects.Add(obj);
-                        return obj; // store and recall
+                        lock (listOfObjects)
+                        {
+                            foreach (var o in listOfObjects)
+                                if (o.Equals(ooi))
+                                    return o;
+                            var obj = BACnetObject.Factory(this, ooi);
+                            listOfObjects.Add(obj);
+                            return obj; // store and recall
+                        }
                     }
 
                     return null;
@@ -780,20 +787,22 @@ namespace BACnetLibrary
         /// <returns></returns>
         public bool Bind(BACnetManager mgr)
         {
-            var packetQueue = new PacketQueue(bacnetManager, $"Binding {ToString()}");
-
-            try
+            using (var packetQueue = new PacketQueue(bacnetManager, $"Binding {ToString()}"))
             {
-                mgr.SendWhoIsGlobalBroadcast(checked((int)bacnetDeviceObject.propObjectID.objectInstance));
-                var resp = packetQueue.WaitForRequest(5000, true);
-                if (!(resp is ReqTypeIAm iam)) return false;
+                try
+                {
+                    mgr.SendWhoIsGlobalBroadcast(checked((int)bacnetDeviceObject.propObjectID.objectInstance));
+                    var resp = packetQueue.WaitForRequest(5000, true);
+                    if (!(resp is ReqTypeIAm iam)) return false;
 
-                // At this point we've got everything we need to satisfy the binding.
-                bacnetRoute = resp.bacnetInPacket.route;
-            }
-            catch (Exception e)
-            {
-                Reports.MessagePanic(e);
+                    // At this point we've got everything we need to satisfy the binding.
+                    bacnetRoute = resp.bacnetInPacket.route;
+                }
+                catch (Exception e)
+                {
+                    Reports.MessagePanic(e);
+                    return false;
+                }
             }
 
             return true;
