@@ -25,6 +25,12 @@ namespace BACnetLibrary
                         case 0x2:
                             value = (uint)(buffer[offset + 1] * 256 + buffer[offset + 2]);
                             return 3;
+                        case 0x3:
+                            value = ((uint)buffer[offset + 1] << 16) + ((uint)buffer[offset + 2] << 8) + buffer[offset + 3];
+                            return 4;
+                        case 0x4:
+                            value = ((uint)buffer[offset + 1] << 24) + ((uint)buffer[offset + 2] << 16) + ((uint)buffer[offset + 3] << 8) + buffer[offset + 4];
+                            return 5;
                         default:
                             break;
                     }
@@ -47,6 +53,12 @@ namespace BACnetLibrary
                         case 0x2:
                             value = (uint)(buffer[offset + 1] * 256 + buffer[offset + 2]);
                             return 3;
+                        case 0x3:
+                            value = ((uint)buffer[offset + 1] << 16) + ((uint)buffer[offset + 2] << 8) + buffer[offset + 3];
+                            return 4;
+                        case 0x4:
+                            value = ((uint)buffer[offset + 1] << 24) + ((uint)buffer[offset + 2] << 16) + ((uint)buffer[offset + 3] << 8) + buffer[offset + 4];
+                            return 5;
                         default:
                             break;
                     }
