@@ -15,9 +15,9 @@ namespace BACnetLibrary
         }
         public BACnetFDTEntry(BuildBuffer bbuf)
         {
-            bbuf.AssertConstructedContextOpeningTag(0);
-            bacnetIPaddress = new BACnetDatatypeOctetString(bbuf);
-            bbuf.AssertConstructedContextOpeningTag(0);
+            bbuf.DecodeContextTag(out int tag, out int len);
+            if (tag != 0) throw new ProtocolException("m2931 - Expecting context tag 0 for the B/IP address", bbuf, ProtocolException.ExceptionType.CorruptedMessage);
+            bacnetIPaddress = new BACnetDatatypeOctetString(bbuf.DecodePayloadOctetString(len));
             timeToLive = bbuf.DecodeContextTagUInt16(1);
             remainingTimeToLive = bbuf.DecodeContextTagUInt16(2);
         }
