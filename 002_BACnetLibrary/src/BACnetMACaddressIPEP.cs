@@ -71,7 +71,7 @@ namespace BACnetLibrary {
         }
 
         public override string ToString() {
-            return string.Format("{0:-18}", value.ToString());
+            return string.Format("{0,-18}", value.ToString());
         }
 
         internal override void EncodeGeneric(BuildBufferBase bbuf) {
@@ -92,9 +92,12 @@ namespace BACnetLibrary {
             if(length > other.length)
                 return 1;
 
-            // Both addresses have length 6 here, so other is cast to this type and the order
-            // follows myIPEndPoint.CompareTo.
-            return value.CompareTo(((BACnetMACaddressIPEP)other).value);
+            // Both addresses have length 6 here, so other is taken as this type (a raw six-byte
+            // array is read as address and port) and the order follows myIPEndPoint.CompareTo.
+            BACnetMACaddressIPEP ipOther = other as BACnetMACaddressIPEP;
+            if (ipOther == null && other is BACnetMACAddressByteArray)
+                ipOther = new BACnetMACaddressIPEP(((BACnetMACAddressByteArray)other).value, 0);
+            return value.CompareTo(((BACnetMACaddressIPEP)(ipOther ?? other)).value);
         }
     }
 }
