@@ -234,7 +234,10 @@ namespace BACnetLibrary
             }
             catch (System.Net.Sockets.SocketException)
             {
-                MessageBox.Show(new Form { TopMost = true }, "Desired port (" + port.ToString() + ") already being used on at least one Local IP address. (Is the Cimetrics BACStack installed?) The BACnet Browser may not be able to communicate on network. Please uninstall or disable the other user of the BACnet Port", "BACnet Port in use", MessageBoxButtons.OK);
+                using (var owner = new Form { TopMost = true })
+                {
+                    MessageBox.Show(owner, "Desired port (" + port.ToString() + ") already being used on at least one Local IP address. (Is the Cimetrics BACStack installed?) The BACnet Browser may not be able to communicate on network. Please uninstall or disable the other user of the BACnet Port", "BACnet Port in use", MessageBoxButtons.OK);
+                }
             }
             catch (ExceptionPortInUse e)
             {
@@ -506,7 +509,7 @@ namespace BACnetLibrary
                         newNode.UpdateRoutableNetworkTables(iamr);
                     }
 
-                    return node as BACnetRouter;
+                    return newNode ?? node;
                 
                 }
 
@@ -518,34 +521,38 @@ namespace BACnetLibrary
 
         public BACnetDevice EstablishDevice(APDUUnconfirmedServiceRequestIAm iam)
         {
-            foreach (var p in listOfBACnetDevices)
+            lock (listOfBACnetDevices)
             {
-                if (p is BACnetDevice)
+                foreach (var p in listOfBACnetDevices)
                 {
-                    if (((BACnetDevice)p).ourInstance == iam.objectID.objectInstance)
+                    if (p is BACnetDevice)
                     {
-                        ((BACnetDevice)p).EmbellishWithIAm(iam);
-                        return p as BACnetDevice;
+                        if (((BACnetDevice)p).ourInstance == iam.objectID.objectInstance)
+                        {
+                            ((BACnetDevice)p).EmbellishWithIAm(iam);
+                            return p as BACnetDevice;
+                        }
                     }
                 }
-            }
-            var node = listOfBACnetDevices.FirstOrDefault(p => p.bacnetRoute.bacnetAddress.Equals(iam.parentBACnetInPacket.route.bacnetAddress));
+                var node = listOfBACnetDevices.FirstOrDefault(p => p.bacnetRoute.bacnetAddress.Equals(iam.parentBACnetInPacket.route.bacnetAddress));
 
-            if (node != null)
-            {
+                if (node != null)
+                {
 
-                var dev = BACnetDevice.UpgradeToDeviceIfNecessary(node, iam);
+                    var dev = BACnetDevice.UpgradeToDeviceIfNecessary(node, iam);
                 
-                return dev;
-            }
+                    return dev;
+                }
 
-            var device = new BACnetDevice(iam.parentBACnetInPacket);
-            listOfBACnetDevices.Add(device);
-            return device;
+                var device = new BACnetDevice(iam.parentBACnetInPacket);
+                listOfBACnetDevices.Add(device);
+                return device;
+            }
         }
 
         public BACnetDevice EstablishDevice(uint deviceInstance)
         {
+            lock (listOfBACnetDevices)
             foreach (var p in listOfBACnetDevices)
             {
                 if (p is BACnetDevice)
@@ -716,6 +723,7 @@ namespace BACnetLibrary
 
         public void SubmitRouteToNetwork(BACnetRouteDirect route, ushort remoteNet)
         {
+            lock (accessibleNetworks)
             {
                 // check if we already know a route
                 var rce = FindRouterCacheEntry(remoteNet);
@@ -837,6 +845,7 @@ namespace BACnetLibrary
                         }
                     }
                     pkt.EncodeAndSendPacket();
+                    break;
                 }
             }
             else
