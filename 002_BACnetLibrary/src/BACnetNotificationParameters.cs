@@ -327,7 +327,8 @@ namespace BACnetLibrary
         }
         public override bool Equals(object obj)
         {
-            var o = (BACnetStatusFlags)obj;
+            var o = obj as BACnetStatusFlags;
+            if (o == null) return false;
             if (o.fault != fault) return false;
             if (o.inAlarm != inAlarm) return false;
             if (o.outOfService != outOfService) return false;
