@@ -514,7 +514,7 @@ namespace BACnetLibrary
                         result.AddRange(Channel_Properties_Optional);
                         break;
                     case BACnetEnums.OBJECT_TYPE.ALERT_ENROLLMENT:
-                        result.AddRange(Channel_Properties_Optional);
+                        result.AddRange(Alert_Enrollment_Optional);
                         break;
                     case BACnetEnums.OBJECT_TYPE.OCTETSTRING_VALUE:
                         result.AddRange(Octectstring_Value_Properties_Optional);
