@@ -13,6 +13,7 @@ namespace BACnetLibrary
         public List<BACnetProperty> FindPropertyWritablePropertyList(int? max = null)
         {
             List<BACnetProperty> ret = new List<BACnetProperty>();
+            lock (propertyList)
             foreach (BACnetProperty x in propertyList)
             {
                 if (x.isWritable.HasValue && x.isWritable.Value)
@@ -133,7 +134,7 @@ namespace BACnetLibrary
 
         public override int GetHashCode()
         {
-            return propObjectName.GetHashCode();
+            return (propObjectID?.objectID?.objectType).GetHashCode();
         }
 
         public BACnetEnums.OBJECT_TYPE GetTypeBACnet()
@@ -373,7 +374,7 @@ namespace BACnetLibrary
             {
                 // write all PRIORITY_ARRAY entries to NULL
                 // startat commandPriority 1
-                for (int commandPriority = 1; commandPriority < 16;)
+                for (int commandPriority = 1; commandPriority <= 16;)
                     WriteProperty(PROPERTY_ID.PRIORITY_ARRAY, new BACnetDatatypeNull(), null, commandPriority++, true, false, 3, false);
             }
         }
@@ -457,16 +458,16 @@ namespace BACnetLibrary
             if (retval is RespTypeError)
                 return retval;
 
-            var WriteResp = WritePropertyResp(newProp);
-            if (WriteResp is RespTypeError)
-                return WriteResp;
-
             var oldprop = retval.GetBACnetProperty();
             if (oldprop == null)
             {
                 //Error Complex has bad data
                 return retval;
             }
+
+            var WriteResp = WritePropertyResp(newProp);
+            if (WriteResp is RespTypeError)
+                return WriteResp;
 
             //Save the old value
             propertyStack.Add(oldprop);
@@ -572,20 +573,18 @@ namespace BACnetLibrary
 
                 if (oosProp != null)
                 {
-                    if (!oosProp.ToBool())
+                    var resp = WriteProperty(PROPERTY_ID.OUT_OF_SERVICE, new BACnetDatatypeBoolean(true));
+                    if (!resp)
                     {
-                        var resp = WriteProperty(PROPERTY_ID.OUT_OF_SERVICE, new BACnetDatatypeBoolean(true));
-                        if (!resp)
-                        {
-                            Reporters.Reports.MessageLog($"tpde01188 - Writing OOS to [{this}] timed out. Assuming that the IUT is offline. Abandoning restore operation.", true, false);
-                            return;
-                        }
+                        Reporters.Reports.MessageLog($"tpde01188 - Writing OOS to [{this}] timed out. Assuming that the IUT is offline. Abandoning restore operation.", true, false);
+                        return;
                     }
                 }
             }
 
             _propertyStack = null;
 
+            props.Reverse();
             foreach (BACnetProperty x in props)
             {
                 var resp = WriteProperty(x, true, true);
@@ -683,6 +682,7 @@ namespace BACnetLibrary
             }
             finally
             {
+                pq.Dispose();
             }
         }
         private RespType WritePropertyHelper2(PROPERTY_ID propToWrite, BACnetDatatype valueToWrite, APDUConfirmedService.CONFIRMED_SERVICE svc, bool timeoutsTolerated, bool errorsTolerated, int? priority, int? index, uint retries = 3)
@@ -804,7 +804,7 @@ namespace BACnetLibrary
             }
             finally
             {
-
+                pq.Dispose();
             }
         }
         /// <summary>
@@ -857,6 +857,7 @@ namespace BACnetLibrary
             }
             finally
             {
+                pq.Dispose();
             }
         }
 
