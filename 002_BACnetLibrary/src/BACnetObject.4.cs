@@ -208,7 +208,7 @@ namespace BACnetLibrary
 
         public float? ReadPropertyFloat(PROPERTY_ID pid, int index = -1, bool errorsTolerated = true, string tpde = "tpde00236")
         {
-            RespType resp = ReadPropertyResp(pid, index, errorsTolerated: false, timeoutsTolerated: false);
+            RespType resp = ReadPropertyResp(pid, index, errorsTolerated: errorsTolerated, timeoutsTolerated: errorsTolerated);
             if (resp is RespTypeRead)
             {
                 BACnetDatatype data = resp.GetBACnetDatatype();
@@ -732,7 +732,7 @@ namespace BACnetLibrary
 
                     if (!(rv is RespTypeSimpleAck))
                     {
-                        if (rv is RespTypeTimeout && !readTimeoutOK)
+                        if (rv is RespTypeTimeout && !timeoutsTolerated)
                         {
                             if (Reports.developerMode)
                             {
@@ -846,6 +846,7 @@ namespace BACnetLibrary
             }
             finally
             {
+                pq.Dispose();
             }
         } // CPropertywrite
 
