@@ -287,11 +287,15 @@ namespace BACnetLibrary
             Reporters.Reports.MessageTodo("m0103 - when we start reading epics documents, read it here.");
 
             uint protocolRevision = this.parentDevice.EstablishProtocolRevision(false);
+            BACnetPropertyPropertyList pidlist = null;
             if (protocolRevision >= 14)
             {
-                reply = new List<PROPERTY_ID>();
-                var pidlist = this.ReadProperty(
+                pidlist = this.ReadProperty(
                     PROPERTY_ID.PROPERTY_LIST) as BACnetPropertyPropertyList;
+            }
+            if (pidlist != null)
+            {
+                reply = new List<PROPERTY_ID>();
                 foreach (PROPERTY_ID newpid in pidlist.Values)
                 {
                     reply.Add(newpid);
