@@ -57,7 +57,7 @@ namespace BACnetLibrary
             {BACnetEnums.OBJECT_TYPE.ACCESS_ZONE, "AZ"},
             {BACnetEnums.OBJECT_TYPE.CREDENTIAL_DATA_INPUT, "CDI"},
             {BACnetEnums.OBJECT_TYPE.NETWORK_SECURITY, "NS"},
-            {BACnetEnums.OBJECT_TYPE.BITSTRING_VALUE, "BV"},
+            {BACnetEnums.OBJECT_TYPE.BITSTRING_VALUE, "BSV"},
             {BACnetEnums.OBJECT_TYPE.DATE_PATTERN_VALUE, "DPV"},
             {BACnetEnums.OBJECT_TYPE.DATE_VALUE, "DV"},
             {BACnetEnums.OBJECT_TYPE.DATETIME_PATTERN_VALUE, "DTPV"},
@@ -177,7 +177,7 @@ namespace BACnetLibrary
             int savePtr = bbuf.ptr;
             int objectAndInstance = bbuf.DecodeGenericInt(true, contextNo);
             int objectTypeInt = (objectAndInstance >> 22) & 0x3ff;
-            if (Enum.IsDefined(typeof(BACnetEnums.OBJECT_TYPE), objectTypeInt))
+            if (Enum.IsDefined(typeof(BACnetEnums.OBJECT_TYPE), objectTypeInt) || objectTypeInt >= 128)
             {
                 return new BACnetObjectIdentifier((BACnetEnums.OBJECT_TYPE)objectTypeInt, (uint)(objectAndInstance & 0x003FFFFF), false);
             }
@@ -308,6 +308,9 @@ namespace BACnetLibrary
         /// <returns>As per CompareTo rules</returns>
         public override int CompareTo(BACnetDatatype other)
         {
+            int typeCompare = ((int)objectType).CompareTo((int)((BACnetObjectIdentifier)other).objectType);
+            if (typeCompare != 0)
+                return typeCompare;
             return objectInstance.CompareTo(((BACnetObjectIdentifier)other).objectInstance);
         }
 
