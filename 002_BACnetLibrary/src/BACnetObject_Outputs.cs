@@ -882,7 +882,7 @@ namespace BACnetLibrary
 		/// <returns></returns>
 		public override BACnetDatatype GetHiMed()
 		{
-			return new BACnetDatatypeUnsignedInt((Number_Of_States + 1) / 2);
+			return new BACnetDatatypeUnsignedInt((Number_Of_States + 2) / 2);
 		}
 
 		/// <summary>
