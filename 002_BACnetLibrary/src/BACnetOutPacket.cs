@@ -27,6 +27,8 @@ namespace BACnetLibrary
                 throw new ProgrammingException("");
            
             bacnetRoute = new BACnetRouteDirect( commChan);
+            npci = new NPCI(this, bacnetRoute);
+            bvlcInfo = BVLCinfo.Factory(BVLC_FUNCTION.ORIGINAL_UNICAST_NPDU);
         }
         public BACnetOutPacket(BACnetNode device, BACnetDatatypeObjectIdentifier oid, PROPERTY_ID prop, int indx = -1) : this(device.bacnetRoute)
         {
@@ -408,10 +410,10 @@ namespace BACnetLibrary
         {
             oversizedIndex = 0x01,  // want to send an array index that is too big if the target probably can't handle it
             wrongTagNumber = 0x02,  // intentionally send the wrong tage number in some situations
-            wrong8BitTagNumber = 0x03,
-            ForgetObjectID = 0x04,
-            UndefinedService = 0x05,
-            ForgetPropertyID = 0x06
+            wrong8BitTagNumber = 0x04,
+            ForgetObjectID = 0x08,
+            UndefinedService = 0x10,
+            ForgetPropertyID = 0x20
         }
 
         public void ForceError(FORCED_ERRORS err) { forcedErrorFlags |= err; }
