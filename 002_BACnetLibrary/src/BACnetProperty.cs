@@ -116,7 +116,7 @@ namespace BACnetLibrary
 					throw new ProgrammingException("m1939");
 				}
 
-				BACnetProperty p = BACnetProperty.Factory(parentObject.propObjectID.objectID.objectType, pid, arrayIndex, value);
+				BACnetProperty p = BACnetProperty.Factory(parentObject.propObjectID.objectID.objectType, pid, arrayIndex, value, allowBadDatatype);
 				p.parentBACnetObject = parentObject;
 				return p;
 			} catch { throw; }
