@@ -5,7 +5,7 @@ namespace BACnetLibrary
     /// </summary>
     public class BACnetPropertyAccessTransactionEvents : BACnetPropertyTypeEnumList
     {
-        public override PROPERTY_ID? propertyID { get { return PROPERTY_ID.ACCESS_ALARM_EVENTS; } }
+        public override PROPERTY_ID? propertyID { get { return PROPERTY_ID.ACCESS_TRANSACTION_EVENTS; } }
 
         public BACnetPropertyAccessTransactionEvents(BuildBuffer bbuf) : base(bbuf) { }
     }
