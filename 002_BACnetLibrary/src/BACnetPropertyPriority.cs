@@ -40,7 +40,14 @@ namespace BACnetLibrary
         {
             get
             {
-                return values[1].ToInt();
+                try
+                {
+                    return values[1].ToInt();
+                }
+                catch
+                {
+                    return 0;
+                }
             }
             set
             {
@@ -52,7 +59,14 @@ namespace BACnetLibrary
         {
             get
             {
-                return values[2].ToInt();
+                try
+                {
+                    return values[2].ToInt();
+                }
+                catch
+                {
+                    return 0;
+                }
             }
             set
             {
