@@ -45,7 +45,7 @@ namespace BACnetLibrary
         {
             var reliability = (obj) as BACnetPropertyReliability;
             if (reliability == null) return false;
-            return (this.value == reliability.value);
+            return (this.value == reliability.value) || (this.value != null && reliability.value != null && this.value.ToInt() == reliability.value.ToInt());
         }
 
         public override int GetHashCode()
