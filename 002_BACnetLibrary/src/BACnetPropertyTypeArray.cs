@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using BaseLibrary;
 using Reporters;
 
@@ -113,6 +114,7 @@ namespace BACnetLibrary
             if ( values == null )
             {
                 this.values = new BACnetDatatype[] { newVal };
+                size = values.Length;
             } else
             {
                 Array.Resize<BACnetDatatype>( ref values, values.Length + 1 );
@@ -181,13 +183,15 @@ namespace BACnetLibrary
             if (values == null) return false;
             if(obj is BACnetDatatypeArray)
             {
-                return values.Equals((obj as BACnetDatatypeArray).values);
+                var otherValues = (obj as BACnetDatatypeArray).values;
+                return otherValues != null && values.SequenceEqual(otherValues);
             } else if (!(obj is BACnetPropertyTypeArray ) )
             {
                 Reports.MessagePanic("m1808");
                 return false;
             }
             var objarray = obj as BACnetPropertyTypeArray;
+            if (objarray.values == null || objarray.values.Length != values.Length) return false;
             int i = 0;
             foreach (var v in values)
             {
