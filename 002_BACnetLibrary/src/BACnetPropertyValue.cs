@@ -61,7 +61,7 @@ namespace BACnetLibrary
 
 		public override string ToString()
 		{
-			string atmp = BACnetEnums.EnumToDescription(this.propertyID) + ":" + this.value.ToString();
+			string atmp = BACnetEnums.EnumToDescription(this.propertyID) + ":" + (this.value == null ? "" : this.value.ToString());
 			return atmp;
 		}
 	}
