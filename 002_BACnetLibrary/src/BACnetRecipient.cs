@@ -48,11 +48,11 @@ namespace BACnetLibrary
 			} else {
 				uint max = 0;
 				foreach (BACnetRecipient item in listOfOthers) {
-					if (item.recipientOID.objectInstance > max) {
+					if (item.recipientOID != null && item.recipientOID.objectInstance > max) {
 						max = item.recipientOID.objectInstance;
 					}
 				}
-				this.recipientOID = new BACnetDatatypeObjectIdentifier (this.recipientOID.objectType, max + 1, false);
+				this.recipientOID = new BACnetDatatypeObjectIdentifier (this.recipientOID != null ? this.recipientOID.objectType : BACnetEnums.OBJECT_TYPE.DEVICE, max + 1, false);
 			}
 		}
 
