@@ -22,8 +22,10 @@ namespace BACnetLibrary
 
 		public BACnetSetpointReference(BuildBuffer bbuf)
 		{
-			// Reads the property reference fields directly from the current position.
+			// Reads the property reference fields between opening and closing context tag 0.
+			bbuf.AssertConstructedContextOpeningTag(0);
 			this.value = new BACnetObjectPropertyReference(bbuf);
+			bbuf.AssertConstructedContextClosingTag(0);
 		}
 
 		public BACnetSetpointReference(BACnetDatatypeObjectIdentifier objectIdentifier, PROPERTY_ID propertyId)
