@@ -68,7 +68,7 @@ namespace BACnetLibrary
         }
         public override bool Equals(object obj)
         {
-            return (obj as BACnetShedLevelChoice).level.Equals(level);
+            return obj != null && obj.GetType() == GetType() && ((BACnetShedLevelChoice)obj).level.Equals(level);
         }
         public override string ToString()
         {
