@@ -95,12 +95,12 @@ namespace BACnetLibrary
 
 		public override BACnetDatatype CloneDifferent()
 		{
-			BACnetSpecialEvent res = new BACnetSpecialEvent(this.period, this.timeValues, (int)this.priority);
+			BACnetSpecialEvent res = new BACnetSpecialEvent(this.period, new List<BACnetTimeValue>(this.timeValues), (int)this.priority);
 			if (this.priority > 2U)
-				this.priority = this.priority - 1U;
+				res.priority = this.priority - 1U;
 			else
-				this.priority = this.priority + 1;
-			this.period.CloneDifferent();
+				res.priority = this.priority + 1;
+			res.period = this.period.CloneDifferent();
 			return res;
 
 		}
