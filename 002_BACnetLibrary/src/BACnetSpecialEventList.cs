@@ -43,7 +43,7 @@ namespace BACnetLibrary
 
 		public override BACnetDatatype Clone()
 		{
-			return new BACnetSpecialEventList(new List<BACnetSpecialEvent>(specialEventList));
+			return new BACnetSpecialEventList(specialEventList.Select(se => new BACnetSpecialEvent(se.period, new List<BACnetTimeValue>(se.timeValues), (int)se.priority)).ToList());
 		}
 
 		public override bool Equals(object obj)
