@@ -16,7 +16,7 @@ namespace BACnetLibrary
         {
             get
             {
-                BACnetTime now = new BACnetTime(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond / 10);
+                BACnetTime now = new BACnetTime(DateTime.Now);
                 return now;
             }
         }
@@ -105,7 +105,8 @@ namespace BACnetLibrary
         {
 			int d1 = toCheck.hours * 3600 + toCheck.minutes * 60 + toCheck.seconds;
 			int d2 = this.hours * 3600 + this.minutes * 60 + this.seconds;
-            if (Math.Abs(d1 - d2) > toleranceSeconds)
+            int diff = Math.Abs(d1 - d2);
+            if (diff > toleranceSeconds && Math.Abs(86400 - diff) > toleranceSeconds)
                 return false;
 
             return true;
@@ -137,7 +138,7 @@ namespace BACnetLibrary
 
         public override BACnetDatatype CloneDifferent()
         {
-            return new BACnetTime(this.hours, this.minutes + 1, this.seconds, this.hundredths);
+            return new BACnetTime(this.hours, (this.minutes + 1) % 60, this.seconds, this.hundredths);
         }
 
 
@@ -223,9 +224,10 @@ namespace BACnetLibrary
 
         public override void SetDefaultValue()
         {
-            this.hours = System.DateTime.Now.Hour;
-            this.minutes = System.DateTime.Now.Minute;
-            this.seconds = System.DateTime.Now.Second;
+            var now = System.DateTime.Now;
+            this.hours = now.Hour;
+            this.minutes = now.Minute;
+            this.seconds = now.Second;
         }
     }
 }
