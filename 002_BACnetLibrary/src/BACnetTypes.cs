@@ -103,8 +103,11 @@ namespace BACnetLibrary
 			}
 
 			int len = bbuf.GetByte () & 0x07;
-			if (len == 5)
+			if (len == 5) {
 				len = bbuf.GetByte ();
+				if (len == 254)
+					len = (bbuf.GetByte () << 8) | bbuf.GetByte ();
+			}
 
 			DecodePayload (bbuf, len);
 		}
@@ -137,7 +140,8 @@ namespace BACnetLibrary
 
 		public override BACnetDatatype Clone ()
 		{
-			BACnetDatatypeCharacterString rv = new BACnetDatatypeCharacterString (this.ToString ());
+			BACnetDatatypeCharacterString rv = new BACnetDatatypeCharacterString (this.bytes.ToArray ());
+			rv.encoding = this.encoding;
 			return rv;
 		}
 
@@ -366,7 +370,7 @@ namespace BACnetLibrary
 			this.issueconfirmed = bbuf.DecodeContextTagBool(2);  // [2] BOOLEAN
 			this.timeremaining = bbuf.DecodeContextTagSignedInt(3);  // [3] Unsigned  
 
-			if (bbuf.CheckConstructedContextOpeningTag(4)) {  // [4] REAL
+			if (bbuf.CheckContext(4)) {  // [4] REAL
 				this.increment = bbuf.DecodeContextTagFloat(4);
 			}
 		}
@@ -785,7 +789,7 @@ namespace BACnetLibrary
 
 		public BACnetDatatypeDouble (double val)
 		{
-			value = (float)val;
+			value = val;
 		}
 
 		public BACnetDatatypeDouble (BuildBuffer bbuf)
