@@ -636,6 +636,7 @@ namespace BACnetLibrary
         public bool compliancePassed = false;
 
         static List<BIBBitemParams> _bibbList;
+        static uint? _bibbListRevision;
 
         private BIBBitem()
         {
@@ -648,8 +649,11 @@ namespace BACnetLibrary
 
         static public List<BIBBitemParams> bibbList(uint? protocolRevision)
         {
-            if (_bibbList == null)
+            if (_bibbList == null || _bibbListRevision != protocolRevision)
+            {
                 _bibbList = BIBBitems2(protocolRevision);
+                _bibbListRevision = protocolRevision;
+            }
             return _bibbList;
         }
 
@@ -879,11 +883,11 @@ namespace BACnetLibrary
                     break;
                 case BIBBitemType.DS_RPM_A:
                     AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.I_AM, execute: false, initiate: true));
-                    AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.READ_PROP_MULTIPLE, execute: false, initiate: true));
+                    AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.READ_PROP_MULTIPLE, execute: true, initiate: false));
                     break;
                 case BIBBitemType.DS_WPM_A:
                     AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.I_AM, execute: false, initiate: true));
-                    AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.WRITE_PROP_MULTIPLE, execute: false, initiate: true));
+                    AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.WRITE_PROP_MULTIPLE, execute: true, initiate: false));
                     break;
                 case BIBBitemType.AE_N_A:
                     AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.GET_EVENT_INFORMATION, execute: false, initiate: true));
@@ -939,7 +943,7 @@ namespace BACnetLibrary
                     AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.WRITE_PROP_MULTIPLE, execute: false, initiate: true));
                     break;
                 case BIBBitemType.AE_ESUM_B:
-                    if (protocolRevision.HasValue && protocolRevision.Value < 13)
+                    if ((protocolRevision.HasValue && protocolRevision.Value < 13) || !protocolRevision.HasValue)
                     {
                         // Deprecated in 135-2016bj, Revision 13.
                         AddBIBBservice(bibbServices, new BIBBservice(BACnetEnums.SERVICES_SUPPORTED.GET_ENROLLMENT_SUMMARY, execute: false, initiate: true));
