@@ -180,7 +180,7 @@ namespace BACnetLibrary
                     // Requests are scheduled 2000 ms apart, but one goes out only when the loop
                     // comes round. If the loop cycles quickly, sends happen just after 0, 2000,
                     // 4000 and 6000 ms; a long wait in WaitForExchange delays them.
-                    if (sw.ElapsedMilliseconds > timeOfLastNpdu)
+                    if (sw.ElapsedMilliseconds >= timeOfLastNpdu)
                     {
                         timeOfLastNpdu += 2000;     // send another request every couple seconds...
                         SendWhatIsNetworkNumber(bacnetManager);
