@@ -53,8 +53,8 @@ namespace BACnetLibrary
                 
                 lock (foreignDeviceTable)
                 {
-                    // A re-registration from a known endpoint only refreshes the registration time
-                    // and keeps the original time-to-live. A new endpoint gets an entry with the
+                    // A re-registration from a known endpoint refreshes the registration time and
+                    // takes the requested time-to-live. A new endpoint gets an entry with the
                     // requested time-to-live.
                     ForeignDeviceEntry remoteBBMDentry = foreignDeviceTable.Find(
                         p => p.remoteIPEndPoint.Equals(destinationIP));
@@ -66,6 +66,10 @@ namespace BACnetLibrary
                         lock (foreignDeviceTable)
                         {
                             remoteBBMDentry.timeOfRegistration = DateTime.UtcNow;
+                            int entryIndex = foreignDeviceTable.IndexOf(remoteBBMDentry);
+                            remoteBBMDentry = new ForeignDeviceEntry(this,
+                                    ourIP, destinationIP, bvlcInfo.timeToLiveInSeconds);
+                            foreignDeviceTable[entryIndex] = remoteBBMDentry;
                         }
                     }
                     else
@@ -156,7 +160,12 @@ namespace BACnetLibrary
             // devices and the local broadcast are skipped.
             try
             {
-                foreach (ForeignDeviceEntry fd in foreignDeviceTable)
+                List<ForeignDeviceEntry> devices;
+                lock (foreignDeviceTable)
+                {
+                    devices = foreignDeviceTable.ToList();
+                }
+                foreach (ForeignDeviceEntry fd in devices)
                 {
                     // Each device gets its own buffer: a Forwarded-NPDU header built from the
                     // entry's local endpoint and bbuf.ptr, followed by the payload.
