@@ -152,7 +152,7 @@ namespace BACnetLibrary
         {
             if (obj is CommChannelBACnetIP)
             {
-                CommChannelBACnetIP tlc = topLevelChannel as CommChannelBACnetIP;
+                CommChannelBACnetIP tlc = obj as CommChannelBACnetIP;
                 if (tlc == null)
                     return false;
                 try
