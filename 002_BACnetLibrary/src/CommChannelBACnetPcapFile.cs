@@ -40,6 +40,11 @@ namespace BACnetLibrary
             return captureIPEP.Equals(other.captureIPEP);
         }
 
+        public override int GetHashCode()
+        {
+            return captureIPEP != null ? captureIPEP.GetHashCode() : 0;
+        }
+
 
     }
 
