@@ -59,7 +59,7 @@ namespace BACnetLibrary
                     IPInterfaceProperties addrProps = ni.GetIPProperties();
                     foreach (GatewayIPAddressInformation addr2 in ni.GetIPProperties().GatewayAddresses)
                     {
-                        if (addr2.Address.Address != 0)   // static == 0
+                        if (addr2.Address.AddressFamily == AddressFamily.InterNetwork && addr2.Address.Address != 0)   // static == 0
                         {
                             addr.Add(addr2.Address);
                         }
