@@ -109,6 +109,9 @@ namespace BACnetLibrary
 
         public override void Encode(BuildBuffer bbuf)
         {
+            bbuf.EncodeContextOpeningTag(0);
+            errorType.Encode(bbuf);
+            bbuf.EncodeContextClosingTag(0);
             bbuf.EncodeContextOpeningTag(1);
             firstFailedWriteAttempt.EncodeConstructedData(bbuf);
             bbuf.EncodeContextClosingTag(1);
