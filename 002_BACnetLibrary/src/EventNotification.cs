@@ -67,7 +67,7 @@ namespace BACnetLibrary {
 
       fromState = BACnetPropertyEventState.Factory(bbuf, 10, true);
       toState = new BACnetPropertyEventState(bbuf, 11);
-      if (eventType.value == EVENT_TYPE.EXTENDED && fromState.enumeratedValue != EVENT_STATE.NORMAL) {
+      if (eventType.value == EVENT_TYPE.EXTENDED && fromState != null && fromState.enumeratedValue != EVENT_STATE.NORMAL) {
         BaseLibrary.MetaComment.AddError(ref parentMessage.metaComments, "m0345 - Extended Event type requires fromState and toState to be set to Normal");
       }
 
