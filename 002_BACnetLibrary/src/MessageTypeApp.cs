@@ -898,7 +898,7 @@ namespace BACnetLibrary
                     break;
                 case APDUConfirmedService.CONFIRMED_SERVICE.WRITE_PROPERTY:
                     Reporters.Reports.MessageTodo("m1017 - Decode write property");
-                    break;
+                    throw new BaseLibrary.ProtocolException("m1017 - Write property complex ack cannot be decoded", BaseLibrary.ProtocolException.ExceptionType.ReceiveProtocol);
                 case APDUConfirmedService.CONFIRMED_SERVICE.ATOMIC_WRITE_FILE:
                     // Atomic-write-file acks use the plain class and take only filePosition, a
                     // signed integer under context tag 0.
