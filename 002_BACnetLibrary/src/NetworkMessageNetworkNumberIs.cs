@@ -121,7 +121,7 @@ namespace BACnetLibrary
             EncodeNetworkMessageHeader();
 
             bbuf.AddUInt16(networkNumber);
-            bbuf.AddByte(1);
+            bbuf.AddByte(configured);
 
             return null;
         }
