@@ -340,6 +340,7 @@ namespace BACnetLibrary {
                 if(!(req is ReqTypeIAm)) {
                     return false;
                 }
+                return true;
 
             }
             return false;
@@ -363,6 +364,7 @@ namespace BACnetLibrary {
                 catch(ThreadAbortException) {
                 }
                 catch(ExceptionUserCancel) {
+                    throw;
                 }
                 catch(Exception e) {
                     Reports.MessagePanic("m1132", e);
@@ -466,7 +468,7 @@ namespace BACnetLibrary {
                 catch(ThreadAbortException) {
                 }
                 catch(ExceptionUserCancel) {
-
+                    throw;
                 }
                 catch(Exception e) {
                     Reports.MessagePanic("m1703", e);
