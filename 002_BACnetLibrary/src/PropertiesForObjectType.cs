@@ -75,10 +75,11 @@ namespace BACnetLibrary
                         prejudicedExpectedDatatype = typeof(BACnetStatusFlags);
                         break;
                     case PROPERTY_ID.EVENT_TIME_STAMPS:
-                        if (expectedDataType != null)
+                        if (expectedDatatype != null)
                         {
-                            if (expectedDataType.GetType() != typeof(BACnetDatatypeArray))
+                            if (expectedDatatype != typeof(BACnetDatatypeArray))
                                 throw new ProgrammingException("m2202 - Expecting an array here", null);
+                            expectedDataType = expectedDatatype;
                         }
                         else
                         {
