@@ -27,12 +27,14 @@ namespace BACnetLibrary
         /// <summary>
         /// Dynamic binding picks the Equals overload from the runtime types. A long 5 read against
         /// an int 5 matches through long.Equals(long), but an int 5 against a long 5 falls to
-        /// Equals(object) and fails. A null property result throws a runtime binder exception.
+        /// Equals(object) and fails. A null property result does not match.
         /// </summary>
         public bool IsMatch(T obj)
         {
             //This is that predcate function. 
-            return ((dynamic)Property(obj)).Equals((dynamic)Value);
+            object propertyValue = Property(obj);
+            if (propertyValue == null) return false;
+            return ((dynamic)propertyValue).Equals((dynamic)Value);
         }
     }
 
