@@ -166,7 +166,7 @@ namespace BACnetLibrary
         internal BACnetPropertyPresentValueTimeValue(BuildBuffer bbuf)
         {
             // could load Application here
-            value = new BACnetDateTime(bbuf);
+            value = new BACnetTime(bbuf);
         }
     }
 
@@ -346,6 +346,22 @@ namespace BACnetLibrary
                     return new BACnetPropertyPresentValueUnsigned(value.ToUInt());
                 case BACnetEnums.OBJECT_TYPE.GROUP:
                     return new BACnetPropertyPresentValueGroup(value);
+                case BACnetEnums.OBJECT_TYPE.CALENDAR:
+                    return new BACnetPropertyPresentValueBoolean { value = value };
+                case BACnetEnums.OBJECT_TYPE.LIFE_SAFETY_POINT:
+                case BACnetEnums.OBJECT_TYPE.LIFE_SAFETY_ZONE:
+                    return new BACnetPropertyPresentValueLifeSafetyState(value);
+                case BACnetEnums.OBJECT_TYPE.LOAD_CONTROL:
+                    return new BACnetPropertyPresentValueShedState(value);
+                case BACnetEnums.OBJECT_TYPE.DATETIME_PATTERN_VALUE:
+                case BACnetEnums.OBJECT_TYPE.DATETIME_VALUE:
+                    return new BACnetPropertyPresentValueDateTime(value);
+                case BACnetEnums.OBJECT_TYPE.TIME_PATTERN_VALUE:
+                case BACnetEnums.OBJECT_TYPE.TIME_VALUE:
+                    return new BACnetPropertyPresentValueTimeValue(value);
+                case BACnetEnums.OBJECT_TYPE.DATE_PATTERN_VALUE:
+                case BACnetEnums.OBJECT_TYPE.DATE_VALUE:
+                    return new BACnetPropertyPresentValueDateValue(value);
                 case BACnetEnums.OBJECT_TYPE.ACCESS_DOOR:
                     return new BACnetPropertyPresentValueEnumerated((int)value.ToInt());
                 case BACnetEnums.OBJECT_TYPE.LARGE_ANALOG_VALUE:
