@@ -72,7 +72,7 @@ namespace BACnetLibrary
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (BACnetRouterPortID << 16) | networkNumber;
         }
 
         public override string ToString()
