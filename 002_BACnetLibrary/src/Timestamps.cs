@@ -187,7 +187,7 @@ namespace BACnetLibrary
         }
         public override BACnetDatatype CloneDifferent()
         {
-            return dateTime.CloneDifferent();
+            return new BACnetTimeStampDateTime((BACnetDateTime)dateTime.CloneDifferent());
         }
         public override void MakeMeUnique()
         {
@@ -226,7 +226,8 @@ namespace BACnetLibrary
         }
         public override bool Equals(object obj)
         {
-            var o = (BACnetTimeStampDateTime)obj;
+            var o = obj as BACnetTimeStampDateTime;
+            if (o == null) return false;
             return dateTime.Equals(o.dateTime);
         }
     }
