@@ -23,11 +23,28 @@ namespace BACnetLibrary
                 buffer[pos++] = 0x21;
                 buffer[pos++] = (byte)(value & 0xFF);
             }
-            else
+            else if (value <= ushort.MaxValue)
             {
                 // 16-bit encoding
                 buffer[pos++] = 0x22;
                 buffer[pos++] = (byte)((value / 256) & 0xFF);
+                buffer[pos++] = (byte)(value & 0xFF);
+            }
+            else if (value <= 0xFFFFFF)
+            {
+                // 24-bit encoding
+                buffer[pos++] = 0x23;
+                buffer[pos++] = (byte)((value >> 16) & 0xFF);
+                buffer[pos++] = (byte)((value >> 8) & 0xFF);
+                buffer[pos++] = (byte)(value & 0xFF);
+            }
+            else
+            {
+                // 32-bit encoding
+                buffer[pos++] = 0x24;
+                buffer[pos++] = (byte)((value >> 24) & 0xFF);
+                buffer[pos++] = (byte)((value >> 16) & 0xFF);
+                buffer[pos++] = (byte)((value >> 8) & 0xFF);
                 buffer[pos++] = (byte)(value & 0xFF);
             }
         }
