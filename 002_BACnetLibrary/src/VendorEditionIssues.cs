@@ -109,14 +109,15 @@ namespace BACnetLibrary
                             else if (Convert.ToInt32(fw[i]) < Convert.ToInt32(expVer[i]))
                             {
                                 result = false;
+                                break;
                             }
                         }
                         catch
                         {
                             Reports.MessageTodoBecauseSomeoneInTheFieldGotHere("m0887 - model [" + model + "] ver [" + firmwareRevision + "]",null);
                             result = false;
+                            break;
                         }
-                        break;
                     }
                 }
             }// Known Device Version
