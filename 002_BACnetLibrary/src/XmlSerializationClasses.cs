@@ -627,7 +627,7 @@ namespace BACnetLibrary
             s = s + "\\ " + root;
             string routeText;
             if (device.bacnetRoute?.bacnetAddress == null)
-                routeText = device.bacnetRoute.ToString();
+                routeText = device.bacnetRoute?.ToString() ?? string.Empty;
             else
                 routeText = string.Format("NN {0} MAC {1}", device.bacnetRoute.bacnetAddress.networkNumber, device.bacnetRoute.bacnetAddress.mac);
             System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"[:;\/]");
