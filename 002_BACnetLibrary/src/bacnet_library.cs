@@ -194,11 +194,16 @@ namespace BACnetLibrary
         }
         public override void MakeMeUnique()
         {
-            uniqueProcessIdmanager.GetUniqueUInt();
+            processId = uniqueProcessIdmanager.GetUniqueUInt();
         }
         public override BACnetDatatype Clone()
         {
-            return new BACnetDestination(this.recipient, processId, this.issueConfirm); 
+            BACnetDestination copy = new BACnetDestination(this.recipient, processId, this.issueConfirm);
+            copy.validDays = this.validDays;
+            copy.fromTime = this.fromTime;
+            copy.toTime = this.toTime;
+            copy.transitions = this.transitions;
+            return copy;
         }
     }
 
@@ -361,7 +366,7 @@ namespace BACnetLibrary
         }
         public override void EncodeConstructedData(BuildBuffer bbuf)
         {
-            bbuf.EncodeContextOpeningTag(1);
+            bbuf.EncodeContextOpeningTag((int)EVENT_TYPE.CHANGE_OF_LIFE_SAFETY);
             {
                 bbuf.EncodeContextTag(0, timeDelay);
                 bbuf.EncodeContextOpeningTag(1);
@@ -378,7 +383,7 @@ namespace BACnetLibrary
                 bbuf.EncodeContextClosingTag(2);
                 modePropertyReference.EncodeConstructedContextData(bbuf, 3);
             }
-            bbuf.EncodeContextClosingTag(1);
+            bbuf.EncodeContextClosingTag((int)EVENT_TYPE.CHANGE_OF_LIFE_SAFETY);
         }
         public override string ToString()
         {
@@ -430,6 +435,7 @@ namespace BACnetLibrary
                 }
                 bbuf.EncodeContextClosingTag(1);
             }
+            bbuf.EncodeContextClosingTag(1);
         }
         public override BACnetDatatype Clone()
         {
@@ -456,11 +462,12 @@ namespace BACnetLibrary
                 this.selectedFlags = new BACnetStatusFlags(bbuf, 1);
             }
         public override void EncodeConstructedData(BuildBuffer bbuf) {
-            bbuf.EncodeContextOpeningTag(1);
+            bbuf.EncodeContextOpeningTag((int)EVENT_TYPE.EVENT_CHANGE_OF_STATUS_FLAGS);
             {
                 bbuf.EncodeContextTag(0, timeDelay);
                 this.selectedFlags.EncodeContextTag(bbuf, 1);
             }
+            bbuf.EncodeContextClosingTag((int)EVENT_TYPE.EVENT_CHANGE_OF_STATUS_FLAGS);
         }
         public override string ToString()
         {
@@ -487,7 +494,7 @@ namespace BACnetLibrary
         }
         public override void EncodeConstructedData(BuildBuffer bbuf)
         {
-            bbuf.EncodeContextOpeningTag(1);
+            bbuf.EncodeContextOpeningTag((int)EVENT_TYPE.EVENT_CHANGE_OF_CHARACTERSTRING);
             {
                 bbuf.EncodeContextTag(0, timeDelay);
                 bbuf.EncodeContextOpeningTag(1);
@@ -495,6 +502,7 @@ namespace BACnetLibrary
                     c.EncodeApplicationTag(bbuf);
                 bbuf.EncodeContextClosingTag(1);
             }
+            bbuf.EncodeContextClosingTag((int)EVENT_TYPE.EVENT_CHANGE_OF_CHARACTERSTRING);
         }
         public override string ToString()
         {
@@ -524,14 +532,16 @@ namespace BACnetLibrary
         }
         public override void EncodeConstructedData(BuildBuffer bbuf)
         {
-            bbuf.EncodeContextOpeningTag(1);
+            bbuf.EncodeContextOpeningTag((int)EVENT_TYPE.CHANGE_OF_BITSTRING);
             {
                 bbuf.EncodeContextTag(0, timeDelay);
-                bbuf.EncodeContextOpeningTag(1);
+                bitmask.EncodeContextTag(bbuf, 1);
+                bbuf.EncodeContextOpeningTag(2);
                 foreach (BACnetDatatypeBitString bby in listOfAlarmValues)
                     bby.EncodeApplicationTag(bbuf);
-                bbuf.EncodeContextClosingTag(1);
+                bbuf.EncodeContextClosingTag(2);
             }
+            bbuf.EncodeContextClosingTag((int)EVENT_TYPE.CHANGE_OF_BITSTRING);
         }
         public override string ToString()
         {
@@ -555,13 +565,14 @@ namespace BACnetLibrary
         }
         public override void EncodeConstructedData(BuildBuffer bbuf)
         {
-            bbuf.EncodeContextOpeningTag(1);
+            bbuf.EncodeContextOpeningTag((int)EVENT_TYPE.COMMAND_FAILURE);
             {
                 bbuf.EncodeContextTag(0, timeDelay);
                 bbuf.EncodeContextOpeningTag(1);
-                feedbackPropertyReference.EncodeConstructedContextData(bbuf, 1);
+                feedbackPropertyReference.EncodeConstructedData(bbuf);
                 bbuf.EncodeContextClosingTag(1);
             }
+            bbuf.EncodeContextClosingTag((int)EVENT_TYPE.COMMAND_FAILURE);
         }
         public override string ToString()
         {
@@ -812,6 +823,7 @@ namespace BACnetLibrary
                 throw new ProgrammingException("m1631 - do type: " + eventType.ToString(), null);
             }
 			bbuf.AssertConstructedContextClosingTag(eventTypeLocation);
+			retVal.eventType = eventType;
 			return retVal;
 		}
 
