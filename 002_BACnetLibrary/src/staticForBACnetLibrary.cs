@@ -89,7 +89,8 @@ namespace BACnetLibrary
                 knownAddressMapGaps.Remove(amg);
                 if (newAddress == amg.start)
                 {
-                    knownAddressMapGaps.Add(new AddressMapGap(newAddress + 1, amg.end));
+                    if (amg.start != amg.end)
+                        knownAddressMapGaps.Add(new AddressMapGap(newAddress + 1, amg.end));
                 }
                 else if (newAddress == amg.end)
                 {
@@ -124,8 +125,12 @@ namespace BACnetLibrary
 
         public uint GetUniqueDeviceInstance()
         {
-            uint uniqueDeviceID = knownAddressMapGaps[0].start;
-            OccupyAddressMap(uniqueDeviceID);
+            uint uniqueDeviceID;
+            lock (filelock)
+            {
+                uniqueDeviceID = knownAddressMapGaps[0].start;
+                OccupyAddressMap(uniqueDeviceID);
+            }
             return uniqueDeviceID;
         }
 
@@ -178,7 +183,8 @@ namespace BACnetLibrary
             blackHoles.Remove(amg);
             if (newUsedupInt == amg.start)
             {
-                blackHoles.Add(new UniqueUIntMapGap(newUsedupInt + 1, amg.end));
+                if (amg.start != amg.end)
+                    blackHoles.Add(new UniqueUIntMapGap(newUsedupInt + 1, amg.end));
             }
             else if (newUsedupInt == amg.end)
             {
