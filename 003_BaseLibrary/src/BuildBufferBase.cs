@@ -39,8 +39,9 @@ namespace BaseLibrary {
 
         public BuildBufferBase(BuildBufferBase oldBuf) {
 
-            buildbuf = new byte[SizeofEthernetFrame];
-            System.Array.Copy(oldBuf.buildbuf, buildbuf, SizeofEthernetFrame);
+            buildbuf = new byte[oldBuf.bbuflen];
+            System.Array.Copy(oldBuf.buildbuf, buildbuf, oldBuf.bbuflen);
+            ptr = oldBuf.ptr;
         }
 
         public BuildBufferBase(BuildBufferBase oldbuf, int offset) {
@@ -162,10 +163,10 @@ namespace BaseLibrary {
         }
         public void AddUInt32(uint val) { AddInt32((int)val); }
         public void AddUInt64(uint val) {
-            buildbuf[ptr++] = (byte)((val >> 0x18) & 0xff);
-            buildbuf[ptr++] = (byte)((val >> 0x10) & 0xff);
-            buildbuf[ptr++] = (byte)((val >> 0x08) & 0xff);
-            buildbuf[ptr++] = (byte)((val >> 0x00) & 0xff);
+            buildbuf[ptr++] = 0;
+            buildbuf[ptr++] = 0;
+            buildbuf[ptr++] = 0;
+            buildbuf[ptr++] = 0;
             buildbuf[ptr++] = (byte)((val >> 0x18) & 0xff);
             buildbuf[ptr++] = (byte)((val >> 0x10) & 0xff);
             buildbuf[ptr++] = (byte)((val >> 0x08) & 0xff);
@@ -242,16 +243,17 @@ namespace BaseLibrary {
             if (len > maxLen) {
                 len = maxLen;
             }
-            if (len <= 3)
-                this.buildbuf[ptr++] = (byte)(len + 1);
+            System.Text.UTF8Encoding enc = new System.Text.UTF8Encoding();
+            int byteLen = enc.GetByteCount(strval.Substring(0, len));
+            if (byteLen <= 3)
+                this.buildbuf[ptr++] = (byte)(byteLen + 1);
             else {
                 this.buildbuf[ptr++] = (byte)(0x5);
-                this.buildbuf[ptr++] = (byte)(len + 1);
+                this.buildbuf[ptr++] = (byte)(byteLen + 1);
             }
             this.buildbuf[ptr++] = 0;
-            System.Text.UTF8Encoding enc = new System.Text.UTF8Encoding();
             enc.GetBytes(strval, 0, len, this.buildbuf, ptr);
-            ptr += len;
+            ptr += byteLen;
         }
 
 
@@ -304,7 +306,7 @@ namespace BaseLibrary {
 
 
         public uint ExtractUInt16(int address) {
-            if (!(address < buildbuf.Length)) return 0;
+            if (!(address + 1 < buildbuf.Length)) return 0;
             return ((uint)buildbuf[address] << 8) | (buildbuf[address + 1]);
         }
 
