@@ -302,11 +302,12 @@ namespace BaseLibrary
                     if (destination_stream.CanWrite)
                     {
                         byte[] buffer = new byte[1024];
+                        long stream_bytesRead = 0;
+                        long fileLength = 0;
+                        try { fileLength = stream.Length; } catch (NotSupportedException) { }
                         while (true)
                         {
                             int temp_transferred = 0;
-                            int stream_bytesRead = 0;
-                            int fileLength = (int)destination_stream.Length;
                             int progressPercentage = 0;
 
                             // Copies in 1024-byte chunks until Read returns 0 at end of stream;
@@ -319,7 +320,7 @@ namespace BaseLibrary
                             destination_stream.Write(buffer, 0, temp_transferred);
 
                             if (fileLength > 0)
-                                progressPercentage = (stream_bytesRead * 100 / fileLength);
+                                progressPercentage = (int)(stream_bytesRead * 100 / fileLength);
 
                             // notify controller that user code has sent us a 
                             // message to display progress
