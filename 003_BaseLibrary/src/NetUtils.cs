@@ -106,7 +106,14 @@ namespace BaseLibrary
             byte[] buffer = System.Text.Encoding.ASCII.GetBytes(Data);
 
             PingReply reply = null;
-            reply = pinger.Send(hostNameOrAddress, timeout, buffer, pingerOptions);
+            try
+            {
+                reply = pinger.Send(hostNameOrAddress, timeout, buffer, pingerOptions);
+            }
+            finally
+            {
+                pinger.Dispose();
+            }
 
             List<System.Net.IPAddress> result = new List<System.Net.IPAddress>();
             if (reply.Status == IPStatus.Success)
@@ -125,7 +132,10 @@ namespace BaseLibrary
                 // A hop that answered TtlExpired has already added its address, a timed-out hop
                 // adds nothing, and either way the next call raises the TTL by one. Example: from
                 // ttl 1, two routers and then the host give three addresses in hop order.
-                tempResult = GetTraceRoute(hostNameOrAddress, ttl + 1);
+                if (ttl < 255)
+                    tempResult = GetTraceRoute(hostNameOrAddress, ttl + 1);
+                else
+                    tempResult = Enumerable.Empty<System.Net.IPAddress>();
                 result.AddRange(tempResult);
             }
             else
@@ -157,6 +167,10 @@ namespace BaseLibrary
             catch (Exception)
             {
                 // ignoring the exceptions		
+            }
+            finally
+            {
+                ping.Dispose();
             }
             return false;
         }
