@@ -191,8 +191,8 @@ namespace BaseLibrary
                 // of the process, so addresses gained later are never seen by echo detection.
                 if (_ourIPAddressList == null)
                 {
-                    _ourIPAddressList = new List<IPAddress>();
-                    lock (_ourIPAddressList)
+                    List<IPAddress> newList = new List<IPAddress>();
+                    try
                     {
                         string hostName = Dns.GetHostName();
                         IPHostEntry hostEntry = Dns.GetHostEntry(hostName);
@@ -200,9 +200,13 @@ namespace BaseLibrary
                         {
                             if (ipAddress.AddressFamily == AddressFamily.InterNetwork)
                             {
-                                _ourIPAddressList.Add(ipAddress);
+                                newList.Add(ipAddress);
                             }
                         }
+                    }
+                    finally
+                    {
+                        Interlocked.CompareExchange(ref _ourIPAddressList, newList, null);
                     }
                 }
                 return _ourIPAddressList;
