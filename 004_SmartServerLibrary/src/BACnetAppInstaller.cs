@@ -155,23 +155,27 @@ namespace SmartServer_Library
         {
             UpdateLabels(null);
             // The throwaway TopMost owner form puts the message box above other windows.
-            MessageBox.Show(  new Form() { TopMost = true } ,
-                            "You must first download the application before you can install it. Please conntect to the internet and try again.", 
-                            "No Application to Install", 
-                            MessageBoxButtons.OK, 
-                            MessageBoxIcon.Warning
-            );
+            using (Form owner = new Form() { TopMost = true })
+            {
+                MessageBox.Show(  owner ,
+                                "You must first download the application before you can install it. Please conntect to the internet and try again.", 
+                                "No Application to Install", 
+                                MessageBoxButtons.OK, 
+                                MessageBoxIcon.Warning
+                );
+            }
             // Closes the whole dialog after the warning, not just the message box.
             this.Close();
         }
         private void TellUserTheyNeedInternet()
         {
-            MessageBox.Show(new Form() { TopMost = true },
-                            "Please connect to the internet to download the application files.",
-                            "No Internect Connection",
-                            MessageBoxButtons.OK,
-                            MessageBoxIcon.Information
-            );
+            using (Form owner = new Form() { TopMost = true })
+                MessageBox.Show(owner,
+                                "Please connect to the internet to download the application files.",
+                                "No Internect Connection",
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Information
+                );
         }
 
 
@@ -211,22 +215,24 @@ namespace SmartServer_Library
         {
             if (sServerToUse == null)
             {
-                MessageBox.Show(new Form() { TopMost = true },
-                                "You are not connected to a SmartServer. Please connect to one and try again.",
-                                "SmartServer Not Connected",
-                                MessageBoxButtons.OK,
-                                MessageBoxIcon.Exclamation
-                );
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner,
+                                    "You are not connected to a SmartServer. Please connect to one and try again.",
+                                    "SmartServer Not Connected",
+                                    MessageBoxButtons.OK,
+                                    MessageBoxIcon.Exclamation
+                    );
                 return;
             }
             else if (!sServerToUse.IsConnected())
             {
-                MessageBox.Show(new Form() { TopMost = true },
-                                "You are not connected to a SmartServer. Please connect to one and try again.",
-                                "SmartServer Not Connected",
-                                MessageBoxButtons.OK,
-                                MessageBoxIcon.Exclamation
-                );
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner,
+                                    "You are not connected to a SmartServer. Please connect to one and try again.",
+                                    "SmartServer Not Connected",
+                                    MessageBoxButtons.OK,
+                                    MessageBoxIcon.Exclamation
+                    );
                 return;
             }
                
@@ -378,7 +384,7 @@ namespace SmartServer_Library
             // Overwrites the shared disk version even when it does not match, so the labels after
             // a failure show what is actually on disk.
             this.latestVersionOnDisk = tempApp.LatestVersionOnDisk();
-            if (this.latestVersionOnDisk.Equals(this.latestVersionOnWeb))
+            if (this.latestVersionOnDisk != null && this.latestVersionOnDisk.Equals(this.latestVersionOnWeb))
             {
                 this.appDownloadSucceeded = true;
                 return;
@@ -404,7 +410,7 @@ namespace SmartServer_Library
         private void AppDownloader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             UpdateProgressBar(100);
-            if (this.appDownloadSucceeded)
+            if (e.Error == null && this.appDownloadSucceeded)
             {
                 UpdateLabels("Latest image (" + latestVersionOnDisk + ") on disk!", "Ready to upload to SmartServer...");
             }
@@ -416,16 +422,19 @@ namespace SmartServer_Library
                                             MessageBoxIcon.Error);
                 UpdateLabels("Version on this PC: " + latestVersionOnDisk, "Version on LanvoRix website: " + latestVersionOnWeb);
             }
-            // Both buttons are re-enabled after success or failure, so the user can retry either
-            // step.
+            // Download is re-enabled after success or failure, and install whenever a disk version
+            // exists, so the user can retry either step.
             buttonClose.Text = "Close";
-            ActivateButton(buttonInstall);
+            if (!string.IsNullOrEmpty(latestVersionOnDisk))
+            {
+                ActivateButton(buttonInstall);
+            }
             ActivateButton(buttonDownload);
         }
 
         /// <summary>
         /// Uploads whatever version is recorded on disk. A failed Install is signalled by reporting
-        /// progress -1, because this worker sets no result.
+        /// progress -1 and by a false result.
         /// </summary>
         private void AppUploader_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -434,6 +443,7 @@ namespace SmartServer_Library
 
             NewBACnetApp tempApp = new NewBACnetApp(this.sServerToUse);
             bool uploadSucceeded = tempApp.Install(this.latestVersionOnDisk, worker);
+            e.Result = uploadSucceeded;
             if (!uploadSucceeded)
             {
                 worker.ReportProgress(-1);
@@ -469,12 +479,29 @@ namespace SmartServer_Library
         }
         
         /// <summary>
-        /// Clamps the bar to full, changes the close caption, shows the commissioning link and the
-        /// browse tool strip, and re-enables both buttons.
+        /// Clamps the bar to full, and after a successful upload changes the close caption, shows the
+        /// commissioning link and the browse tool strip. Both buttons are re-enabled either way.
         /// </summary>
         private void AppUploader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             UpdateProgressBar(100);
+
+            if (e.Error != null || !(e.Result is bool) || !(bool)e.Result)
+            {
+                if (e.Error != null)
+                {
+                    MessageBox.Show(this,
+                                        "Upload to SmartServer failed. Please try again. If the problem persists, please contact support.",
+                                            "App Upload Failed!",
+                                                MessageBoxButtons.OK,
+                                                    MessageBoxIcon.Error);
+                }
+                buttonClose.Text = "Close";
+                UpdateLabels("Upload to SmartServer failed.");
+                ActivateButton(buttonInstall);
+                ActivateButton(buttonDownload);
+                return;
+            }
 
             buttonClose.Text = "Ok";
 
@@ -532,12 +559,13 @@ namespace SmartServer_Library
             }
             else
             {
-                MessageBox.Show(    new Form() { TopMost = true },
-                                        "You are not connected to the internet. Please check your connection and try again.",
-                                            "Internet Not Connected",
-                                                MessageBoxButtons.OK,
-                                                    MessageBoxIcon.Exclamation
-                );
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(    owner,
+                                            "You are not connected to the internet. Please check your connection and try again.",
+                                                "Internet Not Connected",
+                                                    MessageBoxButtons.OK,
+                                                        MessageBoxIcon.Exclamation
+                    );
             }
         }
     }
