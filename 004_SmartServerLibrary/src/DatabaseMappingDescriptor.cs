@@ -108,8 +108,9 @@ namespace SmartServer_Library {
             this.BACnetPeerInst = ssmd.BACnetPeerInst;
             this.BACnetClientOrServer = ssmd.BACnetClientOrServer;
             this.ClientReadOrWrite = ssmd.ClientReadOrWrite;
+            this.AliasInstance = ssmd.AliasInstance;
             this.Selected = ssmd.Selected;
-            this.Priority = ssmd.Priority;
+            this._Priority = ssmd._Priority;
         }
 
         public SSMappingDescriptor() {
@@ -146,6 +147,7 @@ namespace SmartServer_Library {
                 this.BACnetObjectType != ssmd.BACnetObjectType ||
                 this.BACnetUnits != ssmd.BACnetUnits ||
                 this.BACnetInstance != ssmd.BACnetInstance ||
+                this.AliasInstance != ssmd.AliasInstance ||
                 this.BACnetDescription != ssmd.BACnetDescription ||
                 this.ObjectName != ssmd.ObjectName ||
                 this.BACnetPollInt != ssmd.BACnetPollInt ||
@@ -184,7 +186,9 @@ namespace SmartServer_Library {
                     tail = tail.Substring(pos);
                 }
                 int pos1 = temp.IndexOf('/');
-                temp = temp.Substring(0, pos1);
+                if(pos1 > -1) {
+                    temp = temp.Substring(0, pos1);
+                }
                 if(!string.IsNullOrEmpty(temp) && !string.IsNullOrEmpty(tail)) {
                     BACnetDescription = temp + " : " + tail;
                     ObjectName = tail;
