@@ -57,7 +57,7 @@ namespace SmartServer_Library
                 Cursor.Current = Cursors.WaitCursor;
 
                 // The root is built from the configured address, and the BeforeExpand handler
-                // compares node text against this same address to decide whether to skip fetching.
+                // skips fetching for the top-level node, whose children are fetched here.
                 ftpDirectoryEntry root = new ftpDirectoryEntry(Properties.Settings.Default.FTPaddress);
                 root.IsRoot();
 
@@ -82,7 +82,8 @@ namespace SmartServer_Library
             {
                 // The throwaway TopMost owner keeps the prompt above other windows. Only OK
                 // (Enter) proceeds, and Esc returns Cancel.
-                if (MessageBox.Show(new Form() { TopMost = true }, "Warning: This operation may be time consuming. Press \"Esc\" to cancel or \"Enter\" to continue.", "Lengthy Operation", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+                using (Form owner = new Form() { TopMost = true })
+                if (MessageBox.Show(owner, "Warning: This operation may be time consuming. Press \"Esc\" to cancel or \"Enter\" to continue.", "Lengthy Operation", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
                 {
                     treeViewFTPdirectory.BeginUpdate();
                     treeViewFTPdirectory.ExpandAll();
@@ -135,7 +136,8 @@ namespace SmartServer_Library
             string FolderPath = NodeDirectory.GetFolderPath();
             string FullPath = NodeDirectory.GetFullPath();
 
-            MessageBox.Show(new Form() { TopMost = true }, "Folder Path = ftp://" + FolderPath + Environment.NewLine + "Full Path = ftp://" + FullPath);
+            using (Form owner = new Form() { TopMost = true })
+                MessageBox.Show(owner, "Folder Path = ftp://" + FolderPath + Environment.NewLine + "Full Path = ftp://" + FullPath);
         }
 
         #endregion
@@ -144,13 +146,13 @@ namespace SmartServer_Library
         {
             ftpDirectoryEntry Node = e.Node as ftpDirectoryEntry;
 
-            if (Node.Text == Properties.Settings.Default.FTPaddress)
+            if (Node.Parent == null)
             {
                 return;
             }
 
             Cursor.Current = Cursors.WaitCursor;
-            // This runs on every expansion of a node whose text differs from the address, so
+            // This runs on every expansion of a node below the root, so
             // reopening a node repeats the network listing for its folder path.
             FTP.GetDirectoryListing(Node.GetFolderPath(), Properties.Settings.Default.FTPusername, Properties.Settings.Default.FTPpassword, Node, 2);
             Cursor.Current = Cursors.Default;
