@@ -385,7 +385,8 @@ namespace SmartServer_Library
         private string GetProgramId(string deviceName)
         {
             ServiceReferenceLNS.Item_CfgColl deviceConfig = GetDeviceConfig(deviceName);
-            if (deviceConfig.Item[0] is ServiceReferenceLNS.LON_Device_Cfg)
+            if (deviceConfig != null && deviceConfig.Item != null && deviceConfig.Item.Length > 0 &&
+                deviceConfig.Item[0] is ServiceReferenceLNS.LON_Device_Cfg)
             {
                 ServiceReferenceLNS.LON_Device_Cfg cfg = deviceConfig.Item[0] as ServiceReferenceLNS.LON_Device_Cfg;
                 string s = "";
@@ -501,7 +502,7 @@ namespace SmartServer_Library
                     List<string> list = this.GetDeviceList(chan);
                     foreach (var dv in list)
                     {
-                        string s = GetProgramId(dv);
+                        string s = GetProgramId(dv) ?? "";
                         // A device whose program ID matches one of these fixed strings is left out
                         // of both the list view and the device list.
                         if (s.Equals("0000000000000000") ||
@@ -969,10 +970,12 @@ namespace SmartServer_Library
 
             if (node.Nodes.Count > 0)
             {
+                bool childrenSucceeded = true;
                 foreach (TreeNode child in node.Nodes)
                 {
-                    success = CreateItemOnTarget(child, targetIP);
+                    childrenSucceeded = CreateItemOnTarget(child, targetIP) && childrenSucceeded;
                 }
+                success = childrenSucceeded;
             }
             return success;
         }
@@ -1004,15 +1007,18 @@ namespace SmartServer_Library
             else
             {
                 // A new TopMost form owns the warning box so that it appears above other windows.
-                MessageBox.Show(
-                    new Form()
+                using (Form owner = new Form()
                     { 
                         TopMost = true 
-                    }, 
-                    "You are not connected to a SmartServer. Please connect to a SmartServer then try again."
-                    , "SmartServer Not Connected!"
-                    , MessageBoxButtons.OK
-                    , MessageBoxIcon.Warning);
+                    })
+                {
+                    MessageBox.Show(
+                        owner, 
+                        "You are not connected to a SmartServer. Please connect to a SmartServer then try again."
+                        , "SmartServer Not Connected!"
+                        , MessageBoxButtons.OK
+                        , MessageBoxIcon.Warning);
+                }
             }
         }
 
