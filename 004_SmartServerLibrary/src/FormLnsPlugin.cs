@@ -252,7 +252,7 @@ namespace SmartServer_Library
             }
             catch (Exception x)
             {
-                this.Text = filePath;
+                labelCurrentTemplate.Text = "Current Template: " + filePath;
                 Reporters.Reports.LogDiagnosticMessageToFile("m0924 - Error in setting current template name on form. Error Message: " + x.Message);
             }
         }
@@ -344,6 +344,7 @@ namespace SmartServer_Library
                         // The path travels as the worker argument and comes back as e.Result on
                         // success, which is how the completion handler gets the name for the
                         // label.
+                        template = null;
                         bw.RunWorkerAsync(open.FileName);
                         
                         // Turn cursor to loading circle
@@ -378,8 +379,8 @@ namespace SmartServer_Library
         }
 
         /// <summary>
-        /// Runs on the worker thread. The template field is replaced before parsing, so after a
-        /// failed parse the earlier template is gone. A non-zero Deserialize result marks the run
+        /// Runs on the worker thread. The template field is cleared before parsing and set only
+        /// after a successful parse, so after a failed parse the earlier template is gone. A non-zero Deserialize result marks the run
         /// cancelled, and the completion handler then reports it and clears the field.
         /// </summary>
         private void ApplyTemplate_DoWork(object sender, DoWorkEventArgs e)
@@ -392,8 +393,8 @@ namespace SmartServer_Library
                 throw new Exception("You forgot to put the filename as an argument to the dowork method here");
             }
 
-            template = new LnsPluginTemplate();
-            if (template.Deserialize(file) != 0)
+            LnsPluginTemplate parsed = new LnsPluginTemplate();
+            if (parsed.Deserialize(file) != 0)
             {
                 worker.CancelAsync();
                 // e.Cancel is what makes RunWorkerCompleted see Cancelled; CancelAsync alone only
@@ -401,6 +402,7 @@ namespace SmartServer_Library
                 e.Cancel = true;
                 return;
             }
+            template = parsed;
             e.Result = file;
         }
 
