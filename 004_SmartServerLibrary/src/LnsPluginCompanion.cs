@@ -133,7 +133,7 @@ namespace SmartServer_Library
 
                 foreach (Item hiddenItem in hiddenItems.Item)
                 {
-                    if (hiddenItem.UCPTname.Equals(Path) && hiddenItem.UCPThidden == 0) return false;
+                    if (hiddenItem.UCPTname.Equals(Path) && hiddenItem.UCPThidden != 0) return false;
                 }
                 return true;
             }
@@ -1047,6 +1047,7 @@ namespace SmartServer_Library
             private static void Initialize(int pointsToCreate, BackgroundWorker worker)
             {
                 totalPoints = pointsToCreate;
+                completedPoints = 0;
                 treeWorker = worker;
             }
 
@@ -1473,6 +1474,7 @@ namespace SmartServer_Library
                 // determines if the item has children
                 if (node.Nodes.Count > 0)
                 {
+                    bool childrenCreated = true;
                     // for all children in this node
                     foreach (TreeNode childNode in node.Nodes)
                     {
@@ -1483,8 +1485,9 @@ namespace SmartServer_Library
                         }
 
                         // call this method again on the child node
-                        isCreated = CreateItemOnTarget(childNode, targetIP, worker, e);
+                        childrenCreated = CreateItemOnTarget(childNode, targetIP, worker, e) && childrenCreated;
                     }
+                    isCreated = childrenCreated;
                 }
 
                 return isCreated;
@@ -1518,8 +1521,6 @@ namespace SmartServer_Library
                         ssmdl.list.Clear();
                         return false;
                     }
-
-                    ReportProgress(node.ToolTipText);
                 }
 
                 ssmdl.GenerateInstanceNumbers();
@@ -1557,7 +1558,7 @@ namespace SmartServer_Library
                 {
                     //call this method again on the child node
                     b = GenerateBACnetConfiguration(childNode, template, ssmdl);
-                    if (b) ReportProgress(node.ToolTipText);
+                    if (!b) return false;
                 }
 
                 return b;
@@ -2143,7 +2144,7 @@ namespace SmartServer_Library
                 {
                     Item_CfgColl returnedValues = LNStools.GetNetworkConfig(targetIP, network.UCPTname);
 
-                    if (returnedValues.Item[0].fault != null)
+                    if (returnedValues.Item == null || returnedValues.Item.Length == 0 || returnedValues.Item[0] == null || returnedValues.Item[0].fault != null)
                     {
                         return CreateObjectOnTarget(network, targetIP);
                     }
@@ -2287,7 +2288,7 @@ namespace SmartServer_Library
             {
                 Item_CfgColl returnedItem = LNStools.GetDeviceConfig(sourceIP, name);
 
-                if (returnedItem != null && returnedItem.Item != null && returnedItem.Item[0] != null && returnedItem.Item[0].GetType() == typeof(Item_Cfg)) return returnedItem.Item[0];
+                if (returnedItem != null && returnedItem.Item != null && returnedItem.Item[0] != null && returnedItem.Item[0] is LON_Device_Cfg) return returnedItem.Item[0];
                 else return null;
             }
 
@@ -2307,13 +2308,13 @@ namespace SmartServer_Library
 
                 try
                 {
-                    fs = File.OpenWrite(filePath);
+                    fs = File.Create(filePath);
                     XmlSerializer xs = new XmlSerializer(obj.GetType());
                     xs.Serialize(fs, obj);
                 }
-                catch
+                catch (Exception e)
                 {
-
+                    Reports.LogDiagnosticMessageToFile(String.Format("Failed to save object to ({0}). Error Message: {1}", filePath, e.Message));
                 }
                 finally
                 {
