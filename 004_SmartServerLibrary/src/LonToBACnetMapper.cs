@@ -622,9 +622,8 @@ namespace SmartServer_Library
                 {
                     // A field matches when the caller's name equals the enum member's ToString
                     // text, case-sensitive, or when the caller passes an empty name and the entry
-                    // is the None field. Equals is called on fieldName before the empty check, so
-                    // fieldName must not be null once the type has field entries.
-                    if (fieldName.Equals(ltfm.fieldType.ToString()) || (string.IsNullOrEmpty(fieldName) && (ltfm.fieldType == LonToBACnetMapper.ILON_FIELDS.None)))
+                    // is the None field. A null fieldName is treated like an empty one.
+                    if (string.Equals(fieldName, ltfm.fieldType.ToString()) || (string.IsNullOrEmpty(fieldName) && (ltfm.fieldType == LonToBACnetMapper.ILON_FIELDS.None)))
                     {
                         // Because a name matches at most one enum member and Contains blocks
                         // repeats, fieldChoices ends with at most one element. The assignments
