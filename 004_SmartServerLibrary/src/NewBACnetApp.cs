@@ -311,7 +311,7 @@ namespace SmartServer_Library
 					else
 						failures.Add(SmartServerGlobals.configurationFileForFPMCFG);
 				}
-				if (passed)
+				if (failures.Count == 0)
 					smartServer.SSInvokeRestart();
 			}
 			catch (Exception e)
@@ -474,7 +474,8 @@ namespace SmartServer_Library
 			List<string> returnList = null;
 			string fileToDownload = SmartServerGlobals.GetVersionsFilePathOnDisk();
 			string downloadAddress = SmartServerGlobals.GetVersionsFilePathOnWeb();
-			WebClient webClient = new WebClient();
+			using (WebClient webClient = new WebClient())
+			{
 			webClient.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
 			if (Network.Internet.IsConnected)
 			{
@@ -490,6 +491,7 @@ namespace SmartServer_Library
 			}
 			else
 				returnList = null;
+			}
 
 			return returnList;
 		}
@@ -561,7 +563,7 @@ namespace SmartServer_Library
                 else
                     successes.Add(ssafn.name);
             }
-            if (successes.Count == 0)
+            if (successes.Count == SmartServerGlobals.appImageFileNames.Count)
                 return true;
             else
                 return false;
