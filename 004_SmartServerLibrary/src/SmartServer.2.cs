@@ -58,8 +58,7 @@ namespace SmartServer_Library
                 return;
             }
 
-            iLON_SoapCalls._iLON.Close();
-            iLON_SoapCalls._iLON = null;
+            iLON_SoapCalls.CloseBindingToSmartServer();
         }
         
         internal void BindSmartServer()
@@ -73,9 +72,9 @@ namespace SmartServer_Library
             {
                 iLON_SoapCalls.BindClientToSmartServer(GetIPaddressStringFromIPEP(loginInfo.IpAddress2));
             }
-            catch
+            catch (Exception ex)
             {
-
+                Reports.MessageLog("Could not bind to the SmartServer: " + ex.ToString());
             }
         }
 
@@ -207,6 +206,11 @@ namespace SmartServer_Library
                             }
                         }
                 }
+                if (String.IsNullOrEmpty(SS_NetworkName))
+                {
+                    Reports.MessageLog("Could not read the SmartServer network name");
+                    return;
+                }
                 // Ask if it should be renamed.
                 DialogResult renameAnswer = MessageBox.Show(string.Format("SmartServer Network name is [{0}], but your config file uses [{1}], should this be renamed?", SS_NetworkName, sscfgPlatformName), "Names clash", MessageBoxButtons.YesNoCancel);
                 if (renameAnswer == DialogResult.Cancel)
@@ -255,6 +259,18 @@ namespace SmartServer_Library
 
         
 
+        private static void DeleteTempFile(string path)
+        {
+            try
+            {
+                File.Delete(path);
+            }
+            catch (Exception ex)
+            {
+                Reports.MessageLog("Could not delete temporary file: " + ex.Message);
+            }
+        }
+
         private void SaveErrorMessage(string msg = "")
         {
             Form top = new Form() { TopMost = true };
@@ -288,6 +304,7 @@ namespace SmartServer_Library
                 {
                     errorMessage = "m1184 - Operation Failed";
                     Reports.MessageTodoBecauseSomeoneInTheFieldGotHere("m1185");
+                    DeleteTempFile(localFileName);
                     return false;
                 }
             }
@@ -295,6 +312,7 @@ namespace SmartServer_Library
             {
                 errorMessage = "m1186 - Operation Failed";
                 Reports.MessageTodoBecauseSomeoneInTheFieldGotHere("m1187", ex2);
+                DeleteTempFile(localFileName);
                 return false;
             }
 
@@ -305,10 +323,11 @@ namespace SmartServer_Library
             catch               
             {
                 errorMessage = "Could not establish connection to the SmartServer at " + ip.ToString();
+                DeleteTempFile(localFileName);
                 return false;
             }
 
-            FTP.UploadFileAsync(localFileName, ip + remoteFileFullPath, username, password, progressChangedCallback, completeCallback);
+            FTP.UploadFileAsync(localFileName, ip + remoteFileFullPath, username, password, progressChangedCallback, new RunWorkerCompletedEventHandler((s, ev) => { DeleteTempFile(localFileName); if (completeCallback != null) { completeCallback(s, ev); } }));
 
             errorMessage = "OK";
             return true;
@@ -493,8 +512,7 @@ namespace SmartServer_Library
             // Clean up, bootstrap
             if (iLON_SoapCalls._iLON != null)
             {
-                iLON_SoapCalls._iLON.Close();
-                iLON_SoapCalls._iLON = null;
+                iLON_SoapCalls.CloseBindingToSmartServer();
             }
             #region Connecting
             BindSmartServer();
