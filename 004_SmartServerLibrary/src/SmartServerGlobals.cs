@@ -143,10 +143,10 @@ namespace SmartServer_Library
                 return true;
             else
             {
-                Form parentForm = new System.Windows.Forms.Form()
+                using (Form parentForm = new System.Windows.Forms.Form()
                 {
                     TopMost = true
-                };
+                })
                 MessageBox.Show(parentForm,
                                      "You are not connected to a SmartServer. Please connect to one and try again.",
                                      "SmartServer Not Connected", MessageBoxButtons.OK,
