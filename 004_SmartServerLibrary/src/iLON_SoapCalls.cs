@@ -27,6 +27,16 @@ namespace SmartServer_Library
             {
                 _iLON.Close();
             }
+            catch (CommunicationException)
+            {
+                _iLON.Abort();
+                throw;
+            }
+            catch (System.TimeoutException)
+            {
+                _iLON.Abort();
+                throw;
+            }
             finally
             {
                 _iLON = null;
