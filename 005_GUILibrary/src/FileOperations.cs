@@ -32,15 +32,23 @@ namespace GUILibrary
         {
             try
             {
-                OpenFileDialog fileDialog = new OpenFileDialog();
-                fileDialog.Filter = extension + " | " + extension;
-                fileDialog.InitialDirectory = Path.GetDirectoryName(comboBox.Text);
-                fileDialog.FileName = Path.GetFileName(comboBox.Text);
-                if (fileDialog.ShowDialog() == DialogResult.OK)
+                using (OpenFileDialog fileDialog = new OpenFileDialog())
                 {
-                    FileOperations.lastDirectoryUsed = Path.GetDirectoryName(fileDialog.FileName);
-                    comboBox.Text = fileDialog.FileName;
-                    return fileDialog.FileName;
+                    fileDialog.Filter = extension + " | " + extension;
+                    try
+                    {
+                        fileDialog.InitialDirectory = Path.GetDirectoryName(comboBox.Text);
+                        fileDialog.FileName = Path.GetFileName(comboBox.Text);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    if (fileDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        FileOperations.lastDirectoryUsed = Path.GetDirectoryName(fileDialog.FileName);
+                        comboBox.Text = fileDialog.FileName;
+                        return fileDialog.FileName;
+                    }
                 }
             }
             catch (Exception)
