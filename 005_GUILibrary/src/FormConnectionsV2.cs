@@ -27,6 +27,7 @@ namespace GUILibrary
 
         DataGridViewRow rowToDelete;
         ComboBox cb;
+        ContextMenuStrip rowContextMenuStrip;
 
         //A simple method to easily create our columns
         private void AddMyColumn(string name, string newHeader = null,
@@ -176,7 +177,7 @@ namespace GUILibrary
         {
             try
             {
-                if (e.ColumnIndex == 0 && e.RowIndex != -1 && !changeUnderway && !onlyClearOthersOnFirstClick && e.RowIndex > 0) //if not changing already and if have the enable item
+                if (e.ColumnIndex == 0 && e.RowIndex != -1 && !changeUnderway && !onlyClearOthersOnFirstClick && e.RowIndex >= 0) //if not changing already and if have the enable item
                 {
                     changeUnderway = true; //start changing
 
@@ -266,7 +267,7 @@ namespace GUILibrary
                         break;
                     case ConnectionDetails.ConnectionType.Foreign_Device:
                     case ConnectionDetails.ConnectionType.Direct:
-                        if (row.Cells[ConnectionColumnName.localPortDec].Value.ToString() == null || row.Cells[ConnectionColumnName.localPortDec].Value.ToString().Length == 0) //Check for null
+                        if (row.Cells[ConnectionColumnName.localPortDec].Value == null || row.Cells[ConnectionColumnName.localPortDec].Value.ToString().Length == 0) //Check for null
                         {
                             localPortBackground = localIF1Background = Color.LightGray;
                         }
@@ -342,7 +343,9 @@ namespace GUILibrary
 
         private void DynamicContextMenuStripForRow(Control sender, Point location)
         {
+            rowContextMenuStrip?.Dispose();
             ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
+            rowContextMenuStrip = contextMenuStrip;
             contextMenuStrip.SuspendLayout();
 
             ToolStripMenuItem deleteRow = new ToolStripMenuItem("Delete", null, this.DoDelete_Click);
