@@ -50,8 +50,10 @@ namespace GUILibrary
         void UpdatePropertyLabel()
         {
 
-            property = (PROPERTY_ID)Convert.ToInt16(textBoxProperty.Text);
-            labelProperty.Text = ((PROPERTY_ID)Convert.ToInt16(textBoxProperty.Text)).ToString();
+            short value;
+            if (!short.TryParse(textBoxProperty.Text, out value)) return;
+            property = (PROPERTY_ID)value;
+            labelProperty.Text = property.ToString();
         }
 
         private void backgroundWorkerReadPropery_DoWork(object sender, DoWorkEventArgs e)
@@ -61,7 +63,7 @@ namespace GUILibrary
 
         private void backgroundWorkerReadPropery_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            textBox1.Text = resp.ToString();
+            textBox1.Text = e.Error != null ? e.Error.Message : resp.ToString();
             UseWaitCursor = false;
         }
 
