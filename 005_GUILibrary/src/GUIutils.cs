@@ -52,7 +52,10 @@ namespace GUILibrary
 				}
 
 				if (editProperty != null)
+				{
 					editProperty.ShowDialog();
+					editProperty.Dispose();
+				}
 			}
 			catch (BACnetLibrary.BACnetErrorException be)
 			{
@@ -88,6 +91,7 @@ namespace GUILibrary
 			}
 			catch(System.TimeoutException te)
 			{
+				MessageBox.Show("Timeout refreshing property, the value shown may be out of date");
 			}
 			catch (System.Exception te)
 			{
