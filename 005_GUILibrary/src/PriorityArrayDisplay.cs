@@ -42,7 +42,7 @@ namespace GUILibrary
                             break;
                         case BACnetEnums.OBJECT_TYPE.MULTI_STATE_OUTPUT:
                         case BACnetEnums.OBJECT_TYPE.MULTI_STATE_VALUE:
-                            BACnetDatatypeUnsignedInt bdui = new BACnetDatatypeUnsignedInt((uint)Convert.ToInt32(tb.Text));
+                            BACnetDatatypeUnsignedInt bdui = new BACnetDatatypeUnsignedInt(checked((uint)Convert.ToInt32(tb.Text)));
                             setvalForm.objectToWriteTo.WriteProperty(PROPERTY_ID.PRESENT_VALUE, bdui, index + 1, -1, false, false, 3u);
                             break;
                         case BACnetEnums.OBJECT_TYPE.BINARY_OUTPUT:
