@@ -52,6 +52,7 @@ namespace GUILibrary
             if (prop == null || !prop.propertyID.HasValue)
             {
                 Reports.MessageTodo("m2225");
+                return null;
             }
             else
             {
