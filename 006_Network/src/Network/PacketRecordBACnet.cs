@@ -208,14 +208,14 @@ namespace Network {
             // The raw buffer comes last: inbuf for received packets, bbuf for outgoing ones.
             if (packet is BACnetInPacket)
                 sw.WriteLine(tabstr + (packet as BACnetInPacket).inbuf);
-            else
+            else if (packet != null)
                 sw.WriteLine(tabstr + (packet as BACnetOutPacket).bbuf);
         }
 
         public override void LogToFile(StreamWriter sw, string header = null) {
             // Summary line: the common prefix, the endpoints and the BVLC summary of the raw input
             // buffer, then Rx or Tx by the same flags test as the TxRx column.
-            string buf = LogToFileCommon() + String.Format("From:{0}, To: {1}, | {2}", from, to, BVLCtoString(bacnetPacket.inbuf));
+            string buf = LogToFileCommon() + String.Format("From:{0}, To: {1}, | {2}", from, to, bacnetPacket == null ? "" : BVLCtoString(bacnetPacket.inbuf));
             if (flags == 0)
                 buf += "| Rx";
             else
