@@ -21,7 +21,7 @@ namespace Network {
                 remoteAgent = new myIPEndPoint(inbuf);
 
                 // hexdumps get variable padding at end of packet. ugh
-                inbuf.DecodeUInt16(); // used to be length, which is now the length of the description and the length of the buffer. err, not so useful.
+                int totalLength = inbuf.DecodeUInt16(); // used to be length, which is now the length of the description and the length of the buffer. err, not so useful.
                 // but now the length is actually contained later, where it's useful
 
                 // string length ( of description, not shown to user, but tells us where the hexdump buffer is)
@@ -32,11 +32,11 @@ namespace Network {
 
                 // With the fields removed above, and the next two lines
                 // the extra padding bytes will be ignored.
-                buffer = new byte[strLength];
-                // strLength, read before the description, sets how many bytes are copied from the
-                // buffer position just after the description. Bytes past that count are left
-                // unread.
-                System.Buffer.BlockCopy(inbuf.buildbuf, inbuf.ptr, buffer, 0, strLength);
+                buffer = new byte[totalLength - strLength];
+                // The total length less strLength, read before the description, sets how many bytes
+                // are copied from the buffer position just after the description. Bytes past that
+                // count are left unread.
+                System.Buffer.BlockCopy(inbuf.buildbuf, inbuf.ptr, buffer, 0, buffer.Length);
             }
             catch (System.Exception e) {
                 // On a decode failure the error is reported, and any field not yet decoded keeps
