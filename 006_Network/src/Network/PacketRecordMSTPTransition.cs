@@ -65,14 +65,16 @@ namespace Network {
             //Column: Agent MAC DADR  SADR  TxRx Port Packet Comment
             // the screen fields need to be brief, since this is a debugging feature
 
-            var oldStateStr =
-                BACnetEnums.EnumToDescription((MasterStates) oldState);
-            var newStateStr =
-                BACnetEnums.EnumToDescription((MasterStates) newState);
+            var oldStateStr = stateMachine == SMtype.Slave
+                ? BACnetEnums.EnumToDescription((ReceiveStates) oldState)
+                : BACnetEnums.EnumToDescription((MasterStates) oldState);
+            var newStateStr = stateMachine == SMtype.Slave
+                ? BACnetEnums.EnumToDescription((ReceiveStates) newState)
+                : BACnetEnums.EnumToDescription((MasterStates) newState);
 
             if (columnName == "Packet")
-                return String.Format("Transition {0}, From: {1}, To: {2}",
-                    stateMachine, oldStateStr, newStateStr);
+                return String.Format("{0} Transition {1}, From: {2}, To: {3}",
+                    stateMachine, transition, oldStateStr, newStateStr);
             return base.FillField(columnName);
         }
 
