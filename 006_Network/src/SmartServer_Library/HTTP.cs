@@ -41,7 +41,7 @@ namespace SmartServer_Library
             try
             {
                 string directoryPath = Path.GetDirectoryName(filePath);
-                if (!Directory.Exists(directoryPath))
+                if (!string.IsNullOrEmpty(directoryPath) && !Directory.Exists(directoryPath))
                 {
                     Directory.CreateDirectory(directoryPath);
                 }
@@ -133,7 +133,7 @@ namespace SmartServer_Library
         //beware of passing "http://"
         public static long GetFileSize(string address)
         {
-            if (!address.Contains("http://"))
+            if (!address.Contains("http://") && !address.Contains("https://"))
             {
                 address = "http://" + address;
             }
