@@ -206,6 +206,7 @@ namespace SmartServer_Library
                                 }
                                 catch (Exception)
                                 {
+                                    throw;
                                 }
                                 finally
                                 {
@@ -490,8 +491,11 @@ namespace SmartServer_Library
 
             if (!string.IsNullOrEmpty(fileName))
             {
-                ftpPath = ftpPath.Replace(fileName, "");
-                ftpPath = ftpPath.Remove(ftpPath.Length - 1, 1);
+                ftpPath = ftpPath.Substring(0, ftpPath.Length - fileName.Length);
+                if (ftpPath.Length > 0)
+                {
+                    ftpPath = ftpPath.Remove(ftpPath.Length - 1, 1);
+                }
             }
 
         }
