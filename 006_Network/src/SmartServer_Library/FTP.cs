@@ -167,8 +167,8 @@ namespace SmartServer_Library
 
             if (!string.IsNullOrEmpty(fileName))
             {
-                if (path.Contains(fileName))
-                    path = path.Replace(fileName, "");
+                if (path.EndsWith(fileName))
+                    path = path.Substring(0, path.Length - fileName.Length);
             }
 
             if (ftpPath.Contains(rootURL))
@@ -431,8 +431,8 @@ namespace SmartServer_Library
 
             if (!string.IsNullOrEmpty(fileName))
             {
-                if (path.Contains(fileName))
-                    path = path.Replace(fileName, "");
+                if (path.EndsWith(fileName))
+                    path = path.Substring(0, path.Length - fileName.Length);
             }
 
             // Create directory path if it doesn't exist
