@@ -443,7 +443,7 @@ namespace BACnetLibrary
                 throw;
                 }
             catch (ThreadAbortException) { } // throws exceptions, ignore
-            catch (ExceptionUserCancel) { } // throws exceptions, ignore
+            catch (ExceptionUserCancel) { throw; }
             catch (Exception e)
                 {
                 Reports.MessagePanic("m1132", e);      // keep as panic
@@ -588,7 +588,7 @@ namespace BACnetLibrary
                     throw;
                     }
                 catch (ThreadAbortException) { } // throws exceptions, ignore
-                catch (ExceptionUserCancel) { } // throws exceptions, ignore
+                catch (ExceptionUserCancel) { throw; }
                 catch (Exception e)
                     {
                     Reports.MessagePanic("m1703", e);      // keep as panic
