@@ -323,7 +323,7 @@ namespace GUILibrary
                     case BACnetEnums.OBJECT_TYPE.MULTI_STATE_OUTPUT:
                     case BACnetEnums.OBJECT_TYPE.MULTI_STATE_VALUE:
                         BACnetDatatypeUnsignedInt u =
-                            new BACnetDatatypeUnsignedInt((uint) (Convert.ToInt32(textBoxRelinquishDefault.Text)));
+                            new BACnetDatatypeUnsignedInt(checked((uint) (Convert.ToInt32(textBoxRelinquishDefault.Text))));
 
 
                         objectToWriteTo.WriteProperty(PROPERTY_ID.RELINQUISH_DEFAULT, u);
