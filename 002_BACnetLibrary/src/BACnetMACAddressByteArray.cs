@@ -83,6 +83,8 @@ namespace BACnetLibrary {
                 return -1;
             if (length > other.length)
                 return 1;
+            if (other is BACnetMACaddressIPEP)
+                return -other.CompareTo(this);
             for (int i = 0; i < length; i++) {
                 if (value[i] < ((BACnetMACAddressByteArray)other).value[i])
                     return -1;
