@@ -185,12 +185,21 @@ namespace Tests
         [InlineData(BACnetEnums.OBJECT_TYPE.ANALOG_INPUT, PROPERTY_ID.OBJECT_IDENTIFIER, "C400000007", typeof(BACnetDatatypeObjectIdentifier), "AI:0000007")]
         [InlineData(BACnetEnums.OBJECT_TYPE.BINARY_OUTPUT, PROPERTY_ID.PRIORITY_ARRAY, "00000000000000 9101 0000000000000000", typeof(BACnetDatatypeArray),
             "NULL, NULL, NULL, NULL, NULL, NULL, NULL, Active, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL")]
+        [InlineData(BACnetEnums.OBJECT_TYPE.TIME_VALUE, PROPERTY_ID.PRESENT_VALUE, "B40C1E0000", typeof(BACnetTime), "12.30.00.00")]
         public void ReadPropertyAckDecodesIntoTheRightPropertyAndValue(BACnetEnums.OBJECT_TYPE type, PROPERTY_ID pid, string valueHex, Type datatype, string value)
         {
             var property = FromAck(type, pid, valueHex);
             Assert.Equal(pid, property.propertyID);
             Assert.IsType(datatype, property.GetBACnetApplicationData());
             Assert.Equal(value, property.GetBACnetApplicationData().ToString());
+        }
+
+        [Fact]
+        public void CharacterStringLongerThan253BytesDecodesWhole()
+        {
+            var text = new string('A', 300);
+            var property = FromAck(BACnetEnums.OBJECT_TYPE.DEVICE, PROPERTY_ID.DESCRIPTION, "75FE012D00" + BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes(text)).Replace("-", ""));
+            Assert.Equal(text, property.GetBACnetApplicationData().ToString());
         }
 
         [Fact]
