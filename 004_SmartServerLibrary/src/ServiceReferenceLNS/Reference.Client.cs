@@ -1,4 +1,4 @@
-// WCF plumbing of the generated proxy for the LnsProxyService contract in Reference.8.cs, which was
+// WCF plumbing of the generated proxy for the LnsProxyService contract in Reference.EnumsAndContract.cs, which was
 // not shipped with it: the SOAP header type, the request/response message contracts and the client.
 namespace SmartServer_Library.ServiceReferenceLNS {
     
