@@ -7,7 +7,7 @@
 set -e
 cd "$(dirname "$0")"
 [ -d stubs/node_modules ] || (cd stubs && npm ci --silent)
-dotnet build -v q -nologo 001_BACnetBrowserBaseline/BACnetBrowserBaseline.csproj
+dotnet build -v q -nologo BACnetBrowserBaseline/BACnetBrowserBaseline.csproj
 export XDG_DATA_HOME="$PWD/.run" MONO_IOMAP=all
 mkdir -p "$XDG_DATA_HOME/BACnet Browser"
 [ -f "$XDG_DATA_HOME/BACnet Browser/connectionsv2.xml" ] || cp stubs/connectionsv2.xml "$XDG_DATA_HOME/BACnet Browser/"
@@ -18,4 +18,4 @@ LICENCE=$!
 export STAND_INS_DIR="$PWD/.run/smartserver"
 stubs/start-stand-ins.sh || echo "SmartServer stand-ins not started (ports 21 and 80 need root)" >&2
 trap 'kill $DEVICE $LICENCE 2>/dev/null; stubs/start-stand-ins.sh stop' EXIT
-mono 001_BACnetBrowserBaseline/bin/Debug/net48/BACnetBrowser.exe
+mono BACnetBrowserBaseline/bin/Debug/net48/BACnetBrowser.exe
