@@ -20,12 +20,12 @@ namespace BACnetLibrary
 		}
 	}
 
-	public class BACwellaNiaingOperation : BACnetDatatypeEnumerated
+	public class BACnetLightingOperation : BACnetDatatypeEnumerated
 	{
 		/// <summary>
 		/// Values are numbered from zero in declaration order, so none is 0 and stop is 10.
 		/// </summary>
-		public enum BACwellaNiaingOperationEnum
+		public enum BACnetLightingOperationEnum
 		{
 			none,
 			fade_to,
@@ -40,7 +40,7 @@ namespace BACnetLibrary
 			stop
 		}
 
-		public BACwellaNiaingOperation(BuildBuffer bbuf, uint context) : base(bbuf, context)
+		public BACnetLightingOperation(BuildBuffer bbuf, uint context) : base(bbuf, context)
 		{
 		}
 

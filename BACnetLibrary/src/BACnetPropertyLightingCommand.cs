@@ -12,7 +12,7 @@ namespace BACnetLibrary
 
         public BACnetPropertyLightingCommand(BuildBuffer bbuf)
         {
-            value = new BACwellaNiaingCommand(bbuf);
+            value = new BACnetLightingCommand(bbuf);
         }
     }
 }

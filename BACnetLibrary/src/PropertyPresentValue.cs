@@ -29,7 +29,7 @@ namespace BACnetLibrary
             if (value is BACnetPrimitiveDatatype) return true;
             if (value is BACnetDatatypeList) return false;
             if (value is BACnetDatatypeArray) return false;
-            if (value is BACwellaNiaingCommand) return true;
+            if (value is BACnetLightingCommand) return true;
 
             if (value == null) // m2620 - very dubious! 
             {

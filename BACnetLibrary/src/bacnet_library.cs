@@ -7,27 +7,27 @@ using System.Xml.Schema;
 #pragma warning disable 1591
 namespace BACnetLibrary
 {
-    public class BACwellaNiaingCommand : BACnetDatatype
+    public class BACnetLightingCommand : BACnetDatatype
     {
-        public BACwellaNiaingOperation bacwellaNiaingOperation;
+        public BACnetLightingOperation bacnetLightingOperation;
         public BACnetDatatypeReal target_level;					// optional
         public BACnetDatatypeReal ramp_rate;
         public BACnetDatatypeReal step_increment;				// optional
         public BACnetDatatypeUnsignedInt fade_time;              // optional
         public BACnetDatatypeUnsignedInt priority;				// optional
 
-        public BACwellaNiaingCommand(BACwellaNiaingCommand old)
+        public BACnetLightingCommand(BACnetLightingCommand old)
         {
-            this.bacwellaNiaingOperation = old.bacwellaNiaingOperation;
+            this.bacnetLightingOperation = old.bacnetLightingOperation;
             this.target_level = old.target_level;
             this.ramp_rate = old.ramp_rate;
             this.step_increment = old.step_increment;
             this.fade_time = old.fade_time;
             this.priority = old.priority;
         }
-        public BACwellaNiaingCommand(BuildBuffer bbuf)
+        public BACnetLightingCommand(BuildBuffer bbuf)
         {
-            this.bacwellaNiaingOperation = new BACwellaNiaingOperation(bbuf, 0);
+            this.bacnetLightingOperation = new BACnetLightingOperation(bbuf, 0);
             target_level = BACnetDatatypeReal.FactoryContextOptional(bbuf, 1, 0, 100);
             ramp_rate = BACnetDatatypeReal.FactoryContextOptional(bbuf, 2, 0.1, 100);
             step_increment = BACnetDatatypeReal.FactoryContextOptional(bbuf, 3, 0.1, 100);
@@ -36,7 +36,7 @@ namespace BACnetLibrary
         }
         public override void EncodeConstructedData(BuildBuffer bbuf)
         {
-            bacwellaNiaingOperation.EncodeConstructedContextData(bbuf, 0);
+            bacnetLightingOperation.EncodeConstructedContextData(bbuf, 0);
             if (target_level != null) target_level.EncodeConstructedContextData(bbuf, 1);
             if (ramp_rate != null) ramp_rate.EncodeConstructedContextData(bbuf, 2);
             if (step_increment != null) step_increment.EncodeConstructedContextData(bbuf, 3);
@@ -45,7 +45,7 @@ namespace BACnetLibrary
         }
         public override string ToString()
         {
-            string ret = String.Format("{{{0}, {1}, {2}, {3}, {4}, {5}}}", bacwellaNiaingOperation, target_level, ramp_rate, step_increment,
+            string ret = String.Format("{{{0}, {1}, {2}, {3}, {4}, {5}}}", bacnetLightingOperation, target_level, ramp_rate, step_increment,
                     fade_time, priority);
             return ret;
         }
@@ -62,7 +62,7 @@ namespace BACnetLibrary
         }
         public override BACnetDatatype Clone()
         {
-            return new BACwellaNiaingCommand(this);
+            return new BACnetLightingCommand(this);
         }
     }
 
