@@ -41,10 +41,10 @@ namespace Tests
         /// <summary>
         /// A BVLC Original-Unicast-NPDU (or the given function) around an NPDU, with its length.
         /// </summary>
-        static byte[] Bvlc(string npdu, byte function = 0x0A, string header = "")
+        static byte[] Bvlc(string npdu, BVLC_FUNCTION function = BVLC_FUNCTION.ORIGINAL_UNICAST_NPDU, string header = "")
         {
             byte[] body = Hex(header + npdu);
-            return new byte[] { 0x81, function, 0, (byte)(body.Length + 4) }.Concat(body).ToArray();
+            return new byte[] { BACnetEnums.BVLC_TYPE_BIP, (byte)function, 0, (byte)(body.Length + 4) }.Concat(body).ToArray();
         }
 
         // ---- packets, messages, routes and the receive chain
@@ -140,7 +140,7 @@ namespace Tests
                     using (var pq = new PacketQueue(m, "forwarded", null, null, null, true))
                     {
                         // I-Am of device 4342 forwarded by the BBMD from 127.0.0.1:originPort
-                        var datagram = Bvlc("0100 1000 C4020010F6 2205C4 9103 210F", 0x04, "7F000001" + originPort.ToString("X4"));
+                        var datagram = Bvlc("0100 1000 C4020010F6 2205C4 9103 210F", BVLC_FUNCTION.FORWARDED_NPDU, "7F000001" + originPort.ToString("X4"));
                         bbmd.Send(datagram, datagram.Length, to);
                         var p = Next(pq, x => x.messageAPDU is APDUUnconfirmedServiceRequestIAm);
                         Assert.Equal(bbmdPort, p.srcIPEP.Port);
