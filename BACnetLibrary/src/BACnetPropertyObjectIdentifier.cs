@@ -169,7 +169,7 @@ namespace BACnetLibrary
 		public void SetInstance(uint objectInstance)
 		{
 			// 0x3FFFFF (4194303) is the largest value that fits in the 22-bit instance field.
-			if (objectInstance > 0x3FFFFF)
+			if (objectInstance > BACnetEnums.BACNET_MAX_INSTANCE)
 			{
 				throw new ProgrammingException("Object Instance out of range " + objectInstance, null);
 			}
@@ -212,8 +212,7 @@ namespace BACnetLibrary
 			// "abc" give null. The type comes from objectID, so it must be set.
 			if (Int32.TryParse(strval, out instanceValue) && instanceValue >= 0)
 			{
-				BACnetDatatypeObjectIdentifier oi = new BACnetDatatypeObjectIdentifier(objectID.objectType, (uint)instanceValue, false);
-				return oi;
+				return new BACnetDatatypeObjectIdentifier(objectID.objectType, (uint)instanceValue, false);
 			}
 			return null;
 		}

@@ -31,8 +31,7 @@ namespace BACnetLibrary
         {
             get
             {
-                BACnetDatatypeObjectIdentifier[] x = Array.ConvertAll(values, item => (BACnetDatatypeObjectIdentifier) item);
-                return x;
+                return Array.ConvertAll(values, item => (BACnetDatatypeObjectIdentifier) item);
             }
         }
 

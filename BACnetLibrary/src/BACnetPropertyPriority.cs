@@ -118,8 +118,7 @@ namespace BACnetLibrary
 
         public override BACnetDatatype GetBACnetApplicationData()
         {
-            BACnetDatatypeArray bdatum = new BACnetDatatypeArray(values);
-            return bdatum;
+            return new BACnetDatatypeArray(values);
         }
 
 

@@ -79,8 +79,7 @@ namespace BACnetLibrary
                 }
                 else        //a specific index is being returned as an traditional encoded list (not predefined composite class)
                 {
-                    var val1 = DecodeOneArrayItem(bbuf);
-                    this.values = new BACnetDatatype[1] { val1 };
+                    this.values = new BACnetDatatype[1] { DecodeOneArrayItem(bbuf) };
                 }
             }
             else    //no index was requested so we expect the whole array.

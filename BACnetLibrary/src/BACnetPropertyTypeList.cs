@@ -156,8 +156,6 @@ namespace BACnetLibrary
                 return true; //an empty list should be acceptable
             }
 
-            var valType = this.values[0];
-            var valTypeX = valType.GetType();
             var type = this.values[0].GetType();
             var specType = BACnetObject.ObjectPropertyElementDatatype(parentBACnetObject.propObjectID.objectID.objectType, propertyID.Value);
             if (specType == null)

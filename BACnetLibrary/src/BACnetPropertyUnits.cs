@@ -16,14 +16,12 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            var text = BACnetEnums.EnumToDescription((BACnetEnums.ENGINEERING_UNITS)this.value.ToInt());
-            return text;
+            return BACnetEnums.EnumToDescription((BACnetEnums.ENGINEERING_UNITS)this.value.ToInt());
         }
 
         public override string EPICSstring()
         {
-            var text = value.ToString();
-            return text;
+            return value.ToString();
         }
 
     }

@@ -56,13 +56,12 @@ namespace BACnetLibrary
 			this.value.EncodeConstructedData(bbuf);
 			bbuf.EncodeContextClosingTag(2);
 			if (this.priority.HasValue)
-				bbuf.EncodeContextTag(3, (int)this.priority.Value);
+				bbuf.EncodeContextTag(3, this.priority.Value);
 		}
 
 		public override string ToString()
 		{
-			string atmp = BACnetEnums.EnumToDescription(this.propertyID) + ":" + (this.value == null ? "" : this.value.ToString());
-			return atmp;
+			return BACnetEnums.EnumToDescription(this.propertyID) + ":" + (this.value == null ? "" : this.value.ToString());
 		}
 	}
 }

@@ -101,7 +101,6 @@ namespace BACnetLibrary
 
         public string ToStringRoutingTable()
         {
-            // DCN 100 109
             List<RoutingTableEntry> routes = routingTableEntries;
 
             if (routes.Count == 0)

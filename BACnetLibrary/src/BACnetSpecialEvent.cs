@@ -49,8 +49,7 @@ namespace BACnetLibrary
 
 			while (bbuf.CheckConstructedContextClosingTag() == false)
 			{
-				BACnetTimeValue tv = new BACnetTimeValue(bbuf);
-				timeValues.Add(tv);
+				timeValues.Add(new BACnetTimeValue(bbuf));
 			}
 			bbuf.AssertConstructedContextClosingTag(2);
 

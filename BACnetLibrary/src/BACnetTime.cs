@@ -16,8 +16,7 @@ namespace BACnetLibrary
         {
             get
             {
-                BACnetTime now = new BACnetTime(DateTime.Now);
-                return now;
+                return new BACnetTime(DateTime.Now);
             }
         }
 

@@ -152,8 +152,7 @@ namespace BACnetLibrary
 				copyOfBytes [0]++;
 			else
 				copyOfBytes = new byte[]{ 7 };  // Dumb test data
-			BACnetDatatypeCharacterString rv = new BACnetDatatypeCharacterString (copyOfBytes);
-			return rv;
+			return new BACnetDatatypeCharacterString (copyOfBytes);
 		}
 
 		public static string UnicodeStr2HexStr(string strMessage)
@@ -202,8 +201,7 @@ namespace BACnetLibrary
 					case BACnetEncoding.UCS2:
 						try
 						{
-							string stt = HexBytes2UnicodeStr(this.bytes);
-							return stt;
+							return HexBytes2UnicodeStr(this.bytes);
 						}
 						catch (Exception ex)
 						{
@@ -251,13 +249,11 @@ namespace BACnetLibrary
 					throw new ProgrammingException ("m2668 - Implement this text encoding: " + encoding.ToString ());
 
 				}
-				bool rv = StructuralComparisons.StructuralEqualityComparer.Equals (this.bytes, ys);
-				return rv;
+				return StructuralComparisons.StructuralEqualityComparer.Equals (this.bytes, ys);
 			} else if (obj is BACnetDatatypeCharacterString) {
 				byte[] xs = (obj as BACnetDatatypeCharacterString).bytes;
 				byte[] ys = this.bytes;
-				bool rv = StructuralComparisons.StructuralEqualityComparer.Equals (xs, ys);
-				return rv;
+				return StructuralComparisons.StructuralEqualityComparer.Equals (xs, ys);
 			} else
 				throw new ExceptionTodo ("m1012 - Still have to implement this");
 		}
@@ -493,7 +489,7 @@ namespace BACnetLibrary
 
 		public override string ToString ()
 		{
-			// Don't change these strings, they are matched in googleValue. Make a new subclass if required.
+			// Don't change these strings, they are matched in the GUI. Make a new subclass if required.
 			if (this.value == 0)
 				return "Inactive";
 			else
@@ -837,8 +833,7 @@ namespace BACnetLibrary
 
 		public override BACnetDatatype Clone ()
 		{
-			BACnetDatatypeDouble rv = new BACnetDatatypeDouble (value);
-			return rv;
+			return new BACnetDatatypeDouble (value);
 		}
 
 		public override void MakeMeUnique ()

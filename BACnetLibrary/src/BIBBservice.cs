@@ -34,8 +34,7 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            String str = BACnetEnums.EnumToDescription(service);
-            return str;
+            return BACnetEnums.EnumToDescription(service);
         }
 
         public override bool Equals(Object obj)

@@ -10,7 +10,7 @@ namespace BACnetLibrary
     {
         public BVLC_FUNCTION function;
         public int bvlcLengthPosition;
-        public bool started;    //  new variable DCN 157 - permits the header to be written without having 
+        public bool started;    //  permits the header to be written without having 
                                 //  several different header-only messages plus permits the final field to be explicitly written
         internal bool finalized;
         public bool bvlcOnlyMessage;
@@ -31,7 +31,7 @@ namespace BACnetLibrary
         }
 
 
-        // DCN 157 This suggests that the encode should be separated in code, working the 
+        // This suggests that the encode should be separated in code, working the 
         // header with a call to encodeINit, a more sensible spelling of encodeHeader with 2 params
         // and a single finalize prams and have the header encoder self determine what is the bvlc only message
         public void FinalizeEncoding(BuildBuffer bbuf)
@@ -46,7 +46,7 @@ namespace BACnetLibrary
             }
             if (finalized)
             {
-                // If you need to spill info on this until 157 is done, you'll be 
+                // If you need to spill info on this until the encoding is separated, you'll be 
                 // happier if you just return. Pain is Resend logic, which is a smell 
                 // of these wobbly, hard-to-document processes
                 return;
@@ -63,7 +63,7 @@ namespace BACnetLibrary
 
         protected void EncodeHeader(BuildBuffer bbuf, int len)
         {
-            bbuf.AddByte(0x81);                 // constant for BACnet/IP 
+            bbuf.AddByte(BACnetEnums.BVLC_TYPE_BIP);
             bbuf.AddByte((byte)function);
             bbuf.AddUInt16(len);
             started = true;
@@ -71,7 +71,7 @@ namespace BACnetLibrary
 
         protected void EncodeHeader(BuildBuffer bbuf)
         {
-            bbuf.AddByte(0x81);                 // constant for BACnet/IP 
+            bbuf.AddByte(BACnetEnums.BVLC_TYPE_BIP);
             bbuf.AddByte((byte)function);
             bvlcLengthPosition = bbuf.ptr;
             bbuf.ptr += 2;
@@ -120,9 +120,9 @@ namespace BACnetLibrary
         {
             BVLCinfo bvlci = null;
 
-            if (inbuf.GetByte() != 0x81)
+            if (inbuf.GetByte() != BACnetEnums.BVLC_TYPE_BIP)
             {
-                Reports.MessageProtocol("m0134 - Not a BACnet/IP message"); // DCN 133
+                Reports.MessageProtocol("m0134 - Not a BACnet/IP message");
                 return null;
             }
 
@@ -282,8 +282,7 @@ namespace BACnetLibrary
         public BDTentry(BuildBuffer bbuf)
         {
             ipEndPoint = new myIPEndPoint(bbuf);
-            byte[] bytemask = bbuf.ExtractByteArr(4);
-            broadcastMask = new IPAddress(bytemask);
+            broadcastMask = new IPAddress(bbuf.ExtractByteArr(4));
         }
 
         public override string ToString()
