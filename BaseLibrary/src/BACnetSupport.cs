@@ -3,7 +3,7 @@
  */
 namespace BaseLibrary;
 
-public delegate void UDPPacketArrivedDelegate ( CommChannelPacketUDP updPacket );
+public delegate void UDPPacketArrivedDelegate ( CommChannelPacketUDP udpPacket );
 public delegate int ThreadCompleteDelegate ();
 
 public interface iPhysChannel {

@@ -19,9 +19,9 @@ namespace BaseLibrary {
             BuildBufferBase bbuf = new BuildBufferBase();
             bbuf.AddUInt16((ushort)pt);
             if (ipaddr == null) {
-                physChannel.Broadcast(bbuf, 41797, false);
+                physChannel.Broadcast(bbuf, (int)MyPorts.BTAtraffic2listenOnly, false);
             } else {
-                physChannel.OurSendTo(bbuf, new System.Net.IPEndPoint(ipaddr, 41797));
+                physChannel.OurSendTo(bbuf, new System.Net.IPEndPoint(ipaddr, (int)MyPorts.BTAtraffic2listenOnly));
             }
         }
 
@@ -97,7 +97,7 @@ namespace BaseLibrary {
                 bbIPEP = new myIPEndPoint(agentEndpoint);
                 bbIPEP.Encode(bbuf);
             } else {
-                bbIPEP = new myIPEndPoint("3.3.3.3:3");           // Bugzilla #609 - just to make the packet look normal.
+                bbIPEP = new myIPEndPoint("3.3.3.3:3");           // just to make the packet look normal.
                 bbIPEP.Encode(bbuf);
             }
 
@@ -177,7 +177,7 @@ namespace BaseLibrary {
             if (btaChannel != null) {
                 try {
                     if (destAddr == null) {
-                        btaChannel.Broadcast(bbuf, 41797, true);
+                        btaChannel.Broadcast(bbuf, (int)MyPorts.BTAtraffic2listenOnly, true);
                     } else {
                         btaChannel.commChannelSocket.SendTo(bbuf.buildbuf, bbuf.ptr, System.Net.Sockets.SocketFlags.None, destAddr);
                     }
@@ -192,7 +192,7 @@ namespace BaseLibrary {
                 try {
                     // if you want to trace on another station we have to change address
                     System.Net.IPAddress other = System.Net.IPAddress.Broadcast;
-                    udpc.Send(bbuf.buildbuf, bbuf.ptr, new System.Net.IPEndPoint(other, 41797));
+                    udpc.Send(bbuf.buildbuf, bbuf.ptr, new System.Net.IPEndPoint(other, (int)MyPorts.BTAtraffic2listenOnly));
                 } catch {
                 }
             }

@@ -93,7 +93,7 @@ namespace BaseLibrary {
             string retStr = "";
             if (start != 0) retStr = "... ";
             for (int i = start; i < System.Math.Min(start + tobeDisplayedLen, end); i++) {
-                if (i == ptr) {   //Bugzilla #079 These bucket brackets were causing confusion with meta-comments
+                if (i == ptr) {   // These bucket brackets were causing confusion with meta-comments
                     retStr += string.Format("[{0,2:X2}] ", buildbuf[i]);
                 } else {
                     retStr += string.Format("{0,2:X2} ", buildbuf[i]);
@@ -187,9 +187,7 @@ namespace BaseLibrary {
             // success on one endedness...
             // this is what might be known as a hack
             // its clunky but it works.
-            double nr = System.BitConverter.ToDouble(by, 0);
-
-            return nr;
+            return System.BitConverter.ToDouble(by, 0);
         }
 
 
@@ -220,15 +218,13 @@ namespace BaseLibrary {
         public float DecodePayloadReal() {
             byte[] by = new byte[4];
             for (int i = 0; i < 4; i++) by[3 - i] = buildbuf[ptr++];
-            float val = System.BitConverter.ToSingle(by, 0);
-            return (float)val;
+            return System.BitConverter.ToSingle(by, 0);
         }
 
         public double DecodePayloadDouble() {
             byte[] by = new byte[8];
             for (int i = 0; i < 8; i++) by[7 - i] = buildbuf[ptr++];
-            double nr = System.BitConverter.ToDouble(by, 0);
-            return nr;
+            return System.BitConverter.ToDouble(by, 0);
         }
 
 
@@ -300,8 +296,7 @@ namespace BaseLibrary {
 
         #region extractors
         public ushort ExtractUInt16() {
-            ushort sc = (ushort)((GetByte() << 8) | (GetByte()));
-            return sc;
+            return (ushort)((GetByte() << 8) | (GetByte()));
         }
 
 

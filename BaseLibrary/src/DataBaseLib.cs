@@ -728,8 +728,8 @@ namespace BaseLibrary
         /// This turns out to be a more commonly used method than I thought.  TLAppMsgQueue is the 
         /// current subclass using this
         /// </summary>
-        /// <param name="obed"></param>
-        public void Enqueue(T obed)
+        /// <param name="item"></param>
+        public void Enqueue(T item)
         {
             // Enqueue, Dequeue and Count hide rather than override the Queue<T> members, so this
             // locking applies only to calls made through a myQueue<T> reference.
@@ -742,7 +742,7 @@ namespace BaseLibrary
                     Reports.MessageTodo(string.Format("m0263  - Message Queue [{0}] overflow", myName));
                     return;  // Interesting that we don't wrap around to the head of this buffer but just refuse to put more packets on
                 }
-                base.Enqueue(obed);
+                base.Enqueue(item);
                 // Wakes any BlockingDequeue waiter; the event stays set until a later
                 // BlockingDequeue finds the queue empty and resets it.
                 mre.Set();

@@ -88,8 +88,7 @@ namespace BaseLibrary {
                     BACnetTrafficAnalyzer.SendBTAPacketCaptureUDP((System.Net.IPEndPoint)LocalEndPoint, (System.Net.IPEndPoint)LocalEndPoint, ipep, BTApacketType.BACstd, true, outbuf, sz);
                 }
 
-                int i = SendTo(outbuf, sz, System.Net.Sockets.SocketFlags.None, ipep);
-                return i;
+                return SendTo(outbuf, sz, System.Net.Sockets.SocketFlags.None, ipep);
             } catch (System.Exception e) {
                 string ipepS = ipep == null ? "NULL" : ipep.ToString();
                 Reporters.Reports.MessageNotify($"m1040 - Unable to send packet to {ipepS}, due to [{ e.ToString()}]. Check Network Connection");

@@ -103,7 +103,7 @@ namespace BaseLibrary
             // dispatching.
             if (Application.ProductName.Contains("Traffic"))
             {
-                if (localPort == 41797 || localPort == 0)
+                if (localPort == (int)MyPorts.BTAtraffic2listenOnly || localPort == 0)
                 {
                     commChannelSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, 4 * 1024 * 1024);
                 }
@@ -386,8 +386,8 @@ namespace BaseLibrary
                             {     // so this is the one we are looking for.
                                 IPAddress ipAddress = UnicatIPInfo.Address;
                                 IPAddress mask = UnicatIPInfo.IPv4Mask;
-                                long bcast = ((long)UnicatIPInfo.Address.Address & (long)mask.Address) |
-                                    (~(long)mask.Address);
+                                long bcast = (UnicatIPInfo.Address.Address & mask.Address) |
+                                    (~mask.Address);
                                 return new IPAddress(bcast & 0xffffffffL);
                             }
                         }
@@ -440,8 +440,8 @@ namespace BaseLibrary
                                 // This is the same subnet-broadcast derivation as
                                 // FindBroadcastIPEP: address AND mask, OR the inverted mask,
                                 // trimmed to 32 bits.
-                                long bcast = ((long)UnicastIPInfo.Address.Address & (long)mask.Address);
-                                bcast |= ~(long)mask.Address;
+                                long bcast = (UnicastIPInfo.Address.Address & mask.Address);
+                                bcast |= ~mask.Address;
                                 ep = new IPEndPoint(new IPAddress(bcast & 0xffffffffL), remotePort);
                                 IPEndPoint lastEndPointUsedForTransmit =
                                      new IPEndPoint(UnicastIPInfo.Address, this.localIPEP.Port);
@@ -506,8 +506,7 @@ namespace BaseLibrary
         public override string ToString()
         {
             // Identifies the channel by its port only.
-            string s = "Port:" + commChannelSocket.ourSocketPort.ToString();
-            return s;
+            return "Port:" + commChannelSocket.ourSocketPort.ToString();
         }
     }
 }

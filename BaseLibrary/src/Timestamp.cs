@@ -42,8 +42,7 @@ namespace BaseLibrary {
         public override string ToString() {
             // to GMT as close to protocol as possible
             System.DateTime dt = GetUTCtime();
-            string dts = dt.ToString("HH:mm:ss") + '.' + (nanoseconds / 1000).ToString("d6");
-            return dts;
+            return dt.ToString("HH:mm:ss") + '.' + (nanoseconds / 1000).ToString("d6");
         }
 
         // seconds since 1970
@@ -51,17 +50,14 @@ namespace BaseLibrary {
             long ticks = seconds * 10000000L + (long)nanoseconds / 100;
             ticks += new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).Ticks;
 
-            System.DateTime tst = new System.DateTime(ticks);
-
-            return tst;
+            return new System.DateTime(ticks);
         }
 
         public string ToStringFormatLong() {
             // to long string local time format
             System.DateTime dt = GetUTCtime();
             System.DateTime st = dt.ToLocalTime();
-            string dts = st.ToString("yyyy/MM/dd HH:mm:ss") + '.' + (nanoseconds / 1000).ToString("d6");
-            return dts;
+            return st.ToString("yyyy/MM/dd HH:mm:ss") + '.' + (nanoseconds / 1000).ToString("d6");
         }
 
 

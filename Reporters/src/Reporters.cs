@@ -641,8 +641,8 @@ namespace Reporters
             // packet common header
             writer.Write((uint)0);              // seconds
             writer.Write((uint)0);              // microseconds
-            writer.Write((uint)(len + 8 + 2));  // if_len
-            writer.Write((uint)(len + 8 + 2));  // oh_len
+            writer.Write((uint)(len + 8 + 2));  // incl_len
+            writer.Write((uint)(len + 8 + 2));  // orig_len
 
             // packet header (8+len+2 bytes)
             // nominal format = XmHHSSS + payload, where X[0..4] is a nominal VLAN ID and Y[0..7] is the vm number
