@@ -384,7 +384,7 @@ namespace BACnet_Browser_Baseline
             // A router's device instance is not known: the wildcard instance addresses its Device
             // object. The answer reaches the tree through its packet queue, as a device's object list
             // does during discovery; a router that does not answer ends in the library's timeout report.
-            new BACnetDevice(menuBACnetNode, 4194303).ReadObjectList();
+            new BACnetDevice(menuBACnetNode, BACnetEnums.DEVICE_WILDCARD).ReadObjectList();
         }
 
         private void buttonMinimize_Click(object sender, EventArgs e)
@@ -703,9 +703,9 @@ namespace BACnet_Browser_Baseline
         {
             DataGridViewCell sCell = dgvloc.SelectedCells[0];
             string dvcID = dgvloc.Rows[sCell.RowIndex].Cells[0].Value.ToString();
-            string ovjID = dgvloc.Rows[sCell.RowIndex].Cells[1].Value.ToString();
+            string objID = dgvloc.Rows[sCell.RowIndex].Cells[1].Value.ToString();
 
-            KnownProperty kp = locDevPage.FindAnyKnownProperty(dvcID, ovjID);
+            KnownProperty kp = locDevPage.FindAnyKnownProperty(dvcID, objID);
             BACnetObjectIdentifier oId = kp.objectID;
             BACnetObject bacnetobject = BACnetObject.Factory(kp.device, new BACnetDatatypeObjectIdentifier(oId.objectType, oId.objectInstance));
             return bacnetobject;                
@@ -751,9 +751,9 @@ namespace BACnet_Browser_Baseline
                 if (dataGridViewMainForm.Rows.Count > sCell.RowIndex && dataGridViewMainForm.Rows[sCell.RowIndex].Cells.Count > 1 && dataGridViewMainForm.Rows[sCell.RowIndex].Cells[0].Value != null && dataGridViewMainForm.Rows[sCell.RowIndex].Cells[1].Value != null)
                 {
                     string dvcID = dataGridViewMainForm.Rows[sCell.RowIndex].Cells[0].Value.ToString();
-                    string ovjID = dataGridViewMainForm.Rows[sCell.RowIndex].Cells[1].Value.ToString();
+                    string objID = dataGridViewMainForm.Rows[sCell.RowIndex].Cells[1].Value.ToString();
 
-                    pageViewMainForm.DeletePropertyFromPage(dvcID, ovjID);
+                    pageViewMainForm.DeletePropertyFromPage(dvcID, objID);
                 }
                 else
                 {
@@ -914,11 +914,11 @@ namespace BACnet_Browser_Baseline
             treeViewDevices.TreeViewOnUI2.Nodes[0].Nodes[0].Expand();
 
             lock (pageViewMainForm.knownPropertyList2)
-                foreach (var ey in pageViewMainForm.knownPropertyList2)
+                foreach (var kp in pageViewMainForm.knownPropertyList2)
                 {
                     try
                     {
-                        pageViewMainForm.EstablishDPgridRow(ey);
+                        pageViewMainForm.EstablishDPgridRow(kp);
                     }
                     catch (Exception E)
                     {

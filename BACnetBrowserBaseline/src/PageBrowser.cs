@@ -418,12 +418,12 @@ namespace BACnet_Browser_Baseline {
         }
 
         private void contextMenuStripPageViewGrid_Opening(object sender, CancelEventArgs e) {
-            var cellcount = dataGridViewDevice.SelectedRows;
+            var selectedRows = dataGridViewDevice.SelectedRows;
 
             // With no selected row, the items keep the state set by the previous opening.
-            if (cellcount.Count == 0) { return; }
+            if (selectedRows.Count == 0) { return; }
 
-            if (cellcount.Count == 1) {
+            if (selectedRows.Count == 1) {
                 // The first two characters of the selected row's Object_ID pick the menu layout.
                 var str = dataGridViewDevice.Rows[dataGridViewDevice.SelectedCells[0].RowIndex].Cells[1].Value.ToString();
                 str = str.Substring(0, 2);
@@ -695,10 +695,10 @@ namespace BACnet_Browser_Baseline {
                 // Every loaded page, not only the current one, gets a grid row for each known
                 // property, with its Object_ID filled from objectID. Each property list is locked
                 // while it is walked so it cannot change during the loop.
-                foreach (DevicePage thePageBrowser in DeviceBrowserManager.GetPages()) {
-                    lock (thePageBrowser.knownPropertyList2) {
-                        foreach (KnownProperty p in thePageBrowser.knownPropertyList2) {
-                            var row = thePageBrowser.EstablishDPgridRow(p);
+                foreach (DevicePage page in DeviceBrowserManager.GetPages()) {
+                    lock (page.knownPropertyList2) {
+                        foreach (KnownProperty p in page.knownPropertyList2) {
+                            var row = page.EstablishDPgridRow(p);
                             row.Object_ID = p.objectID.ToString();
                         }
                     }

@@ -815,9 +815,9 @@ namespace GUILibrary
                 mtapp.unconfirmedServiceChoice != APDUUnconfirmedService.UNCONFIRMED_SERVICE.I_AM)
                 return true;
 
-            APDUUnconfirmedServiceRequestIAm ascuur = (APDUUnconfirmedServiceRequestIAm)mtapp;
+            APDUUnconfirmedServiceRequestIAm iAm = (APDUUnconfirmedServiceRequestIAm)mtapp;
 
-            if (ascuur == null)
+            if (iAm == null)
                 throw new ProgrammingException("m2336 - why are we even trying this then? " + mtapp);
 
             try
@@ -831,7 +831,7 @@ namespace GUILibrary
                     if (t.bacnetNode != null)
                     {
                         if (t.device.bacnetDeviceObject != null &&
-                            t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance == ascuur.objectID.objectInstance)
+                            t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance == iAm.objectID.objectInstance)
                         {
                             if (t.bacnetNode.bacnetRoute.Equals(pkt.route))
                             {
@@ -845,15 +845,15 @@ namespace GUILibrary
                                 {
                                     ok &= t.device.bacnetDeviceObject != null;
 
-                                    if (!vendorID.Equals(ascuur.vendorID))
+                                    if (!vendorID.Equals(iAm.vendorID))
                                     {
-                                        Deactivate(t, string.Format("New Vendor ID [{0}] does not match original [{1}], we are no longer certain we are referencing the same device. Deactivating.", ascuur.vendorID, vendorID));
+                                        Deactivate(t, string.Format("New Vendor ID [{0}] does not match original [{1}], we are no longer certain we are referencing the same device. Deactivating.", iAm.vendorID, vendorID));
                                         ok = false;
                                     }
                                     else
-                                        if (!maxapdu.Equals(ascuur.maxAPDUlen))
+                                        if (!maxapdu.Equals(iAm.maxAPDUlen))
                                         {
-                                            Deactivate(t, string.Format("New Max APDU len [{0}] does not match original [{1}], we are no longer certain we are referencing the same device. Deactivating.", ascuur.maxAPDUlen, maxapdu));
+                                            Deactivate(t, string.Format("New Max APDU len [{0}] does not match original [{1}], we are no longer certain we are referencing the same device. Deactivating.", iAm.maxAPDUlen, maxapdu));
                                             ok = false;
                                         }
                                 }
@@ -862,13 +862,13 @@ namespace GUILibrary
                             }
                             else
                                 // device instance conflict 
-                                DeactivateInstance(t, ascuur.objectID.objectInstance, pkt.route);
+                                DeactivateInstance(t, iAm.objectID.objectInstance, pkt.route);
                         }
                         else
                             // not set, waiting for ack
                             if (t.device.bacnetDeviceObject == null)
                             {
-                                t.device.EmbellishWithIAm(ascuur);
+                                t.device.EmbellishWithIAm(iAm);
                                 tnd = t;
                             }
                     }
@@ -886,18 +886,18 @@ namespace GUILibrary
                         // check vendor id 
                         if (t.bacnetNode.bacnetRoute.Equals(pkt.route) && 
                             t.device.bacnetDeviceObject != null &&
-                            t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance == ascuur.objectID.objectInstance &&
-                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.VENDOR_IDENTIFIER).Equals(ascuur.vendorID) &&
-                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.MAX_APDU_LENGTH_ACCEPTED).Equals(ascuur.maxAPDUlen))
+                            t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance == iAm.objectID.objectInstance &&
+                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.VENDOR_IDENTIFIER).Equals(iAm.vendorID) &&
+                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.MAX_APDU_LENGTH_ACCEPTED).Equals(iAm.maxAPDUlen))
                         {
                             // One device comes online, and the other others goes offline
                             if (DeactivateDevID(t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance, pkt.route))
                             {
                                 // Let the user know we reactivated as well
-                                t.DecorateWarningText(string.Format("Reactivated - very likely to be an identical Device Instance [{0}]", ascuur.objectID.objectInstance), false);
+                                t.DecorateWarningText(string.Format("Reactivated - very likely to be an identical Device Instance [{0}]", iAm.objectID.objectInstance), false);
                             }
                             else
-                            if (DeactivateBACaddr(t.bacnetNode.bacnetRoute, ascuur.objectID.objectInstance))
+                            if (DeactivateBACaddr(t.bacnetNode.bacnetRoute, iAm.objectID.objectInstance))
                             {
                                 // Let the user know we reactivated as well
                                 t.DecorateWarningText(string.Format("Reactivated - very likely to be an identical BACnet Address [{0}]", pkt.route.bacnetAddress), false);
@@ -918,15 +918,15 @@ namespace GUILibrary
                 {
                     if (t.bacnetNode.bacnetRoute.Equals(pkt.route))
                     {
-                        DeactivateRoute(t, pkt.route, ascuur.objectID.objectInstance);
+                        DeactivateRoute(t, pkt.route, iAm.objectID.objectInstance);
                         continue;
                     }
                     // Disagree, leave runs clean DON'T DEFCOM
                     if (t.device.bacnetDeviceObject != null &&
                         t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance ==
-                        ascuur.objectID.objectInstance)
+                        iAm.objectID.objectInstance)
                     {
-                        DeactivateInstance(t, ascuur.objectID.objectInstance, pkt.route);
+                        DeactivateInstance(t, iAm.objectID.objectInstance, pkt.route);
                         continue;
                     }
                 }
@@ -964,13 +964,13 @@ namespace GUILibrary
         private void Submit_IAm(CommChannelBACnet commChannel,  BACnetInPacket pkt, uint instance)
         {
             APDUUnconfirmedServiceRequestIAm iAm = new APDUUnconfirmedServiceRequestIAm(
-                new BACnetPropertyObjectIdentifier(BACnetEnums.OBJECT_TYPE.DEVICE,(uint)instance),
+                new BACnetPropertyObjectIdentifier(BACnetEnums.OBJECT_TYPE.DEVICE,instance),
                 1024,
                 new BACnetPropertySegmentation(BACnetPropertySegmentation.SEGMENTATION.NONE),
-                (VendorID)343
+                VendorID.BACTest
                 );
 
-            (pkt as BACnetPacket).messageAPDU =  iAm;
+            pkt.messageAPDU =  iAm;
 
             Submit_Packet(commChannel, pkt);
         }

@@ -82,10 +82,10 @@ namespace GUILibrary
             // A Graphics for the whole desktop supplies the DPI values (DpiX/DpiY, the values
             // GetDeviceCaps gives, also where there is no gdi32, as under Mono).
             var g = Graphics.FromHwnd(IntPtr.Zero);
-            float LogicalScreenHeight = g.DpiY;
-            float PhysicalScreenWidth = g.DpiX;
-            xFac = PhysicalScreenWidth / 96;
-            yFac = LogicalScreenHeight / 96;
+            float dpiY = g.DpiY;
+            float dpiX = g.DpiX;
+            xFac = dpiX / 96;
+            yFac = dpiY / 96;
             baseXloc = 115;
             rowSpacing = 26;
             labelOffset = 110;
@@ -156,8 +156,7 @@ namespace GUILibrary
                     {
                         // Each display is given the form and its slot index and is expected to
                         // place its own controls from the shared layout fields.
-                        var pad = new PriorityArrayDisplay(this, i);
-                        tblist.Add(pad);
+                        tblist.Add(new PriorityArrayDisplay(this, i));
                     }
                 }
                 else
@@ -453,8 +452,7 @@ namespace GUILibrary
 
                     if (objectToWriteTo.isCommandable())
                     {
-                        PROPERTY_ID p16 = PROPERTY_ID.RELINQUISH_DEFAULT;
-                        r = objectToWriteTo.ReadPropertyResp(p16);
+                        r = objectToWriteTo.ReadPropertyResp(PROPERTY_ID.RELINQUISH_DEFAULT);
                         if (!(r is RespTypeError))
                         {
                     // Focus must be read on the UI thread, so the check is run through Invoke.

@@ -18,10 +18,10 @@ namespace GUILibrary
 				TreeNodeProperty n = tn as TreeNodeProperty;
 				if (n == null) { Reporters.Reports.MessagePanic("m0111 - Error modifying property"); return; }
 
-				TreeNodeObject parentDevice = tn.Parent as TreeNodeObject;
-				if (parentDevice == null) { Reporters.Reports.MessagePanic("m0816 - Error modifying property"); return; }
+				TreeNodeObject parentObject = tn.Parent as TreeNodeObject;
+				if (parentObject == null) { Reporters.Reports.MessagePanic("m0816 - Error modifying property"); return; }
 
-				BACnetLibrary.BACnetObject bo = parentDevice.referencedBACnetObject;
+				BACnetLibrary.BACnetObject bo = parentObject.referencedBACnetObject;
 
 				BACnetLibrary.BACnetProperty theProperty = bo.FindProperty(n.associatedProperty.propertyID.Value);
 
@@ -77,10 +77,10 @@ namespace GUILibrary
 				TreeNodeProperty n = tn as TreeNodeProperty;
 				if (n == null) { Reporters.Reports.MessagePanic("m0117 - Error modifying property"); return; }
 
-				TreeNodeObject parentDevice = tn.Parent as TreeNodeObject;
-				if (parentDevice == null) { Reporters.Reports.MessagePanic("m0118 - Error modifying property"); return; }
+				TreeNodeObject parentObject = tn.Parent as TreeNodeObject;
+				if (parentObject == null) { Reporters.Reports.MessagePanic("m0118 - Error modifying property"); return; }
 
-				BACnetLibrary.BACnetProperty bp = parentDevice.referencedBACnetObject.FindProperty(n.associatedProperty.propertyID.Value);
+				BACnetLibrary.BACnetProperty bp = parentObject.referencedBACnetObject.FindProperty(n.associatedProperty.propertyID.Value);
 				bp.Read(-1, false, 3 /* seconds timeout */);
 
 				Console.WriteLine(bp);

@@ -203,7 +203,7 @@ namespace GUILibrary
         {
             myTreeNode smc = EstablishAccessibleNetworks();  // Singular most common - smc
 
-            if (networkNumber == 65535)
+            if (networkNumber == BACnetAddress.GLOBAL_BROADCAST_NETWORK)
                 throw new ProtocolException("m2332", ProtocolException.ExceptionType.ExceptionGeneral);
 
             TreeNodeNetwork network = null;

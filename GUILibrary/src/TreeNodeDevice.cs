@@ -26,12 +26,12 @@ namespace GUILibrary
 
         public TreeNodeDevice(TreeNodeDevice tnd) : base ( tnd.bacnetNode, tnd.firstPacketIndex)
         {
-            CheckParameters(tnd);
+            MoveChildNodesFrom(tnd);
         }
 
         public TreeNodeDevice(TreeNodeBACnetNode tnd) : base(tnd.bacnetNode, tnd.firstPacketIndex)
         {
-            CheckParameters(tnd);
+            MoveChildNodesFrom(tnd);
             bacnetNode = new BACnetDevice(tnd.bacnetNode);
             this.ImageKey = this.SelectedImageKey = "device.png";
             UpdateText();
@@ -39,7 +39,7 @@ namespace GUILibrary
 
         public TreeNodeDevice(TreeNodeBACnetNode tnd, BACnetInPacket pkt) : base(new BACnetDevice(pkt), pkt.packetIndex)
         {
-            CheckParameters(tnd);
+            MoveChildNodesFrom(tnd);
             SetupDeviceDetails(pkt);
         }
 
@@ -91,7 +91,7 @@ namespace GUILibrary
                 
         }
 
-        void CheckParameters( TreeNodeBACnetNode tnd)
+        void MoveChildNodesFrom( TreeNodeBACnetNode tnd)
         {
             // The children move to this node with their kind (objects keep their properties)
             foreach( TreeNode child2 in tnd.Nodes.Cast<TreeNode>().ToList())
