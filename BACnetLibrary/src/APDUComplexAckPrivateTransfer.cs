@@ -12,7 +12,7 @@ namespace BACnetLibrary
         {
             vendorid = bbuf.DecodeContextTagUInt(0);
             servicenumber = bbuf.DecodeContextTagUInt(1);
-            if (vendorid == 7)
+            if (vendorid == (uint)VendorID.Siemens)
             {
                 if (servicenumber == 0x1FF)
                 {

@@ -102,7 +102,7 @@ namespace BACnetLibrary
             byte invokeID = confReqHeader.Encode(bbuf);
             if (checkForForcedError(BACnetOutPacket.FORCED_ERRORS.UndefinedService))
             {
-                bbuf.AddByte(250);
+                bbuf.AddByte((byte)CONFIRMED_SERVICE.UNDEFINED_CONFIRMED_SERVICE_FOR_BTC);
             }
             else bbuf.AddByte((byte)confirmedServiceChoice_local);
         }

@@ -22,7 +22,7 @@ namespace BACnetLibrary
             pduType = MessageTypeApp.PDU_TYPE.CONFIRMED_SERVICE_REQUEST;
             vendorId = bbuf.DecodeContextTagUInt16(0);
             serviceNumber = bbuf.DecodeContextTagUInt(1);
-            if (vendorId == 7)
+            if (vendorId == (ushort)VendorID.Siemens)
             {
                 if (serviceNumber == 511)   // ping service
                 {
@@ -42,7 +42,7 @@ namespace BACnetLibrary
             bbuf.AssertConstructedContextClosingTag(2);
         }
 
-        // this is a constructor for the APDU when it contains a specfic service sropUnit the type of message required.
+        // this is a constructor for the APDU when it contains a specfic service, i.e. the type of message required.
         public APDUconfirmedServiceRequestPrivateTransfer(BuildBuffer inbuf) : base(APDUConfirmedService.CONFIRMED_SERVICE.PRIVATE_TRANSFER, MAX_APDU.UP_TO_1476)
         {
             this.confirmedServiceChoice_local = APDUConfirmedService.CONFIRMED_SERVICE.PRIVATE_TRANSFER;     // This is a bit clunky, but don't know of a better way yet
@@ -58,7 +58,7 @@ namespace BACnetLibrary
         protected override byte? Encode2()
         {
             EncodeAPDUheader();
-            if (vendorId == 7)
+            if (vendorId == (ushort)VendorID.Siemens)
             {
                 if (serviceNumber == 511)       // this is their ping service
                 {

@@ -100,7 +100,7 @@ namespace BACnetLibrary
             if (bobject == null)
             {
                 errorMessage = new APDUConfirmedServiceErrorPDU(MessageTypeApp.ERROR_CLASS.OBJECT, MessageTypeApp.ERROR_CODE.UNKNOWN_OBJECT, this.confirmedServiceChoice_local, confReqHeader.crHeaderInvokeID);
-                BACnetOutPacket pkt = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, (MessageTypeApp)errorMessage);
+                BACnetOutPacket pkt = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, errorMessage);
                 pkt.EncodeAndSendPacket(false);
                 return;
             }
@@ -110,7 +110,7 @@ namespace BACnetLibrary
             if (prop == null)
             {
                 errorMessage = new APDUConfirmedServiceErrorPDU(MessageTypeApp.ERROR_CLASS.OBJECT, MessageTypeApp.ERROR_CODE.UNKNOWN_PROPERTY, confirmedServiceChoice_local, confReqHeader.crHeaderInvokeID);
-                BACnetOutPacket pkt = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, (MessageTypeApp)errorMessage);
+                BACnetOutPacket pkt = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, errorMessage);
                 pkt.EncodeAndSendPacket(false);
                 return;
             }
@@ -120,7 +120,7 @@ namespace BACnetLibrary
                 if (pvProp.value == null)
                 {
                     errorMessage = new APDUConfirmedServiceErrorPDU(MessageTypeApp.ERROR_CLASS.OBJECT, MessageTypeApp.ERROR_CODE.UNKNOWN_PROPERTY, confirmedServiceChoice_local, confReqHeader.crHeaderInvokeID);
-                    BACnetOutPacket pkt = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, (MessageTypeApp)errorMessage);
+                    BACnetOutPacket pkt = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, errorMessage);
                     pkt.EncodeAndSendPacket(false);
                     return;
                 }
@@ -130,7 +130,7 @@ namespace BACnetLibrary
             // Send back the answer
             ConfComplexAckHeader compHdr = new ConfComplexAckHeader(((APDUconfirmedServiceRequestReadProperty)parentBACnetInPacket.bacnetMessage).confReqHeader.crHeaderInvokeID);  // mirror the invokeID
             errorMessage = new APDUComplexAckOut(bobject, prop, APDUConfirmedService.CONFIRMED_SERVICE.READ_PROPERTY, compHdr);
-            BACnetOutPacket pkt2 = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, (MessageTypeApp)errorMessage);
+            BACnetOutPacket pkt2 = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, errorMessage);
             pkt2.EncodeAndSendPacket(false);
         }
 

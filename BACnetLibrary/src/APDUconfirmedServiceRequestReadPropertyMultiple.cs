@@ -90,7 +90,7 @@ namespace BACnetLibrary
         public override void Respond()
         {
             MessageTypeApp errorMessage = new APDURejectPDU(confReqHeader.crHeaderInvokeID, APDURejectPDU.REJECT_REASON.UNRECOGNIZED_SERVICE);
-            BACnetOutPacket pkt = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, (MessageTypeApp)errorMessage);
+            BACnetOutPacket pkt = new BACnetOutPacket((BACnetRoute)parentBACnetInPacket.route, errorMessage);
             pkt.EncodeAndSendPacket(false);
         }
     }

@@ -526,7 +526,7 @@ namespace BACnetLibrary
         {   // allow for either 'broadcast' network number  OR broadcast MAC address
             get
             {
-                if (networkNumber == 0xFFFF)
+                if (networkNumber == GLOBAL_BROADCAST_NETWORK)
                 {   // but the messages DO tend to use this one - use this one to find broadcasts please 
                     if (mac.length == 0) return true; // assume a NN of 0xFFFF and MAC length of 0 is a broadcast - 
                     throw new ProtocolException("m2153 - inconsistent NN and MAC.length for b'cast", ProtocolException.ExceptionType.CRITICAL);

@@ -44,7 +44,7 @@ namespace BACnetLibrary
 		/// </summary>
 		private void StoreLocal(uint oid)
 		{
-			uint lobjty = (uint)((oid >> 22) & 0x3ff);
+			uint lobjty = (oid >> 22) & 0x3ff;
 			if (Enum.IsDefined(typeof(BACnetEnums.OBJECT_TYPE), (int)lobjty))
 			{
 				// ok, defined type
@@ -58,7 +58,7 @@ namespace BACnetLibrary
 				// User-defined object types are allowed here
 			}
 			this.objectType = (BACnetEnums.OBJECT_TYPE)lobjty;
-			this.objectInstance = (uint)(oid & 0x3FFFFF);
+			this.objectInstance = oid & 0x3FFFFF;
 		}
 
 		private void DecodeGeneric(BuildBuffer bbuf, int tagOrContext)
@@ -90,7 +90,7 @@ namespace BACnetLibrary
 		/// </summary>
 		public BACnetDatatypeObjectIdentifier(BACnetEnums.OBJECT_TYPE objt, uint objinst, bool allowIllegalID = false)
 		{
-			if (objinst > 0x3FFFFF) if (!allowIllegalID)
+			if (objinst > BACnetEnums.BACNET_MAX_INSTANCE) if (!allowIllegalID)
 					throw new ProgrammingException("m0022 - Illegal instance value");
 			this.objectType = objt;
 			this.objectInstance = objinst;

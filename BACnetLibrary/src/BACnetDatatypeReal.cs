@@ -70,7 +70,7 @@ namespace BACnetLibrary
         }
         public override void MakeMeUnique()
         {
-            value = (float)(value + 3);
+            value += 3;
         }
 
         public override BACnetDatatype CreateUniqueDataDeltaMore(float delta)

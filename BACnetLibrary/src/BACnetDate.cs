@@ -65,7 +65,7 @@ namespace BACnetLibrary
 			this.dayOfWeek = BACnetEnums.DAYS_OF_WEEK.Any;
 			this.year = year - 1900;
 			this.month = month;
-			this.dayOfMonth = (DayOfMonth)day;
+			this.dayOfMonth = day;
 		}
 
 		public BACnetDate(int year, int month, int day)
@@ -199,10 +199,10 @@ namespace BACnetLibrary
 
 		internal static string CleverFormatDay(int val, string fmt)
 		{
-			if (val == 32)
+			if (val == (int)DayOfMonth.LastDayOfMonth)
 				return "Last";
 
-			return CleverFormat((int)val, fmt);
+			return CleverFormat(val, fmt);
 		}
 
 		public override void Increment(int val)

@@ -543,12 +543,12 @@ namespace BACnetLibrary
             SetupCommon(instance);
         }
 
-        public BACnetDevice(BACnetInPacket pkr) : base(pkr.bacnetManager, new BACnetRouteDirect(pkr))
+        public BACnetDevice(BACnetInPacket pkt) : base(pkt.bacnetManager, new BACnetRouteDirect(pkt))
         {
-            if (pkr.bacnetMessage is APDUUnconfirmedServiceRequestIAm)
+            if (pkt.bacnetMessage is APDUUnconfirmedServiceRequestIAm)
                 try
                 {
-                    var iam = (APDUUnconfirmedServiceRequestIAm)pkr.bacnetMessage;
+                    var iam = (APDUUnconfirmedServiceRequestIAm)pkt.bacnetMessage;
                     EstablishObject(iam.objectID);
                     bacnetDeviceObject.vendorID = iam.vendorID;
                     bacnetDeviceObject.EstablishPropertyWithUpdate(iam.segmentationSupported);
@@ -557,7 +557,7 @@ namespace BACnetLibrary
                 catch (Exception e)
                 {
                     Reports.MessagePanic("m1820", e);
-                    var iam = (APDUUnconfirmedServiceRequestIAm)pkr.bacnetMessage;
+                    var iam = (APDUUnconfirmedServiceRequestIAm)pkt.bacnetMessage;
                     EstablishObject(
                         new BACnetDatatypeObjectIdentifier(BACnetEnums.OBJECT_TYPE.DEVICE,
                             iam.objectID.objectInstance));

@@ -124,7 +124,7 @@ namespace BACnetLibrary
         {
             try
             {
-                if (!isNPDUonly && (commChannelBACnet is CommChannelBACnetIP || (inbuf.bbuflen > 0 && inbuf.buildbuf[0] == 0x81)))
+                if (!isNPDUonly && (commChannelBACnet is CommChannelBACnetIP || (inbuf.bbuflen > 0 && inbuf.buildbuf[0] == BACnetEnums.BVLC_TYPE_BIP)))
                 {
                     DecodeBVLC();
                     if (bvlcInfo == null)

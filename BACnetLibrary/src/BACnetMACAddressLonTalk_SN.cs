@@ -15,9 +15,9 @@ namespace BACnetLibrary {
         }
 
         internal override void EncodeGeneric(BuildBufferBase bbuf) {
-            bbuf.AddByte((int)2);
-            bbuf.AddByte((int)subnet);
-            bbuf.AddByte((int)node);
+            bbuf.AddByte(2);
+            bbuf.AddByte(subnet);
+            bbuf.AddByte(node);
         }
 
         public override bool Equals(object mad) {

@@ -46,7 +46,7 @@ namespace BACnetLibrary {
         }
         internal override void EncodeGeneric(BuildBufferBase bbuf) {
             // Length byte 1, then the station byte.
-            bbuf.AddByte((int)1);
+            bbuf.AddByte(1);
             bbuf.AddByte((int)value);
         }
 

@@ -75,7 +75,7 @@ namespace BACnetLibrary {
         }
 
         internal override void EncodeGeneric(BuildBufferBase bbuf) {
-            bbuf.AddByte((int)6);
+            bbuf.AddByte(6);
             // Writes the length 6 and leaves the address and port bytes to myIPEndPoint.Encode.
             value.Encode(bbuf);
         }

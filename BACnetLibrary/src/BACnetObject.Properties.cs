@@ -162,7 +162,7 @@ namespace BACnetLibrary
             {
                 AddProperty(prop);
             }
-            else if (!existing.Equals((object)prop))
+            else if (!existing.Equals(prop))
             {
                 Reporters.Reports.MessageTodo($"m2316 - changing properties are common with BSA due to duplicate device instances... note and move on - [{this}] - [{existing}] vs [{prop}]", new System.DateTime(2021, 5, 30));
             }
@@ -250,7 +250,7 @@ namespace BACnetLibrary
                 return false;
             }
 
-            return other.propObjectID.Equals((object)this);
+            return other.propObjectID.Equals(this);
         }
 
         /// <summary>
@@ -535,7 +535,7 @@ namespace BACnetLibrary
                 return;
             }
 
-            propertyStack.Add((BACnetProperty)prop);
+            propertyStack.Add(prop);
         }
         public void RestoreProperties()
         {

@@ -159,17 +159,17 @@ namespace BACnetLibrary
                     RespType resp = bacnetProp.parentBACnetObject.ReadRangePosition(bacnetProp.propertyID.Value, (int)position, 1, errorsTolerated, false, true);
                     if (resp is RespTypeComplexAck)
                     {
-                        APDUComplexAckInReadRange ymca = resp.bacnetInPacket.messageAPDU as APDUComplexAckInReadRange;
-                        if (ymca.itemCount != 0)
+                        APDUComplexAckInReadRange readRangeAck = resp.bacnetInPacket.messageAPDU as APDUComplexAckInReadRange;
+                        if (readRangeAck.itemCount != 0)
                         {
-                            BACnetDatatypeList list = ymca.GetBACnetApplicationData() as BACnetDatatypeList;
+                            BACnetDatatypeList list = readRangeAck.GetBACnetApplicationData() as BACnetDatatypeList;
                             if (list != null && list.values?.Count > 0)
                             {
                                 values.Add(list.values[0]);
                                 success = true;
                             }
                         }
-                        if (ymca.itemCount == 0 || ymca.resultFlags.lastItem)
+                        if (readRangeAck.itemCount == 0 || readRangeAck.resultFlags.lastItem)
                         {
                             // done.
                             break;

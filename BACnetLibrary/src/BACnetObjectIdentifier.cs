@@ -134,7 +134,7 @@ namespace BACnetLibrary
         /// <param name="objinst"></param>
         public BACnetObjectIdentifier(BACnetEnums.OBJECT_TYPE objt, uint objinst, bool allowIllegalID = false)
         {
-            if (objinst > 0x003FFFFF && !allowIllegalID)
+            if (objinst > BACnetEnums.BACNET_MAX_INSTANCE && !allowIllegalID)
                 throw new ProgrammingException("m0022 - Illegal instance value");
 
             this.objectType = objt;

@@ -601,7 +601,7 @@ namespace BACnetLibrary
 
 			for (int i = start; i < start + len; i++) {
 				net.SetPropertyID(this.propertyID.Value);
-				net.SetIndex((int)i);
+				net.SetIndex(i);
 			}
 
 			BaseLib.SetBreakPointTrigger(BreakType.ReadMultipleArray);
