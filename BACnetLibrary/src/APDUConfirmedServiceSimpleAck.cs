@@ -47,8 +47,7 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            string rv = string.Format("Simple ACK");
-            return rv;
+            return string.Format("Simple ACK");
         }
 
     }

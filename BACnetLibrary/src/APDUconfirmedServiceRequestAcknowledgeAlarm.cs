@@ -59,8 +59,7 @@ namespace BACnetLibrary
 
     public override string ToString()
     {
-      string str = string.Format("Acknowledge Alarm {0} Process:{1} {2} EvtTime:{3} src:[{4}] AckTime:{5}", objectID, processID, eventStateAcknowledged, timestamp, source, timeOfAck);
-      return str;
+      return string.Format("Acknowledge Alarm {0} Process:{1} {2} EvtTime:{3} src:[{4}] AckTime:{5}", objectID, processID, eventStateAcknowledged, timestamp, source, timeOfAck);
     }
 
     protected override byte? Encode2()

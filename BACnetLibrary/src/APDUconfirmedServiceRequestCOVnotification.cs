@@ -16,8 +16,7 @@ namespace BACnetLibrary {
     }
 
     public override string ToString() {
-      string instructions = "COV Notification / " + (this.commonCOV != null ? this.commonCOV.ToString() : "");
-      return instructions;
+      return "COV Notification / " + (this.commonCOV != null ? this.commonCOV.ToString() : "");
     }
 
     public override void Respond() {

@@ -32,7 +32,7 @@ namespace BACnetLibrary
         {
             objectID     = new BACnetDatatypeObjectIdentifier(bbuf, 0);           // ASHRAE 135 - 15.5
             propertyID = new BACnetDatatypePropertyID(bbuf, 1);
-            if (bbuf.remainingSpace > 0)            // see hammers/btc/321 SMACK for the issue with only two octets on the READ_PROERTY and "array index"
+            if (bbuf.remainingSpace > 0)            // some requests carry only the two tags, without an array index
             {
                 arrayIndex = bbuf.DecodeContextTagUInt(2);
             }
@@ -67,7 +67,7 @@ namespace BACnetLibrary
             }
             else if (checkForForcedError(BACnetOutPacket.FORCED_ERRORS.wrongTagNumber))
             {
-                bbuf.EncodeContextTag(7, (int)propertyID.value);        // 7 - invalid context code (formerly main.cs/4)
+                bbuf.EncodeContextTag(7, (int)propertyID.value);        // 7 - invalid context code
             }
             else if (checkForForcedError(BACnetOutPacket.FORCED_ERRORS.wrong8BitTagNumber))
             {
@@ -75,17 +75,17 @@ namespace BACnetLibrary
             }
             else
             {
-                bbuf.EncodeContextTag(1, (UInt32)propertyID.value);        // main.cs/3      
+                bbuf.EncodeContextTag(1, (UInt32)propertyID.value);
             }
             if (arrayIndex != null)
             {
                 if (checkForForcedError(BACnetOutPacket.FORCED_ERRORS.oversizedIndex))
                 {
-                    bbuf.EncodeContextTagOversized(2, (int)(arrayIndex.Value));        // main.cs/5 { SMACK (322) }
+                    bbuf.EncodeContextTagOversized(2, (int)(arrayIndex.Value));
                 }
                 else
                 {
-                    bbuf.EncodeContextTag(2, arrayIndex.Value);        // main.cs/5 { SMACK (322) }
+                    bbuf.EncodeContextTag(2, arrayIndex.Value);
                 }
             }
             return confReqHeader.crHeaderInvokeID;

@@ -16,8 +16,7 @@ namespace BACnetLibrary
 
     public override string ToString()
     {
-      string s = string.Format("RemoveListElement");
-      return s;
+      return string.Format("RemoveListElement");
     }
 
     protected override byte? Encode2()

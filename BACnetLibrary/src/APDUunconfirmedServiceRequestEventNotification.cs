@@ -19,8 +19,7 @@ namespace BACnetLibrary
 
 		public override ReqType RequestAllocator()
 		{
-			ReqTypeUnconfirmedRequest req_type = ReqTypeUnconfirmedRequest.Factory(parentBACnetInPacket);
-			return req_type;
+			return ReqTypeUnconfirmedRequest.Factory(parentBACnetInPacket);
 		}
 
 		public override string ToString()

@@ -33,8 +33,7 @@ namespace BACnetLibrary
 
 		protected override BACnetDatatype CreateDummyDataTypeForList()
 		{
-			BACnetTimeValue item = new BACnetTimeValue(new BACnetTime(System.DateTime.Now), new BACnetDatatypeBoolean(false));
-			return item;
+			return new BACnetTimeValue(new BACnetTime(System.DateTime.Now), new BACnetDatatypeBoolean(false));
 		}
 	}
 

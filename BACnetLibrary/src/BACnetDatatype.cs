@@ -406,8 +406,6 @@ namespace BACnetLibrary
         public BACnetAddress(int networkNumber, int mstpMACaddr)
         {
             this.networkNumber = (ushort)networkNumber;
-            var bbb = new byte[1];
-            bbb[0] = (byte)mstpMACaddr;
             mac = new BACnetMACAddressMSTP(mstpMACaddr);
         }
         public BACnetAddress(int networkNumber, BACnetMACaddress macAddress)
@@ -460,8 +458,7 @@ namespace BACnetLibrary
 
             var b = BACnetMACaddress.FactoryGeneric(bbuf);
 
-            var x = new BACnetAddress(a, b);
-            return x;
+            return new BACnetAddress(a, b);
         }
 
         public void EncodeGeneric(BuildBuffer bbuf)

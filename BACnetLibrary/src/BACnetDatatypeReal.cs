@@ -65,8 +65,7 @@ namespace BACnetLibrary
         }
         public override BACnetDatatype Clone()
         {
-            BACnetDatatypeReal temp = new BACnetDatatypeReal((double)value);
-            return temp;
+            return new BACnetDatatypeReal((double)value);
         }
         public override void MakeMeUnique()
         {
@@ -75,14 +74,12 @@ namespace BACnetLibrary
 
         public override BACnetDatatype CreateUniqueDataDeltaMore(float delta)
         {
-            BACnetDatatypeReal ret = new BACnetDatatypeReal(value + delta * 1.1);
-            return ret;
+            return new BACnetDatatypeReal(value + delta * 1.1);
         }
 
         public override BACnetDatatype CreateUniqueDataDeltaLess(float delta)
         {
-            BACnetDatatypeReal ret = new BACnetDatatypeReal(value + delta * 0.9);
-            return ret;
+            return new BACnetDatatypeReal(value + delta * 0.9);
         }
 
         public BACnetDatatypeReal(BuildBuffer bbuf, int context)

@@ -113,13 +113,11 @@ namespace BACnetLibrary
         }
         public override BACnetDatatype CreateUniqueDataDeltaLess(float delta)
         {
-            BACnetDatatypeSignedInt ret = new BACnetDatatypeSignedInt((int)(value + delta - 1));
-            return ret;
+            return new BACnetDatatypeSignedInt((int)(value + delta - 1));
         }
         public override BACnetDatatype CreateUniqueDataDeltaMore(float delta)
         {
-            BACnetDatatypeSignedInt ret = new BACnetDatatypeSignedInt((int)(value + delta + 1));
-            return ret;
+            return new BACnetDatatypeSignedInt((int)(value + delta + 1));
         }
         public override void SetDefaultValue()
         {

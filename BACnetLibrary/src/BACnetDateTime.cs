@@ -123,8 +123,7 @@ namespace BACnetLibrary
 			// When either part is default, the current local time is returned instead of a
 			// conversion. The year field counts from 1900, so a stored 124 becomes 2024.
 			if (this.time.isDefault || this.date.isDefault) return System.DateTime.Now;
-			var dt = new DateTime(1900 + this.date.year, (int)this.date.month, (int)this.date.dayOfMonth, this.time.hours, this.time.minutes, this.time.seconds);
-			return dt;
+			return new DateTime(1900 + this.date.year, (int)this.date.month, (int)this.date.dayOfMonth, this.time.hours, this.time.minutes, this.time.seconds);
 		}
 
 		public override bool Equals(object obj)
@@ -142,8 +141,7 @@ namespace BACnetLibrary
 		{
 			// The clone references the same date and time objects. Use DeepClone for independent
 			// parts.
-			var rv = new BACnetDateTime(this.date, this.time);
-			return rv;
+			return new BACnetDateTime(this.date, this.time);
 		}
 		public override BACnetDatatype CloneDifferent()
 		{

@@ -670,7 +670,6 @@ namespace BACnetLibrary
                     if (attribute.Description.Equals(description))
                         return (Enum)field.GetValue(null);
                 }
-                string name = field.Name;
                 if (field.Name.Equals(description))
                     return (Enum)field.GetValue(null);
             }

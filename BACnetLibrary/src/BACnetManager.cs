@@ -539,9 +539,7 @@ namespace BACnetLibrary
                 if (node != null)
                 {
 
-                    var dev = BACnetDevice.UpgradeToDeviceIfNecessary(node, iam);
-                
-                    return dev;
+                    return BACnetDevice.UpgradeToDeviceIfNecessary(node, iam);
                 }
 
                 var device = new BACnetDevice(iam.parentBACnetInPacket);

@@ -161,8 +161,7 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            string s = "ChangeOfState: "+newState?.ToString() + " / " + statusFlags?.ToString();
-            return s;
+            return "ChangeOfState: "+newState?.ToString() + " / " + statusFlags?.ToString();
         }
     }
 
@@ -285,8 +284,7 @@ namespace BACnetLibrary
 
         public override BACnetDatatype Clone()
         {
-            var clone = new BACnetStatusFlags(new List<bool>() { inAlarm, fault, overridden, outOfService });
-            return clone;
+            return new BACnetStatusFlags(new List<bool>() { inAlarm, fault, overridden, outOfService });
         }
 
         public override string ToString()

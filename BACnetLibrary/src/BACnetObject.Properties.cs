@@ -851,9 +851,7 @@ namespace BACnetLibrary
                 outPkt.SetValueToWrite(dataItem);
                 byte pktId = outPkt.EncodeAndSendConfirmedServicePacket();
 
-                RespType retval = pq.WaitForResponse(5000, false, false, false, pktId);
-
-                return retval;
+                return pq.WaitForResponse(5000, false, false, false, pktId);
             }
             finally
             {

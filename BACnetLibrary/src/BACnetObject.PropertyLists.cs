@@ -362,7 +362,6 @@ namespace BACnetLibrary
         /// <returns></returns>
         public static List<PROPERTY_ID> PropertiesRequired(BACnetEnums.OBJECT_TYPE objectType, uint bacnetRevision)
         {
-            List<PROPERTY_ID> result = new List<PROPERTY_ID>();
             if (doesSmartListExist(objectType, true))
             {
                 return Properties(objectType, bacnetRevision, true);
@@ -577,9 +576,7 @@ namespace BACnetLibrary
                      }
                 }
 
-                List<PROPERTY_ID> result2 = hash.ToList();
-
-                return result2;
+                return hash.ToList();
             }
         }
 
@@ -608,15 +605,12 @@ namespace BACnetLibrary
 
         public virtual IEnumerable<PROPERTY_ID> ObjectPropertiesRequired(uint bacnetRevision)
         {
-            IEnumerable<PROPERTY_ID> result = PropertiesRequired(this.propObjectID.objectID.objectType, bacnetRevision);
-
-            return result;
+            return PropertiesRequired(this.propObjectID.objectID.objectType, bacnetRevision);
         }
 
         public virtual IEnumerable<PROPERTY_ID> ObjectPropertiesOptional(uint bacnetRevision)
         {
-            IEnumerable<PROPERTY_ID> result = PropertiesOptional(this.propObjectID.objectID.objectType, bacnetRevision);
-            return result;
+            return PropertiesOptional(this.propObjectID.objectID.objectType, bacnetRevision);
         }
 
 

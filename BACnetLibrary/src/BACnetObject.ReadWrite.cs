@@ -103,7 +103,7 @@ namespace BACnetLibrary
                 int maxAPDUSDesired = 50;
                 int octetsPerProperty = 16;
 
-                // #21640 - reading long arrays too fast causes an error
+                // Reading long arrays too fast causes an error
                 BACnetProperty apduLengthProperty = this.FindProperty(PROPERTY_ID.MAX_APDU_LENGTH_ACCEPTED);                
                 if (apduLengthProperty == null)
                 {

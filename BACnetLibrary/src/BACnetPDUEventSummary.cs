@@ -37,8 +37,7 @@ namespace BACnetLibrary
         }
         public override string ToString()
         {
-            string s = objectId.ToString() + " State:" + eventState.ToString();
-            return s;
+            return objectId.ToString() + " State:" + eventState.ToString();
         }
     }
 }

@@ -40,28 +40,24 @@ namespace BACnetLibrary
         public string ToStringNoID()
         {
             uint vendorIDnumber = value.ToUInt();
-            string vendorString = Vendors.ToStringNoID(vendorIDnumber);
-            return vendorString;
+            return Vendors.ToStringNoID(vendorIDnumber);
         }
 
         public string ToString3LA()
         {
             uint vendorIDnumber = value.ToUInt();
-            string vendorString = Vendors.ToString3LA(vendorIDnumber);
-            return vendorString;
+            return Vendors.ToString3LA(vendorIDnumber);
         }
 
         public string ToString4LA()
         {
             uint vendorIDnumber = value.ToUInt();
-            string vendorString = Vendors.ToString4LAmax( vendorIDnumber);
-            return vendorString;
+            return Vendors.ToString4LAmax( vendorIDnumber);
         }
 
         public override string ToString()
         {
-            string txt = value.ToString() + " (" + ToStringNoID() + ")";
-            return txt;
+            return value.ToString() + " (" + ToStringNoID() + ")";
         }
 
         public override string EPICSstring()
