@@ -707,8 +707,7 @@ namespace BACnet_Browser_Baseline
 
             KnownProperty kp = locDevPage.FindAnyKnownProperty(dvcID, objID);
             BACnetObjectIdentifier oId = kp.objectID;
-            BACnetObject bacnetobject = BACnetObject.Factory(kp.device, new BACnetDatatypeObjectIdentifier(oId.objectType, oId.objectInstance));
-            return bacnetobject;                
+            return BACnetObject.Factory(kp.device, new BACnetDatatypeObjectIdentifier(oId.objectType, oId.objectInstance));
         }
 
         private void changeValueToolStripMenuItem_Click(object sender, EventArgs e)

@@ -26,7 +26,7 @@ namespace SmartServer_Library
             this.btnGetDirectoryListing = new System.Windows.Forms.Button();
             this.treeViewFTPdirectory = new System.Windows.Forms.TreeView();
             this.cmsFTPtree = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.uploadFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.downloadFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.imageListFTPdirectory = new System.Windows.Forms.ImageList(this.components);
             this.btnExpand = new System.Windows.Forms.Button();
             this.btnCollapse = new System.Windows.Forms.Button();
@@ -101,16 +101,16 @@ namespace SmartServer_Library
             // cmsFTPtree
             // 
             this.cmsFTPtree.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.uploadFileToolStripMenuItem});
+            this.downloadFileToolStripMenuItem});
             this.cmsFTPtree.Name = "cmsFTPtree";
             this.cmsFTPtree.Size = new System.Drawing.Size(150, 26);
             // 
-            // uploadFileToolStripMenuItem
+            // downloadFileToolStripMenuItem
             // 
-            this.uploadFileToolStripMenuItem.Name = "uploadFileToolStripMenuItem";
-            this.uploadFileToolStripMenuItem.Size = new System.Drawing.Size(149, 22);
-            this.uploadFileToolStripMenuItem.Text = "Download File";
-            this.uploadFileToolStripMenuItem.Click += new System.EventHandler(this.downloadFileToolStripMenuItem_Click);
+            this.downloadFileToolStripMenuItem.Name = "downloadFileToolStripMenuItem";
+            this.downloadFileToolStripMenuItem.Size = new System.Drawing.Size(149, 22);
+            this.downloadFileToolStripMenuItem.Text = "Download File";
+            this.downloadFileToolStripMenuItem.Click += new System.EventHandler(this.downloadFileToolStripMenuItem_Click);
             // 
             // imageListFTPdirectory
             // 
@@ -189,6 +189,6 @@ namespace SmartServer_Library
         private System.Windows.Forms.Button btnCollapse;
         private System.Windows.Forms.Label lblFTPfileBrowser;
         private System.Windows.Forms.ContextMenuStrip cmsFTPtree;
-        private System.Windows.Forms.ToolStripMenuItem uploadFileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem downloadFileToolStripMenuItem;
     }
 }

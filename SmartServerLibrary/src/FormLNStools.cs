@@ -203,8 +203,7 @@ namespace SmartServer_Library
                 reqParam.Item[0].UCPTname = channelName;
 
                 ServiceReferenceLNS.messageProperties msgProps = new ServiceReferenceLNS.messageProperties();
-                ServiceReferenceLNS.Item_CfgColl response = SmartServerGlobals.sServerToUse.iLonSmartServer.Get(ref msgProps, reqParam);
-                return response;
+                return SmartServerGlobals.sServerToUse.iLonSmartServer.Get(ref msgProps, reqParam);
             }
             catch (Exception es)
             {
@@ -310,8 +309,7 @@ namespace SmartServer_Library
                 reqParam.Item[0].UCPTname = itemName;
 
                 ServiceReferenceLNS.messageProperties msgProps = new ServiceReferenceLNS.messageProperties();
-                ServiceReferenceLNS.Item_CfgColl response = SmartServerGlobals.sServerToUse.iLonSmartServer.Get(ref msgProps, reqParam);
-                return response;
+                return SmartServerGlobals.sServerToUse.iLonSmartServer.Get(ref msgProps, reqParam);
             }
             catch (Exception es)
             {
@@ -341,8 +339,7 @@ namespace SmartServer_Library
                 reqParam.Item[0].UCPTname = itemName;
 
                 ServiceReferenceLNS.messageProperties msgProps = new ServiceReferenceLNS.messageProperties();
-                ServiceReferenceLNS.Item_CfgColl response = SmartServerGlobals.sServerToUse.iLonSmartServer.Get(ref msgProps, reqParam);
-                return response;
+                return SmartServerGlobals.sServerToUse.iLonSmartServer.Get(ref msgProps, reqParam);
             }
             catch (Exception es)
             {

@@ -1686,7 +1686,7 @@ namespace SmartServer_Library
                     if (template.Find(deviceManfId, funcBlockAndVariable) != null)
                     {
                         node.Checked = true;
-                        ((LnsObject)variable).SelectParentTreeNodes();
+                        variable.SelectParentTreeNodes();
                     }
                 }
                 else // loop through children nodes
@@ -2274,9 +2274,7 @@ namespace SmartServer_Library
 
             private static Item_CfgColl GetNetwork(String sourceIP, String name)
             {
-                Item_CfgColl returnedItem = LNStools.GetNetworkConfig(sourceIP, name);
-                
-                return returnedItem;
+                return LNStools.GetNetworkConfig(sourceIP, name);
             }
 
             private static Item_CfgColl GetChannel(String sourceIP, String name)

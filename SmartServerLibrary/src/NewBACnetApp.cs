@@ -283,7 +283,7 @@ namespace SmartServer_Library
 					if (ssafn.destination == SmartServerAppFileName.Destination.SmartServer)
 					{
 						// update progress UI elements
-						progress = (int)(100 * fileNumber / fileCount);
+						progress = 100 * fileNumber / fileCount;
 						worker.ReportProgress(progress, ssafn.name);
 
                         string localPath = ssafn.DiskLocation(version);

@@ -391,7 +391,7 @@ namespace SmartServer_Library
                         // Set the result in the proper place ...
                         for (int i = 0; i < maxItems; i++)
                         {
-                            shortList.list[min + i].dataPoint = ((object)Response.Item[i]) as Dp_Cfg_Base;
+                            shortList.list[min + i].dataPoint = Response.Item[i] as Dp_Cfg_Base;
                         }
                     }
                     catch (Exception ex)
@@ -483,8 +483,7 @@ namespace SmartServer_Library
                      return null;
                  }
 
-                 Dp_Data ReturnItem = ((object)Response.Item[0]) as Dp_Data; 
-                return ReturnItem;
+                return Response.Item[0] as Dp_Data;
 
                 }
              catch (Exception ex2)

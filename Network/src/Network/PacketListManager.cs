@@ -99,8 +99,7 @@ namespace Network
         {
             var logDir = Path.Combine(Reports.applicationFileDirectory, logfileDir);
             System.IO.Directory.CreateDirectory(logDir);
-            StreamWriter sw = new StreamWriter(logDir + @"\" + string.Format("BTA Packet Log - {0:yyyy.MM.dd.HH}.txt", DateTime.UtcNow), true);
-            return sw;
+            return new StreamWriter(logDir + @"\" + string.Format("BTA Packet Log - {0:yyyy.MM.dd.HH}.txt", DateTime.UtcNow), true);
         }
         public void MakeAcomment(string comment)
         {

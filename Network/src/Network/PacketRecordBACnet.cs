@@ -139,7 +139,7 @@ namespace Network {
         /// </summary>
         public static string BVLCtoString(BuildBuffer tbbuf) {
             try {
-                if (tbbuf.buildbuf[0] == 0x81) {
+                if (tbbuf.buildbuf[0] == BACnetEnums.BVLC_TYPE_BIP) {
                     string str = "BVLC: ";
                     switch (tbbuf.buildbuf[1]) {
                         case (byte) BVLC_FUNCTION.REGISTER_FOREIGN_DEVICE:

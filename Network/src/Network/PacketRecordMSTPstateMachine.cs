@@ -80,7 +80,7 @@ namespace Network {
             timeStampRemote = new Timestamp(inbuf);
             remoteAgent = new myIPEndPoint(inbuf);
 
-            int offset = 22;
+            int offset = DataOffset;
             portID = inbuf.buildbuf[offset++];
             mState = (MSTP_MASTER_STATE) inbuf.buildbuf[offset++];
             rState = (MSTP_RECEIVE_STATE) inbuf.buildbuf[offset++];

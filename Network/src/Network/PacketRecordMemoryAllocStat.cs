@@ -31,7 +31,7 @@ namespace Network {
 
             // Counters start at offset 22: three 16-bit counts, the fail byte, two 32-bit memory
             // totals, then a 16-bit record count.
-            inbuf.SetOptr(22);
+            inbuf.SetOptr(DataOffset);
 
             totalAllocs = inbuf.DecodeUInt16();
             mallocHW = inbuf.DecodeUInt16();
