@@ -33,7 +33,7 @@ namespace BACnetLibrary
             if (remainingSpace <= 0) return false;
             if ((buildbuf[ptr] & 0x08) != 0x08) return false;    // not a context encoding
             if ((buildbuf[ptr] & 0x0f) == 0x0f) return false;    // low nibble of 15 is a closing tag
-            return (((buildbuf[ptr] >> 4) & 0x0f) == contextValue);    // note that high nibble of 15 is a wiretap on extended octets
+            return (((buildbuf[ptr] >> 4) & 0x0f) == contextValue);    // note that high nibble of 15 is a marker for extended octets
         }
 
         /// <summary>
@@ -1174,7 +1174,7 @@ namespace BACnetLibrary
 
         public void EncodeApplicationTag(BACnetDatatypeObjectIdentifier objectID)
         {
-            EncodeGenericTagWithInt(false, (int)MessageTypeApp.APPLICATION_TAG.OBJECT_ID, (int)objectID.ToInt());
+            EncodeGenericTagWithInt(false, (int)MessageTypeApp.APPLICATION_TAG.OBJECT_ID, objectID.ToInt());
         }
         public void EncodeContextTag(int contextTagNumber, BACnetDatatypeObjectIdentifier bobj)
         {

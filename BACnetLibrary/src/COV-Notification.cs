@@ -126,8 +126,7 @@ namespace BACnetLibrary
                 s += BACnetEnums.EnumToDescription(v.propertyID) + "=";
                 s += v.ToString() + ", ";
             }
-            string result = s.TrimEnd(',', ' ');
-            return result;
+            return s.TrimEnd(',', ' ');
 
         }
     }
@@ -149,9 +148,7 @@ namespace BACnetLibrary
 
         public override ReqType RequestAllocator()
         {
-            ReqTypeUnconfirmedRequest req_type = ReqTypeUnconfirmedRequest.Factory(parentBACnetInPacket);
-
-            return req_type;
+            return ReqTypeUnconfirmedRequest.Factory(parentBACnetInPacket);
         }
 
 
@@ -175,8 +172,7 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            string sOut = "Unconfirmed COV Notification / " + commonCOV.ToString();
-            return sOut;
+            return "Unconfirmed COV Notification / " + commonCOV.ToString();
         }
 
         public override void Respond()

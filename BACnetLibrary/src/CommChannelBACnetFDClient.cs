@@ -27,7 +27,7 @@ namespace BACnetLibrary
 
         protected override void PacketArrivedForQueue(CommChannelPacket packet)
         {
-            // the point where incoming packets from the network get put on queue for the Application Layer - because, in majorai, the packet
+            // the point where incoming packets from the network get put on queue for the Application Layer - because, in general, the packet
             // still has to rise UP the protocol stack.  So far, it has only been decoded as far as the BVLC Layer.
             // this is running in the tempServer.Listen Thread
 

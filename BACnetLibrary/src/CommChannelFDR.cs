@@ -85,7 +85,6 @@ namespace BACnetLibrary
         /// </summary>
         myIPEndPoint MatchIP(IPAddress ipaddr)
         {
-            myIPEndPoint ansran = new myIPEndPoint();
             // guess/discover our local IP address and port socket
 
             IPAddress[] ipv4Addresses = Dns.GetHostAddresses("");      // returns the IP addresses of our network interfaces

@@ -25,7 +25,7 @@ namespace BACnetLibrary
             caHeaderInvokeID = bbuf.GetByte();
             if (seg)
             {
-                sequenceNo = bbuf.GetByte(); // These are in an unfranked form
+                sequenceNo = bbuf.GetByte(); // These are in raw form
                 proposedWin = bbuf.GetByte();
             }
         }

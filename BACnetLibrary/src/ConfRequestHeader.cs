@@ -32,7 +32,7 @@ namespace BACnetLibrary
             crHeaderInvokeID = bbuf.GetByte();
             if (seg)     // m2474 untested!
             {
-                sequenceNo = bbuf.GetByte(); // These are in an unfranked form
+                sequenceNo = bbuf.GetByte(); // These are in raw form
                 proposedWin = bbuf.GetByte();
             }
         }
@@ -57,8 +57,7 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            string s= "MaxApdu:" + BACnetEnums.EnumToDescription(maxResp);
-            return s;
+            return "MaxApdu:" + BACnetEnums.EnumToDescription(maxResp);
         }
 
     }

@@ -51,7 +51,7 @@ namespace BACnetLibrary {
       messageText = BACnetDatatypeCharacterString.FactoryOptional(bbuf, 7);
 
       // Ack required conditional on notify type
-      notifyType = (NOTIFY_TYPE)((NOTIFY_TYPE)bbuf.DecodeContextTagEnum(8, false));
+      notifyType = (NOTIFY_TYPE)bbuf.DecodeContextTagEnum(8, false);
       if (notifyType == NOTIFY_TYPE.ALARM || notifyType == NOTIFY_TYPE.EVENT) {
         ackRequired = bbuf.DecodeContextTagBool(9);
       }
@@ -145,8 +145,7 @@ namespace BACnetLibrary {
     }
 
     public override string ToString() {
-      string instructions = $"[{confReqHeader.crHeaderInvokeID}] "+"Confirmed Event Notification / " + this.objectID?.ToString() + " = " + this.eParams?.ToString();
-      return instructions;
+      return $"[{confReqHeader.crHeaderInvokeID}] "+"Confirmed Event Notification / " + this.objectID?.ToString() + " = " + this.eParams?.ToString();
     }
 
     public override void Respond() {

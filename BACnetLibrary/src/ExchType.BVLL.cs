@@ -77,8 +77,7 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            string s = "Network Message - Network-Number-Is " + networkNumber.ToString();
-            return s;
+            return "Network Message - Network-Number-Is " + networkNumber.ToString();
         }
 
     }
@@ -94,8 +93,7 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            string s = "Network Message - ASHRAE Reserved " + ashraeReservedFunction.ToString();
-            return s;
+            return "Network Message - ASHRAE Reserved " + ashraeReservedFunction.ToString();
         }
 
     }
@@ -111,8 +109,7 @@ namespace BACnetLibrary
 
         public override string ToString()
         {
-            string s = "Network Message - Vendor Specific " + vendorSpecificFunction.ToString();
-            return s;
+            return "Network Message - Vendor Specific " + vendorSpecificFunction.ToString();
         }
 
     }

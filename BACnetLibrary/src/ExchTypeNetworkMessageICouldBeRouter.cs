@@ -15,9 +15,7 @@ namespace BACnetLibrary
 
 		public override string ToString()
 		{
-			string ret = "Network Message - I-Could-Be-Router-To-Network";
-
-			return ret;
+			return "Network Message - I-Could-Be-Router-To-Network";
 		}
 
 	}

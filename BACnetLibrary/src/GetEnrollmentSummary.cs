@@ -29,7 +29,7 @@ namespace BACnetLibrary {
 
   public class APDUconfirmedServiceGetEventInformation : APDUconfirmedServiceRequest {
     /// <summary>
-    /// Could be null. Represents the lastects objectId retrieved - device will return objects "above" this one.
+    /// Could be null. Represents the last objectId retrieved - device will return objects "above" this one.
     /// </summary>
     private BACnetDatatypeObjectIdentifier lastObjectID;
 

@@ -47,7 +47,7 @@ namespace BACnetLibrary
 		protected override byte? Encode2()
 		{
 			BuildBuffer bbuf = ((BACnetOutPacket)parentBACnetPacket).bbuf;
-			bbuf.AddByte(0x02);
+			bbuf.AddByte((byte) NETWORK_MESSAGE_TYPE.I_COULD_BE_ROUTER_TO_NETWORK);
 			bbuf.AddInt16((int)networkNumberList[0]);
 			bbuf.AddByte(performanceIndex.Value);
 			return null;

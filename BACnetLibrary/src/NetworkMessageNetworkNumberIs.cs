@@ -150,9 +150,7 @@ namespace BACnetLibrary
         /// </returns>
         public override string ToString()
         {
-            string result = "Network-Number-Is " + networkNumber;
-
-            return result;
+            return "Network-Number-Is " + networkNumber;
         }
     }
 }

@@ -52,9 +52,7 @@ namespace BACnetLibrary
         /// </returns>
         public override string ToString()
         {
-            string result = "What-Is-Network-Number";
-
-            return result;
+            return "What-Is-Network-Number";
         }
     }
 }

@@ -46,7 +46,7 @@ namespace BACnetLibrary
         {
             var bbuf = ((BACnetOutPacket) parentBACnetPacket).bbuf;
 
-            bbuf.AddByte((byte) 0);
+            bbuf.AddByte((byte) NETWORK_MESSAGE_TYPE.WHO_IS_ROUTER_TO_NETWORK);
 
             if ( networkNumberList != null )
             {

@@ -363,7 +363,7 @@ namespace BACnetLibrary
                 case BACnetEnums.OBJECT_TYPE.DATE_VALUE:
                     return new BACnetPropertyPresentValueDateValue(value);
                 case BACnetEnums.OBJECT_TYPE.ACCESS_DOOR:
-                    return new BACnetPropertyPresentValueEnumerated((int)value.ToInt());
+                    return new BACnetPropertyPresentValueEnumerated(value.ToInt());
                 case BACnetEnums.OBJECT_TYPE.LARGE_ANALOG_VALUE:
                     return new BACnetPropertyPresentValueLargeAnalogValue(value.ToDouble());
 
@@ -489,9 +489,7 @@ namespace BACnetLibrary
             BACnetDatatype original = this.GetBACnetApplicationData();
             BACnetDatatype cloned = original.CloneUnique();
             
-            var clonedProp = Factory(this.parentBACnetObject.propObjectID.objectID.objectType, cloned);
-
-            return clonedProp;
+            return Factory(this.parentBACnetObject.propObjectID.objectID.objectType, cloned);
         }
 
         public override string EPICSstring()

@@ -16,9 +16,7 @@ namespace BACnetLibrary
 
 		public override string ToString()
 		{
-			string ret = "What-Is-Network-Number";
-
-			return ret;
+			return "What-Is-Network-Number";
 		}
     }
 }

@@ -12,8 +12,7 @@ namespace BACnetLibrary
 
 		public override string ToString()
 		{
-			string ret = "Router-Available-to-Network";
-			return ret;
+			return "Router-Available-to-Network";
 		}
 
 	}

@@ -16,8 +16,7 @@ namespace BACnetLibrary
 
 		public override string ToString()
 		{
-			string ret = "Router-Busy-to-Network";
-			return ret;
+			return "Router-Busy-to-Network";
 		}
 
 	}

@@ -51,11 +51,11 @@ namespace BACnetLibrary
         {
             if (obj is RoutingTableEntry)
             {
-                UInt16 thisNetworkNUmber = ((RoutingTableEntry)obj).networkNumber;
+                UInt16 otherNetworkNumber = ((RoutingTableEntry)obj).networkNumber;
                 if (this.BACnetRouterPortID != ((RoutingTableEntry)obj).BACnetRouterPortID)
                     return false;
 
-                return (this.networkNumber == thisNetworkNUmber);
+                return (this.networkNumber == otherNetworkNumber);
             }
             return false;
         }

@@ -102,8 +102,7 @@ namespace BACnetLibrary
         }
         public override BACnetTimeStampChoice DeepClone()
         {
-            BACnetTimeStampTime c = new BACnetTimeStampTime(time.hours, time.minutes, time.seconds);
-            return c;
+            return new BACnetTimeStampTime(time.hours, time.minutes, time.seconds);
         }
         public override void EncodeContextTag(BuildBuffer bbuf, int contextNo)
         {
@@ -143,8 +142,7 @@ namespace BACnetLibrary
 
         public override BACnetTimeStampChoice DeepClone()
         {
-            BACnetTimeStampSequenceNumber c = new BACnetTimeStampSequenceNumber(sequenceNumber.DeepClone());
-            return c;
+            return new BACnetTimeStampSequenceNumber(sequenceNumber.DeepClone());
         }
         public override string ToString()
         {
@@ -182,8 +180,7 @@ namespace BACnetLibrary
         }
         public override BACnetTimeStampChoice DeepClone()
         {
-            BACnetTimeStampDateTime c = new BACnetTimeStampDateTime(dateTime.DeepClone());
-            return c;
+            return new BACnetTimeStampDateTime(dateTime.DeepClone());
         }
         public override BACnetDatatype CloneDifferent()
         {

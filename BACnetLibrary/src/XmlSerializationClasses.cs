@@ -341,7 +341,7 @@ namespace BACnetLibrary
         public override string ToString()
         {
             string s = profileType.ToString();
-            var dummy = s = s.Replace('_', '-');
+            s = s.Replace('_', '-');
             s = s + "   " + BACnetEnums.EnumToDescription(profileType);
             return s;
         }
@@ -415,8 +415,7 @@ namespace BACnetLibrary
         }
         public static string BuildDefaultDeviceSettingsName(BACnetDevice device)
         {
-            string s = BACnetNodeParameters.BuildDefaultSettingsName(device, "Dev");
-            return s;
+            return BACnetNodeParameters.BuildDefaultSettingsName(device, "Dev");
         }
     }
     [Serializable]

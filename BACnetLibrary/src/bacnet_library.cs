@@ -330,9 +330,9 @@ namespace BACnetLibrary
         {
             string us = eventType.ToString() + " Ref:" + accessEventTimeReference?.ToString() + ", Events: ";
 
-            foreach (BACnetAccessEvent anas in listOfAccessEvents)
+            foreach (BACnetAccessEvent accessEvent in listOfAccessEvents)
             {
-                us += anas.ToString() + ", ";
+                us += accessEvent.ToString() + ", ";
             }
             return us.Trim(new char[] { ' ', ',' });
         }
@@ -425,7 +425,7 @@ namespace BACnetLibrary
         }
         public override void EncodeConstructedData(BuildBuffer bbuf)
         {
-            bbuf.EncodeContextOpeningTag(1);
+            bbuf.EncodeContextOpeningTag((int)EVENT_TYPE.CHANGE_OF_STATE);
             {
                 bbuf.EncodeContextTag(0, timeDelay);
                 bbuf.EncodeContextOpeningTag(1);
@@ -435,7 +435,7 @@ namespace BACnetLibrary
                 }
                 bbuf.EncodeContextClosingTag(1);
             }
-            bbuf.EncodeContextClosingTag(1);
+            bbuf.EncodeContextClosingTag((int)EVENT_TYPE.CHANGE_OF_STATE);
         }
         public override BACnetDatatype Clone()
         {

@@ -70,7 +70,7 @@ namespace BACnetLibrary
 			// nor a hop count is encoded.
 			if (destRoute is BACnetRouteBroadcastGlobal)
 			{
-				dadr = new BACnetAddress(0xFFFF, new BACnetMACAddressBroadcast());
+				dadr = new BACnetAddress(BACnetAddress.GLOBAL_BROADCAST_NETWORK, new BACnetMACAddressBroadcast());
 				hopcount = 255;
 			}
 			else if (destRoute is BACnetRouteBroadcastRemote)
@@ -118,7 +118,7 @@ namespace BACnetLibrary
 
 		uint DecodeCommon(BuildBuffer bbuf)
 		{
-			if(!(bbuf.GetByte() == 0x01))
+			if(!(bbuf.GetByte() == PROTOCOL_VERSION))
 				throw new ProtocolException("m1122 BVLC microprotocol problem", BaseLibrary.ProtocolException.ExceptionType.ERROR);
 			NPCIcontrol = bbuf.GetByte();
 
@@ -214,7 +214,7 @@ namespace BACnetLibrary
 		{
 			BACnetOutPacket bo = (BACnetOutPacket)parentBACnetPacket;
 			OutBuffer ob = bo.bbuf;
-			ob.AddByte(0x01);	// Version microprotocol
+			ob.AddByte(PROTOCOL_VERSION);	// Version microprotocol
 
 			// Get a place to put the NPCIcontrol-byte
 			int ptr = ob.ptr;

@@ -159,7 +159,7 @@ namespace BACnetLibrary
     // constructors.  Defaults to 0...4,294,967,295
     public class UniqueUIntManager
     {
-        public UniqueUIntManager() : this(0,4294967295)
+        public UniqueUIntManager() : this(0,uint.MaxValue)
         {
 
         }
