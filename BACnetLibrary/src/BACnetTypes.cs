@@ -106,7 +106,7 @@ namespace BACnetLibrary
 			if (len == 5) {
 				len = bbuf.GetByte ();
 				if (len == 254)
-					len = (bbuf.GetByte () << 8) | bbuf.GetByte ();
+					len = bbuf.ExtractUInt16 ();
 			}
 
 			DecodePayload (bbuf, len);

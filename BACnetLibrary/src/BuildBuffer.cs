@@ -505,7 +505,7 @@ namespace BACnetLibrary
                 if (tag == 15) { tag = GetByte(); } // extended tag class
                 if (lt == 7) { len = 0; return false; }    // closing custom constructed datatype tag
                 if (lt == 6) { len = 0; return true; }    // opening custom constructed datatype tag
-                if (lt == 5) { len = GetByte(); if (len == 254) len = (GetByte() << 8) | GetByte(); return false; }    // extended length 
+                if (lt == 5) { len = GetByte(); if (len == 254) len = ExtractUInt16(); return false; }    // extended length 
                 len = lt;
                 return false;
             }
@@ -513,7 +513,7 @@ namespace BACnetLibrary
             {
                 if (tag > 12) throw new ProgrammingException("m1803 - Reserved for ASHRAE");
 
-                if (lt == 5) { len = GetByte(); if (len == 254) len = (GetByte() << 8) | GetByte(); }    // extended length 
+                if (lt == 5) { len = GetByte(); if (len == 254) len = ExtractUInt16(); }    // extended length 
                 else len = lt;
 
                 return false;
