@@ -700,21 +700,15 @@ namespace BACnetLibrary
                         foreach (var obj in listOfObjects)
                             if (obj.Equals(ooi))
                                 return obj;
-                    }
 
-                    if (autoCreateObjects)
-                    {
-                        Reports.MessageTodo(
-                            "m2211 - Who uses this - we should be using EstablishObject if we want to optionally create object?");
-
-                        Reports.MessageNotify(
-                            "Autocreating object (change autoCreateObjects flag if this is not desired): " +
-                            ooi);
-                        lock (listOfObjects)
+                        if (autoCreateObjects)
                         {
-                            foreach (var o in listOfObjects)
-                                if (o.Equals(ooi))
-                                    return o;
+                            Reports.MessageTodo(
+                                "m2211 - Who uses this - we should be using EstablishObject if we want to optionally create object?");
+
+                            Reports.MessageNotify(
+                                "Autocreating object (change autoCreateObjects flag if this is not desired): " +
+                                ooi);
                             var obj = BACnetObject.Factory(this, ooi);
                             listOfObjects.Add(obj);
                             return obj; // store and recall
