@@ -476,21 +476,21 @@ namespace SmartServer_Library
 			string downloadAddress = SmartServerGlobals.GetVersionsFilePathOnWeb();
 			using (WebClient webClient = new WebClient())
 			{
-			webClient.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
-			if (Network.Internet.IsConnected)
-			{
-				try
+				webClient.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
+				if (Network.Internet.IsConnected)
 				{
-					webClient.DownloadFile(downloadAddress, fileToDownload);
-					returnList = ExtractVersionsFromVersionsFile();
+					try
+					{
+						webClient.DownloadFile(downloadAddress, fileToDownload);
+						returnList = ExtractVersionsFromVersionsFile();
+					}
+					catch (Exception e)
+					{
+						Reports.MessageLog("m0636 - Failed to download BACnetApp.versions from web. Error Message: " + e.Message);
+					}
 				}
-				catch (Exception e)
-				{
-					Reports.MessageLog("m0636 - Failed to download BACnetApp.versions from web. Error Message: " + e.Message);
-				}
-			}
-			else
-				returnList = null;
+				else
+					returnList = null;
 			}
 
 			return returnList;
