@@ -202,6 +202,67 @@ namespace Tests
             Assert.Equal(text, property.GetBACnetApplicationData().ToString());
         }
 
+        static string EncodedHex(Action<BuildBuffer> encode)
+        {
+            var bbuf = new BuildBuffer();
+            encode(bbuf);
+            return BitConverter.ToString(bbuf.buildbuf, 0, bbuf.ptr).Replace("-", "");
+        }
+
+        static BuildBuffer Buffer(string hex)
+        {
+            byte[] bytes = Hex(hex);
+            return new BuildBuffer(bytes, 0, bytes.Length);
+        }
+
+        [Theory]
+        [InlineData(BACnetEnums.OBJECT_TYPE.ACCUMULATOR, PROPERTY_ID.SCALE, "0C41A00000")]
+        [InlineData(BACnetEnums.OBJECT_TYPE.ACCUMULATOR, PROPERTY_ID.SCALE, "19FD")]
+        [InlineData(BACnetEnums.OBJECT_TYPE.DEVICE, PROPERTY_ID.ACTIVE_COV_SUBSCRIPTIONS, "0E0E1E21006506C0A8011ABAC01F0F19070F1E0C000000011955 1F 2901 3A0E10 4C3F000000")]
+        public void ConstructedValueEncodesBackToTheBytesItDecodesFrom(BACnetEnums.OBJECT_TYPE type, PROPERTY_ID pid, string valueHex)
+        {
+            var property = FromAck(type, pid, valueHex);
+            Assert.Equal(valueHex.Replace(" ", ""), EncodedHex(property.Encode));
+        }
+
+        [Fact]
+        public void FaultStateParametersKeepEveryState()
+        {
+            var property = FromAck(BACnetEnums.OBJECT_TYPE.MULTI_STATE_VALUE, PROPERTY_ID.FAULT_PARAMETERS, "4E 0E 1901 1902 0F 4F");
+            Assert.Equal("State: Tag:BINARY_VALUE, Value: 1, State: Tag:BINARY_VALUE, Value: 2", property.GetBACnetApplicationData().ToString());
+        }
+
+        [Fact]
+        public void ValuesInsideServiceMessagesEncodeBackToTheBytesTheyDecodeFrom()
+        {
+            // a property value holding two reals; a change-list error; an action command writing AO:1
+            string valueHex = "0955 2E 4441A00000 4442200000 2F";
+            var value = new BACnetPropertyValue(BACnetEnums.OBJECT_TYPE.ANALOG_VALUE, Buffer(valueHex));
+            Assert.Equal(valueHex.Replace(" ", ""), EncodedHex(value.Encode));
+
+            string errorHex = "0E 9102 9120 0F 1902";
+            Assert.Equal(errorHex.Replace(" ", ""), EncodedHex(new ErrorChangeList(Buffer(errorHex)).Encode));
+
+            string actionHex = "1C00400001 2955 4E 4441A00000 4F 5908 7900 8901";
+            Assert.Equal(actionHex.Replace(" ", ""), EncodedHex(new BACnetDatatypeActionCommand(Buffer(actionHex)).EncodeConstructedData));
+        }
+
+        [Fact]
+        public void PropertyOfNoKnownDatatypeKeepsEveryApplicationItemOfItsConstruction()
+        {
+            // a context 1 item of one octet is passed over; the boolean and the unsigned are kept
+            var property = (BACnetPropertyTypeList)FromAck(BACnetEnums.OBJECT_TYPE.ANALOG_INPUT, (PROPERTY_ID)600, "0E 1905 11 2107 0F");
+            Assert.Equal(new[] { "TRUE", "7" }, property.values.Select(v => v.ToString()));
+        }
+
+        [Fact]
+        public void EmptyUtcOffsetIsDecodedWithItsError()
+        {
+            var property = FromAck(BACnetEnums.OBJECT_TYPE.DEVICE, PROPERTY_ID.UTC_OFFSET, "");
+            Assert.IsType<BACnetPropertyUTCoffset>(property);
+            Assert.NotNull(property.metaCommentsProperty);
+        }
+
         [Fact]
         public void PriorityArrayIndexZeroIsTheSizeAndIndexNIsOneSlot()
         {

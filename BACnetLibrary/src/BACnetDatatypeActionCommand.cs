@@ -54,7 +54,9 @@ namespace BACnetLibrary
             bbuf.EncodeContextTag(2, (uint)actionPropertyId);
 
             if (propertyArrayIndex.HasValue) bbuf.EncodeContextTag(3, propertyArrayIndex.Value);
-            propertyValue.EncodeContextTag(bbuf, 4);
+            bbuf.EncodeContextOpeningTag(4);
+            propertyValue.EncodeConstructedData(bbuf);
+            bbuf.EncodeContextClosingTag(4);
             if (priority.HasValue) bbuf.EncodeContextTag(5, priority.Value);
             if (postDelay.HasValue) bbuf.EncodeContextTag(6, postDelay.Value);
             bbuf.EncodeContextTag(7, quitOnFailure);

@@ -100,14 +100,14 @@ namespace BACnetLibrary
 			var c = this.value as BACnetDatatypeReal;
 			if (c != null)
 			{
-				c.EncodeConstructedData(bbuf);
+				c.EncodeContextTag(bbuf, 0);
 			}
 			else
 			{
 				var d = this.value as BACnetDatatypeSignedInt;
 				if (d != null)
 				{
-					d.EncodeConstructedData(bbuf);
+					bbuf.EncodeContextTag(1, d.value);
 				}
 				else
 					throw new ProgrammingException("m1537");

@@ -27,9 +27,7 @@ namespace BACnetLibrary
                 if (bbuf.CheckConstructedContextClosingTag(0))
                     break;
 
-                bool success = bbuf.DecodeTag(out int tagno, out int length, out _);
-                tag = (BACnetPropertyStates.BACNET_PROPERTY_STATE_TYPE)tagno;
-                value = bbuf.GetByte();
+                values.Add(new BACnetPropertyStates(bbuf));
             }
             bbuf.AssertConstructedContextClosingTag(0);
         }
@@ -48,7 +46,7 @@ namespace BACnetLibrary
             bbuf.EncodeContextOpeningTag(0);
             foreach (BACnetPropertyStates item in values)
             {
-                bbuf.EncodeGenericTagWithUInt(true, (int)tag, value);
+                item.EncodeConstructedData(bbuf);
             }
             bbuf.EncodeContextClosingTag(0);
         }

@@ -209,7 +209,6 @@ namespace BACnetLibrary
 						BACnetDatatype val = bbuf.DecodeApplicationDatatype();
 						listDatatype.Add(val);
 					} else {
-						bbuf.ptr--;	// return the opening tag character
 						listDatatype.AddRange(bbuf.DecodeConstruction());
 					}
 				}
@@ -522,7 +521,7 @@ namespace BACnetLibrary
 				case PROPERTY_ID.EVENT_TIME_STAMPS:								property = new BACnetPropertyEventTimeStamps(); break;
 				case PROPERTY_ID.RECIPIENT_LIST:								property = new BACnetPropertyRecipientList(); break;
 				case PROPERTY_ID.DAYLIGHT_SAVINGS_STATUS:						property = new BACnetPropertyDaylightSavings(); break;
-				case PROPERTY_ID.UTC_OFFSET:									property = new BACnetPropertyUTCoffset(value.ToInt()); break;
+				case PROPERTY_ID.UTC_OFFSET:									property = new BACnetPropertyUTCoffset(value?.ToInt() ?? 0); break;
 				case PROPERTY_ID.LOCATION:										property = new BACnetPropertyLocation(); break;
 				case PROPERTY_ID.TIME_SYNCHRONIZATION_RECIPIENTS:				property = new BACnetPropertyTimeSynchronizationRecipients(); break;
 				case PROPERTY_ID.PRIORITY:										property = new BACnetPropertyPriority(); break;

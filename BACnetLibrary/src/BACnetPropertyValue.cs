@@ -5,6 +5,7 @@
  */
 using BaseLibrary;
 using System;
+using System.Linq;
 
 namespace BACnetLibrary
 {
@@ -24,11 +25,13 @@ namespace BACnetLibrary
 			this.arrayIndex = bbuf.DecodeContextTagUInt(1, true);
 
 			bbuf.AssertConstructedContextOpeningTag(2);
-			// Decodes primitives until closing tag 2 appears, assigning each one to value in turn.
+			// Decodes primitives until closing tag 2 appears; more than one are kept as a list.
+			var values = new BACnetDatatypeList();
 			while (!bbuf.CheckConstructedContextClosingTag(2))
 			{
-				this.value = BACnetPrimitiveDatatype.Factory(bbuf);
+				values.values.Add(BACnetPrimitiveDatatype.Factory(bbuf));
 			}
+			this.value = values.values.Count > 1 ? values : values.values.FirstOrDefault();
 			bbuf.AssertConstructedContextClosingTag(2);
 
 			if (bbuf.CheckContext(3))

@@ -392,8 +392,19 @@ namespace BACnetLibrary
 
 		public override void EncodeConstructedData (BuildBuffer bbuf)
 		{
-			bbuf.EncodeContextTag (0, (int)this.processID);
-			this.objID.EncodeContextTag (bbuf, 1);
+			bbuf.EncodeContextOpeningTag (0);
+			bbuf.EncodeContextOpeningTag (0);
+			bbuf.EncodeContextOpeningTag (1);
+			bbuf.EncodeApplicationTagUnsignedInt (this.networkNumber);
+			bbuf.EncodeApplicationTagOctetString (this.macAddr.GetBytes ());
+			bbuf.EncodeContextClosingTag (1);
+			bbuf.EncodeContextClosingTag (0);
+			bbuf.EncodeContextTag (1, this.processID);
+			bbuf.EncodeContextClosingTag (0);
+			bbuf.EncodeContextOpeningTag (1);
+			this.objID.EncodeContextTag (bbuf, 0);
+			this.pid.EncodeContextTag (bbuf, 1);
+			bbuf.EncodeContextClosingTag (1);
 			bbuf.EncodeContextTag (2, this.issueconfirmed);
 			bbuf.EncodeContextTag (3, this.timeremaining);
 			if (this.increment != null)

@@ -352,6 +352,7 @@ namespace BACnetLibrary
                         BACnetDatatype bd = DecodeApplicationPrimitive(tag, len);
                         res.Add(bd);
                     }
+                    else res.Add(new BACnetDatatypeBoolean(val.Value));
                 }
             }
             return res;
@@ -549,7 +550,7 @@ namespace BACnetLibrary
         public bool DecodeTagWithPossibleApplicationBool(out int tag, out int len, out bool contextTag, out bool? val)
         {
             bool r = DecodeTag(out tag, out len, out contextTag);
-            if (tag == 1)
+            if (tag == 1 && !contextTag)
             {
                 if (len == 0) { val = false; len = 0; }
                 else if (len == 1) { val = true; len = 0; }

@@ -77,7 +77,10 @@ namespace BACnetLibrary
 
         public override void Encode(BuildBuffer bbuf)
         {
-            bbuf.EncodeApplicationTagUnsignedInt(firstFailedElement);
+            bbuf.EncodeContextOpeningTag(0);
+            errorType.Encode(bbuf);
+            bbuf.EncodeContextClosingTag(0);
+            bbuf.EncodeContextTag(1, firstFailedElement);
         }
     }
 
