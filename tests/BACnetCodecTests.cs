@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using BACnetLibrary;
 using BaseLibrary;
 using Network;
@@ -80,6 +81,13 @@ namespace Tests
                     Assert.Equal(PROPERTY_ID.PRIORITY_ARRAY, rp.propertyID.value);
                     Assert.Equal(8u, rp.arrayIndex);
 
+                    var cov = new APDUconfirmedServiceRequestSubscribeCOVproperty(oid) { processID = 7, confirmed = true, lifeTime = 60,
+                        propertyReference = new BACnetPropertyReference(PROPERTY_ID.PRESENT_VALUE), covIncrement = 0.5f };
+                    new BACnetOutPacket(toB, cov).EncodeAndSendPacket();
+                    var covp = (APDUconfirmedServiceRequestSubscribeCOVproperty)Next(pq, p => p.messageAPDU is APDUconfirmedServiceRequestSubscribeCOVproperty).messageAPDU;
+                    Assert.Equal(PROPERTY_ID.PRESENT_VALUE, covp.propertyReference.propertyID);
+                    Assert.Equal(0.5f, covp.covIncrement);
+
                     // to MS/TP station 5 on network 6, through the router that b stands for
                     var routed = new BACnetRouteDirect(channel, toB.localMACaddress, 6, new BACnetMACAddressMSTP(5));
                     new BACnetOutPacket(routed, APDUConfirmedService.CONFIRMED_SERVICE.READ_PROPERTY, oid, PROPERTY_ID.OBJECT_NAME).EncodeAndSendPacket();
@@ -147,6 +155,38 @@ namespace Tests
                         Assert.Equal(new BACnetMACaddressIPEP(IPAddress.Loopback, originPort), p.directlyConnectedBACnetMACAddress);
                         var device = m.EstablishDevice((APDUUnconfirmedServiceRequestIAm)p.messageAPDU);
                         Assert.Equal(new BACnetMACaddressIPEP(IPAddress.Loopback, originPort), device.bacnetRoute.localMACaddress);
+                    }
+                }
+                finally { StandIn.Close(m); }
+            }
+        }
+
+        [Fact]
+        public void QueueForOneDeviceWaitsOnlyForThatDevicesPackets()
+        {
+            using (var device = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (var other = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                int devicePort = ((IPEndPoint)device.Client.LocalEndPoint).Port;
+                var m = StandIn.Manager(4344, StandIn.Connection(ConnectionDetails.ConnectionType.Direct, 0, devicePort));
+                try
+                {
+                    var to = new IPEndPoint(IPAddress.Loopback, ((CommChannelBACnetIP)m.listOfBACnetChannels[0]).udpComms.localIPEP.Port);
+                    var route = new BACnetRouteDirect(m.listOfBACnetChannels[0], new BACnetMACaddressIPEP(IPAddress.Loopback, devicePort));
+                    using (var pq = new PacketQueue(m, "one device", route))
+                    {
+                        // I-Am of device 4346 from the other port, then of device 4345 from the device's
+                        var otherIAm = Bvlc("0100 1000 C4020010FA 2205C4 9103 210F");
+                        other.Send(otherIAm, otherIAm.Length, to);
+                        var iam = Bvlc("0100 1000 C4020010F9 2205C4 9103 210F");
+                        device.Send(iam, iam.Length, to);
+                        var exchange = (ReqTypeIAm)pq.WaitForExchange(3000);
+                        Assert.Equal(4345u, exchange.deviceObjectID.objectInstance);
+
+                        // the first five seconds pass quietly, then the router announces itself
+                        var announce = Bvlc("0180 01 0006");
+                        using (new Timer(_ => device.Send(announce, announce.Length, to), null, 6000, Timeout.Infinite))
+                            Assert.True(pq.WaitForResponseFromRouterStartup(9000));
                     }
                 }
                 finally { StandIn.Close(m); }

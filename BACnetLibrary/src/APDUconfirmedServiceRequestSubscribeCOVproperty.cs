@@ -53,6 +53,11 @@ namespace BACnetLibrary {
         bbuf.EncodeContextTag(2,confirmed.Value);
       if (lifeTime.HasValue)
         bbuf.EncodeContextTag(3,lifeTime.Value);
+      bbuf.EncodeContextOpeningTag(4);
+      propertyReference.Encode(bbuf);
+      bbuf.EncodeContextClosingTag(4);
+      if (covIncrement.HasValue)
+        bbuf.EncodeContextTag(5,covIncrement.Value);
 
       return confReqHeader.crHeaderInvokeID;
     }

@@ -163,6 +163,7 @@ namespace BACnetLibrary {
 
         }
         public BACnetInPacket WaitForPacketRoute(uint timeout = 5000, bool timeoutTolerated = false, bool badDecodeTolerated = false, bool errorReturnsTolerated = true, BACnetOutPacket outPacket = null, int? invokeID = null, BACnetRoute filterRoute = null, APDUUnconfirmedService.UNCONFIRMED_SERVICE? expectedUnconfirmed2 = null, APDUConfirmedService.CONFIRMED_SERVICE? expectedConfirmed = null, BVLC_FUNCTION? expectedBVLCfunction = null, MessageTypeNet.NETWORK_MESSAGE_TYPE? expectedNetworkMessage = null) {
+            filterRoute = filterRoute ?? this.filterRoute;     // without a route of its own, the wait keeps the queue's filter
 
             if(breakPointTrigger.HasFlag(BreakType.WAITFORPACKET)) {
                 breakPointTrigger = BreakType.NONE;

@@ -213,6 +213,7 @@ namespace BACnetLibrary
             BVLC_FUNCTION? expectedBVLCfunction = null, MessageTypeNet.NETWORK_MESSAGE_TYPE? expectedNetworkMessage = null)
             {
             var sw = Stopwatch.StartNew();
+            filterRoute = filterRoute ?? this.filterRoute;     // without a route of its own, the wait keeps the queue's filter
 
             staticsForBACnetLibrary.RemainingDelay_Set(timeout);
             while (sw.ElapsedMilliseconds < timeout)
@@ -403,7 +404,7 @@ namespace BACnetLibrary
             while (sw.ElapsedMilliseconds < restartDelay && !staticsForBaseLib.shutDownInitiated)
                 {
                 var exch = WaitForExchange(5000, true);
-                if (exch is ReqTypeTimeout) continue;
+                if (exch is ExchangeTypeTimeout) continue;
                 if (exch is ExchTypeNetworkMessageIAmRouter) return (true);
                 if (exch is ReqTypeIAm) continue;
                 return (false);
