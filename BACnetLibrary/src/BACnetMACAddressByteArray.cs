@@ -53,7 +53,7 @@ namespace BACnetLibrary {
         }
 
         public override int GetHashCode() {
-            return value.GetHashCode();
+            return ToString().GetHashCode();
         }
 
         /// <summary>
