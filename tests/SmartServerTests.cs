@@ -201,8 +201,21 @@ namespace Tests
                 Assert.Superset(new HashSet<string> { "config", "lonWorks", "modules" }, new HashSet<string>(folders));
 
                 tree.SelectedNode = root.FindNode("config");
-                ((OpenFileDialog)typeof(FormFTP).GetField("openFileDialogFTP", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).FileName = file;
+                var dialog = (OpenFileDialog)typeof(FormFTP).GetField("openFileDialogFTP", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                dialog.FileName = file;
                 Click(form, "btnUploadFile_Click");
+
+                // a file whose name holds "ftp", and whose bytes are no text, comes back whole
+                string binary = TempFile(Unique("ftpimage") + ".bin", "");
+                File.WriteAllBytes(binary, Enumerable.Range(0, 256).Select(i => (byte)i).ToArray());
+                dialog.FileName = binary;
+                Click(form, "btnUploadFile_Click");
+                string back = binary + ".back";
+                bool done = false;
+                Assert.NotNull(FTP.DownloadFileAsync(back, SS + "/config/" + Path.GetFileName(binary), SmartServerStandIns.User, SmartServerStandIns.Password, null, (s, e) => done = true));
+                for (var sw = Stopwatch.StartNew(); !done && sw.ElapsedMilliseconds < 10000; Thread.Sleep(10))
+                    Application.DoEvents();     // the completion comes through the form's message loop
+                Assert.Equal(File.ReadAllBytes(binary), File.ReadAllBytes(back));
             }
             Assert.Equal("uploaded", FtpText("/config/" + Path.GetFileName(file)));
         }

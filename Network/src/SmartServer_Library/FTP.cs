@@ -51,7 +51,7 @@ namespace SmartServer_Library
             long FileSize = -1;
             FtpWebResponse response = null;
 
-            if (!ftpPath.Contains("ftp"))
+            if (!ftpPath.StartsWith("ftp://"))
         {
                 ftpPath = "ftp://" + ftpPath;
             }
@@ -149,7 +149,7 @@ namespace SmartServer_Library
             string fileName = System.IO.Path.GetFileName(ftpPath);
             string rootURL = null;
 
-            if (ftpPath.Contains("ftp"))
+            if (ftpPath.StartsWith("ftp://"))
             {
                 ftpPath = ftpPath.Substring(ftpPath.IndexOf('/') + 2);
             }
@@ -269,7 +269,7 @@ namespace SmartServer_Library
         {
             FtpWebResponse responseFTP = null;
 
-            if (!ftpPath.Contains("ftp"))
+            if (!ftpPath.StartsWith("ftp://"))
             {
                 ftpPath = "ftp://" + ftpPath;
             }
@@ -400,7 +400,7 @@ namespace SmartServer_Library
 
             // Parse user input to extract root (host dependent)
             // Example: Host: ftp://ftp.example/user/
-            if (ftpPath.Contains("ftp"))
+            if (ftpPath.StartsWith("ftp://"))
             {
                 ftpPath = ftpPath.Substring(ftpPath.IndexOf('/') + 1);      // ftp:/ftp.example/user/
                 ftpPath = ftpPath.Substring(ftpPath.IndexOf('/') + 1);      // ftp.example/user/
@@ -563,12 +563,9 @@ namespace SmartServer_Library
             try
             {
                 responseFTP = (FtpWebResponse)requestFTP.GetResponse();
-                StreamReader streamReader = new StreamReader(responseFTP.GetResponseStream());
-
-                using (StreamWriter destination = new StreamWriter(filePath))
+                using (FileStream destination = System.IO.File.Create(filePath))
                 {
-                    destination.Write(streamReader.ReadToEnd());
-                    destination.Flush();
+                    responseFTP.GetResponseStream().CopyTo(destination);
                 }
             }
             catch (Exception ex)
