@@ -1,4 +1,6 @@
 using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using BaseLibrary;
 using Xunit;
@@ -76,6 +78,16 @@ namespace Tests
             string diagLog = Path.Combine(Reports.diagnosticLogfileDirectory, string.Format("Diagnostic Log - {0:yyyy.MM.dd}.txt", DateTime.UtcNow));
             Assert.Contains(marker, File.ReadAllText(userLog));
             Assert.Contains("panic " + marker, File.ReadAllText(diagLog));
+
+            // a panic longer than the report datagram's buffer does not stop later reports going out
+            using (var diagnostics = new UdpClient(new IPEndPoint(IPAddress.Loopback, 502)))
+            {
+                diagnostics.Client.ReceiveTimeout = 2000;
+                Reports.MessagePanic("long " + marker + new string('x', 10000));
+                Reports.MessagePanic("after " + marker);
+                IPEndPoint from = null;
+                while (!Encoding.ASCII.GetString(diagnostics.Receive(ref from)).Contains("after " + marker)) { }
+            }
         }
     }
 }

@@ -593,7 +593,7 @@ namespace Reporters
 
             string applicationspec = Application.ProductName + " " + version + " ";
 
-            int count = Encoding.ASCII.GetBytes(applicationspec + msg, 0, applicationspec.Length + msg.Length, packet, 0 + 6);
+            int count = Encoding.ASCII.GetBytes(applicationspec + msg, 0, Math.Min(applicationspec.Length + msg.Length, packet.Length - 7), packet, 0 + 6);
 
             // null termination
             packet[6 + count] = 0;
