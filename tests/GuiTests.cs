@@ -184,6 +184,9 @@ namespace Tests
                     box.Text = "not a number";
                     Click(row, "ourSetButtonClick");
                     Assert.IsType<BACnetDatatypeNull>(Slot(ao, 10));
+
+                    Find<TextBox>(form, "textBoxValue").Text = "not a number";
+                    Click(form, "buttonPVset_Click");       // reported as the row's Set reports it
                 }
                 finally { form.Close(); form.Dispose(); }
             }

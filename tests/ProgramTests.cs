@@ -217,6 +217,18 @@ namespace Tests
                     Assert.Equal(form.pageViewMainForm.dpGridRows[0].Object_ID, Cell(grid, 0, "Object_ID"));
                     Assert.NotNull(Find<PictureBox>(browser, "pictureBoxDevice").Image);
 
+                    // Clone Page, with its name dialog cancelled, clones nothing and shows nothing more
+                    var shown = new List<string>();
+                    int pages = DeviceBrowserManager.GetPages().Count();
+                    using (var closer = new System.Windows.Forms.Timer { Interval = 300 })
+                    {
+                        closer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { shown.Add(f.GetType().Name); f.Close(); } };
+                        closer.Start();
+                        Click(browser, "toolStripButtonClonePage_Click");
+                    }
+                    Assert.Equal(new[] { "NewPageViewDialog" }, shown);
+                    Assert.Equal(pages, DeviceBrowserManager.GetPages().Count());
+
                     browser.Close();
                     Assert.False(page.ThreadRunning());
                 }

@@ -554,10 +554,11 @@ namespace BACnet_Browser_Baseline {
 
             if (pageView != null) {
                 using (NewPageViewDialog newPageName = new NewPageViewDialog()) {
-                    // The dialog result is not checked, and the entered name goes straight to
-                    // Clone. A null result is reported as a name clash; a successful clone is
-                    // added, made current and shown.
-                    newPageName.ShowDialog(this);
+                    // A cancelled dialog clones nothing. The entered name goes straight to Clone;
+                    // a null result is reported as a name clash; a successful clone is added,
+                    // made current and shown.
+                    if (newPageName.ShowDialog(this) != DialogResult.OK)
+                        return;
                     DevicePage newPagetoAdd = pageView.Clone(ourBACnetManager, newPageName.newPageName);
 
                     if (newPagetoAdd != null) {

@@ -715,9 +715,9 @@ namespace GUILibrary
                         BACnetProperty p = tnd.device.bacnetDeviceObject.FindProperty(typeof(BACnetPropertyFirmwareRevision));
                         string warning, detail;
                         if (p != null && !p.neverRead &&
-                            !VersionCheck.CheckVersion(p.ToString(), mapdu.GetBacnetProperty().ToString(), out warning, out detail))
+                            !VersionCheck.CheckVersion(mapdu.GetBacnetProperty().ToString(), p.ToString(), out warning, out detail))
                         {
-                               string s = "Obsolete Version - Reported: " + mapdu.GetBacnetProperty().ToString() + ", expected " + warning;
+                               string s = "Obsolete Version - Reported: " + p.ToString() + ", expected " + warning;
                                if (detail != null)
                                    s = s + ". " + detail;
                                tnd.AddToolTipText(Color.Orange, s);

@@ -586,7 +586,7 @@ namespace GUILibrary
         private void buttonPVset_Click(object sender, EventArgs e)
         {
 
-                objectToWriteTo.WritePresentValue(textBoxValue.Text);
+                WritePV(textBoxValue.Text);
                 pvUnderFocus = false;
 
         }

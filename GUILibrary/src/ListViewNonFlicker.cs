@@ -47,10 +47,9 @@ namespace GUILibrary
 					thisTopItem = Math.Min(thisTopItem, Items.Count - 1);		// Back off by 1, prevents crash
 					if (thisTopItem > 0)										// No point setting top visible item to same old index
 						this.TopItem = Items[thisTopItem];
-
-					base.VirtualListSize = value;
 				}
 				catch (Exception ex) { }	// Do Not report
+				base.VirtualListSize = value;
 				
 			}
 		}
