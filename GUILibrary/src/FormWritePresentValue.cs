@@ -526,10 +526,17 @@ namespace GUILibrary
         {
             // While subscribed, the polling loop stops reading the out-of-service flag and present
             // value and shows what the notifications store in the object instead.
-            if (checkBoxCOV.Checked)
-                objectToWriteTo.SubscribeCOV();
-            else
-                objectToWriteTo.UnsubscribeCOV();
+            try
+            {
+                if (checkBoxCOV.Checked)
+                    objectToWriteTo.SubscribeCOV();
+                else
+                    objectToWriteTo.UnsubscribeCOV();
+            }
+            catch (Exception exception)
+            {
+                Reports.MessagePanic("m2238", exception);
+            }
         }
 
         private void checkBoxOutOfService_Click(object sender, EventArgs e)
