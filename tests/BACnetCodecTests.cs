@@ -331,9 +331,7 @@ namespace Tests
             var bm = new BACnetManager("codec", 4343);
             foreach (var published in bm.device.bacnetDeviceObject.propertyList.ToList())
             {
-                var bbuf = new BuildBuffer();
-                published.Encode(bbuf);
-                var back = FromAck(BACnetEnums.OBJECT_TYPE.DEVICE, published.propertyID.Value, BitConverter.ToString(bbuf.buildbuf, 0, bbuf.ptr).Replace("-", ""));
+                var back = FromAck(BACnetEnums.OBJECT_TYPE.DEVICE, published.propertyID.Value, EncodedHex(published.Encode));
                 Assert.Equal(published.GetType(), back.GetType());
                 Assert.Equal(published.ToString(), back.ToString());
             }

@@ -10,9 +10,6 @@ namespace BACnetLibrary
     {
         private List<BACnetPropertyStates> values = new List<BACnetPropertyStates>();
 
-        public uint value;
-        private BACnetPropertyStates.BACNET_PROPERTY_STATE_TYPE tag;
-
         public BACnetFaultParameterStateList()
         {
         }
@@ -55,9 +52,7 @@ namespace BACnetLibrary
         {
             BACnetFaultParameterStateList res = new BACnetFaultParameterStateList()
             {
-                values = values.ToList(),
-                value = value,
-                tag = tag
+                values = values.ToList()
             };
             return res;
         }

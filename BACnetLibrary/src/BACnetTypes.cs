@@ -394,10 +394,7 @@ namespace BACnetLibrary
 		{
 			bbuf.EncodeContextOpeningTag (0);
 			bbuf.EncodeContextOpeningTag (0);
-			bbuf.EncodeContextOpeningTag (1);
-			bbuf.EncodeApplicationTagUnsignedInt (this.networkNumber);
-			bbuf.EncodeApplicationTagOctetString (this.macAddr.GetBytes ());
-			bbuf.EncodeContextClosingTag (1);
+			new BACnetAddress (this.networkNumber, this.macAddr).EncodeContextTag (bbuf, 1);
 			bbuf.EncodeContextClosingTag (0);
 			bbuf.EncodeContextTag (1, this.processID);
 			bbuf.EncodeContextClosingTag (0);
