@@ -82,11 +82,18 @@ namespace Tests
             // a panic longer than the report datagram's buffer does not stop later reports going out
             using (var diagnostics = new UdpClient(new IPEndPoint(IPAddress.Loopback, 502)))
             {
-                diagnostics.Client.ReceiveTimeout = 2000;
+                diagnostics.Client.ReceiveTimeout = 200;
                 Reports.MessagePanic("long " + marker + new string('x', 10000));
-                Reports.MessagePanic("after " + marker);
-                IPEndPoint from = null;
-                while (!Encoding.ASCII.GetString(diagnostics.Receive(ref from)).Contains("after " + marker)) { }
+                // a report is skipped while another test's report is going out, so one is sent until one arrives
+                bool arrived = false;
+                for (var sw = System.Diagnostics.Stopwatch.StartNew(); !arrived && sw.ElapsedMilliseconds < 5000; )
+                {
+                    Reports.MessagePanic("after " + marker + " " + Guid.NewGuid());
+                    IPEndPoint from = null;
+                    try { while (!Encoding.ASCII.GetString(diagnostics.Receive(ref from)).Contains("after " + marker)) { } arrived = true; }
+                    catch (SocketException) { }
+                }
+                Assert.True(arrived);
             }
         }
     }
