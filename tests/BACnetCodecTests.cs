@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using BACnetLibrary;
 using BaseLibrary;
 using Network;
@@ -87,6 +88,10 @@ namespace Tests
                     var covp = (APDUconfirmedServiceRequestSubscribeCOVproperty)Next(pq, p => p.messageAPDU is APDUconfirmedServiceRequestSubscribeCOVproperty).messageAPDU;
                     Assert.Equal(PROPERTY_ID.PRESENT_VALUE, covp.propertyReference.propertyID);
                     Assert.Equal(0.5f, covp.covIncrement);
+
+                    var events = (APDUComplexAckGetEventInformation)APDUComplexAckIn.Factory(null, Buffer("30051D 0E0F 1901"));
+                    new BACnetOutPacket(toB, events).EncodeAndSendPacket();
+                    Assert.True(((APDUComplexAckGetEventInformation)Next(pq, p => p.messageAPDU is APDUComplexAckGetEventInformation).messageAPDU).moreEvents);
 
                     // to MS/TP station 5 on network 6, through the router that b stands for
                     var routed = new BACnetRouteDirect(channel, toB.localMACaddress, 6, new BACnetMACAddressMSTP(5));
@@ -187,6 +192,14 @@ namespace Tests
                         var announce = Bvlc("0180 01 0006");
                         using (new Timer(_ => device.Send(announce, announce.Length, to), null, 6000, Timeout.Infinite))
                             Assert.True(pq.WaitForResponseFromRouterStartup(9000));
+
+                        // I-Ams are no answer: a wait for one among them ends at its timeout
+                        using (new Timer(_ => device.Send(iam, iam.Length, to), null, 0, 200))
+                        {
+                            var wait = Task.Run(() => pq.WaitForResponse(route, true, 1000));
+                            Assert.True(wait.Wait(5000));
+                            Assert.IsType<RespTypeTimeout>(wait.Result);
+                        }
                     }
                 }
                 finally { StandIn.Close(m); }
@@ -293,6 +306,30 @@ namespace Tests
             // a context 1 item of one octet is passed over; the boolean and the unsigned are kept
             var property = (BACnetPropertyTypeList)FromAck(BACnetEnums.OBJECT_TYPE.ANALOG_INPUT, (PROPERTY_ID)600, "0E 1905 11 2107 0F");
             Assert.Equal(new[] { "TRUE", "7" }, property.values.Select(v => v.ToString()));
+        }
+
+        [Fact]
+        public void UnsignedValuesEncodeInTheFewestOctetsAndDecodeWithoutAnError()
+        {
+            Assert.Equal("1983", EncodedHex(b => b.EncodeContextTag(1, PROPERTY_ID.LOG_BUFFER)));
+            Assert.Equal("91C8", EncodedHex(b => b.EncodeApplicationTagEnumerated(200)));
+            Assert.Equal("19C8", EncodedHex(b => b.EncodeContextTagEnumerated(1, 200)));
+            Assert.Equal("21C8", EncodedHex(b => b.EncodeApplicationTag(MessageTypeApp.APPLICATION_TAG.UNSIGNED_INT, 200)));
+            Assert.Equal("28", EncodedHex(b => new BACnetDatatypeNull().EncodeContextTag(b, 2)));
+            Assert.StartsWith("65FE012C00", EncodedHex(b => b.EncodeApplicationTagOctetString(new byte[300])));
+
+            // unsigned 0, signed 0 and signed 128
+            var values = Buffer("2100 3100 320080");
+            Assert.Equal(new[] { "0", "0", "128" }, Enumerable.Range(0, 3).Select(i => values.DecodeApplicationDatatype().ToString()));
+            Assert.Null(values.metacomments);
+        }
+
+        [Fact]
+        public void TrendLogRecordsKeepBooleanUnsignedAndSignedValues()
+        {
+            string time = "0E A47A0C1205 B40C1E0000 0F";
+            var log = FromAck(BACnetEnums.OBJECT_TYPE.TRENDLOG, PROPERTY_ID.LOG_BUFFER, time + "1E 1901 1F" + time + "1E 4907 1F" + time + "1E 59FE 1F");
+            Assert.Equal(new[] { "TRUE", "7", "-2" }, ((BACnetPropertyTypeList)log).values.Select(v => v.ToString().Split(' ').Last()));
         }
 
         [Fact]

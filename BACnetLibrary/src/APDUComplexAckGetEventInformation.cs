@@ -27,12 +27,15 @@ namespace BACnetLibrary
 
         protected override byte? Encode2()
         {
+            confComplexAckHeader.Encode(bbuf);
+            bbuf.AddByte((byte)confirmedServiceChoice_local);
             bbuf.EncodeContextOpeningTag(0);
             foreach(BACnetPDUEventSummary es in eventSummaries)
             {
                 es.EncodeConstructedData(bbuf);
             }
             bbuf.EncodeContextClosingTag(0);
+            bbuf.EncodeContextTag(1, moreEvents);
             return confComplexAckHeader.caHeaderInvokeID;
         }
 

@@ -22,11 +22,20 @@ namespace BACnetLibrary
 					case 0:
 						this.logDatum = BACnetDatatypeBitString.DecodePayload (bbuf, tagdata);
 						break;
+					case 1:
+						this.logDatum = new BACnetDatatypeBoolean (bbuf.GetByte () != 0);
+						break;
 					case 2:
 					    this.logDatum = new BACnetDatatypeReal ((double)bbuf.DecodePayloadReal ());
 						break;
 					case 3:
 						this.logDatum = new BACnetDatatypeEnumerated (bbuf.DecodeGenericUIntBytes (tagdata));
+						break;
+					case 4:
+						this.logDatum = new BACnetDatatypeUnsignedInt (bbuf.DecodeGenericUIntBytes (tagdata));
+						break;
+					case 5:
+						this.logDatum = new BACnetDatatypeSignedInt (bbuf.DecodeGenericIntBytes (tagdata));
 						break;
                     default:
 						throw new BaseLibrary.ProgrammingException ("m1874 - " + tagno.ToString());

@@ -245,7 +245,7 @@ namespace BACnetLibrary
         public uint DecodeGenericUIntBytes(int len)
         {
             uint bd = GetByte();
-            if (bd == 0)
+            if (bd == 0 && len > 1)
             {
                 MetaComment.AddError(ref metacomments, "m2173 - Unsigned Int must not have leading 0. Position indicated with [] : " + this.ToString());
             }
@@ -264,7 +264,7 @@ namespace BACnetLibrary
             int bd = vt;  // note the first octet has to be handled differently because of the signing
 
             if ((vt & 0x80) == 0x80) bd -= (2 << 7);
-            if (bd == 0)
+            if (bd == 0 && len > 1 && (buildbuf[ptr] & 0x80) == 0)
             {
                 MetaComment.AddError(ref metacomments, "m2248 - Signed Int must not have leading 0. Position indicated with [] : " + this.ToString());
             }
@@ -919,7 +919,7 @@ namespace BACnetLibrary
 
         public void EncodeContextTag(int contextTagNumber, PROPERTY_ID val)
         {
-            EncodeGenericTagWithInt(true, contextTagNumber, (int)val);
+            EncodeGenericTagWithUInt(true, contextTagNumber, (uint)val);
         }
         public void EncodeContextTag(int contextTagNumber, int val)
         {
@@ -933,13 +933,12 @@ namespace BACnetLibrary
 
         public void EncodeContextTagEnumerated(int contextTagNumber, int val)
         {
-            EncodeGenericTagWithInt(true, contextTagNumber, val);
+            EncodeGenericTagWithUInt(true, contextTagNumber, (uint)val);
         }
 
         public void EncodeContextTagNull(int contextTagNumber)
         {
             AddByte((contextTagNumber << 4) | 0x08);
-            AddByte(0);
         }
 
         public void EncodeContextTagUInt16(int contextTagNumber, UInt16 val)
@@ -983,9 +982,16 @@ namespace BACnetLibrary
         {
             if (data.Length < 4)
                 buildbuf[ptr++] |= (byte)data.Length;
+            else if (data.Length < 254)
+            {
+                buildbuf[ptr++] |= 5;
+                buildbuf[ptr++] = (byte)data.Length;
+            }
             else
             {
                 buildbuf[ptr++] |= 5;
+                buildbuf[ptr++] = 254;
+                buildbuf[ptr++] = (byte)(data.Length >> 8);
                 buildbuf[ptr++] = (byte)data.Length;
             }
 
@@ -1072,7 +1078,7 @@ namespace BACnetLibrary
 
         public void EncodeApplicationTag(MessageTypeApp.APPLICATION_TAG apptag, uint value)
         {
-            EncodeGenericTagWithInt(false, (int)apptag, (int)value);
+            EncodeGenericTagWithUInt(false, (int)apptag, value);
             return;
         }
 
@@ -1104,7 +1110,7 @@ namespace BACnetLibrary
 
         public void EncodeApplicationTagEnumerated(uint enumv)
         {
-            EncodeGenericTagWithInt(false, (int)MessageTypeApp.APPLICATION_TAG.ENUMERATED, (int)enumv);
+            EncodeGenericTagWithUInt(false, (int)MessageTypeApp.APPLICATION_TAG.ENUMERATED, enumv);
         }
 
         public void EncodeGenericTagFloat(bool contextFlag, int tagOrContext, double value)

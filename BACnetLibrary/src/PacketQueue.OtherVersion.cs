@@ -444,12 +444,13 @@ namespace BACnetLibrary {
         }
         public RespType WaitForResponse(BACnetRoute filterRoute, bool timeoutsTolerated = false, uint timeout = 5000, bool errorsTolerated = false) {
             ExchangeType exc;
+            Stopwatch sw = Stopwatch.StartNew();
             do {
                 exc = WaitForExchangeRoute(filterRoute, timeout, timeoutsTolerated, false, true);
                 if(exc is RespType) {
                     return exc as RespType;
                 }
-            } while(!(exc is ExchangeTypeTimeout));
+            } while(!(exc is ExchangeTypeTimeout) && sw.ElapsedMilliseconds < timeout);
             return new RespTypeTimeout();
         }
         public RespType WaitForResponse(BACnetOutPacket outPkt, uint timeout = 5000, int? invokeID = null, bool timeoutTolerated = false, bool badDecodeTolerated = false, bool bacnetErrorsOK = false) {

@@ -546,8 +546,8 @@ namespace BACnetLibrary
         /// <returns></returns>
         public RespType WaitForResponse(BACnetRoute filterRoute, bool timeoutsTolerated = false, uint timeout = 5000, bool errorsTolerated = false)
             {
-
-            while (true)
+            var sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < timeout)
                 {
 
                 ExchangeType a;
@@ -556,6 +556,7 @@ namespace BACnetLibrary
                 if (a is ExchangeTypeTimeout) return (new RespTypeTimeout());
 
                 }
+            return (new RespTypeTimeout());
             }
 
         /// <summary>
