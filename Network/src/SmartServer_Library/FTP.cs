@@ -202,7 +202,7 @@ namespace SmartServer_Library
             {
                 // Load to memory and transfer
                 strmFTP = requestFTP.GetRequestStream();
-                fs = System.IO.File.Open(filePath, FileMode.Open);
+                fs = System.IO.File.OpenRead(filePath);
                 byte[] buffer = new byte[1024];
                 int bytesRead;
                 int bytesSent = 0;
@@ -218,6 +218,13 @@ namespace SmartServer_Library
                     percentCompleted = ((bytesSent * 100) / (int)(fs.Length)) - 20;
                     worker.ReportProgress(percentCompleted);
                 }
+                if (worker.CancellationPending || staticsForBaseLib.shutDownInitiated)
+                {
+                    requestFTP.Abort();
+                    DeleteFile(rootURL + path + fileName, username, password);
+                    e.Cancel = true;
+                    return;
+                }
             }
             catch (Exception ex)
             {
@@ -225,7 +232,7 @@ namespace SmartServer_Library
                     "m1019 - Failure in uploadFileBW_DoWork (1). File: " + fileName + ". Message: " + ex.Message,
                     true,
                     false);
-                return;
+                throw;
             }
             finally
             {
@@ -250,7 +257,7 @@ namespace SmartServer_Library
                     "m0487 - Failure in uploadFileBW_DoWork (2) File: " + fileName + ". Message: " + ex.Message,
                     true,
                     false);
-                return;
+                throw;
             }
             finally
             {
@@ -571,6 +578,7 @@ namespace SmartServer_Library
             catch (Exception ex)
             {
                 worker.CancelAsync();
+                e.Cancel = true;
                 Reports.MessageLog("m0490 - Exception in FTP.DownloadFileAsync: " + ex.Message, true, false);
             }
             finally
@@ -720,7 +728,7 @@ namespace SmartServer_Library
                     // See https://en.wikipedia.org/wiki/List_of_FTP_server_return_codes
                     // Ideally this would be written to use LIST but it's so much slower
                     // than NLST.
-                    if (status == FtpStatusCode.PathnameCreated || status == FtpStatusCode.OpeningData)
+                    if (status == FtpStatusCode.PathnameCreated || status == FtpStatusCode.OpeningData || status == FtpStatusCode.DataAlreadyOpen)
                         exists = true;
                     else
                         exists = false;
@@ -731,7 +739,7 @@ namespace SmartServer_Library
             // legit though.
             catch (WebException ex)
             {
-                if(ex.Message == "The remote server returned an error: (501) Syntax error in parameters or arguments.")
+                if((ex.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ArgumentSyntaxError)
                     exists = true;
                 else
                     exists = false;
@@ -825,7 +833,7 @@ namespace SmartServer_Library
             {
                 //Timeout or does not exsist
                 //Cannot seem to find a way of knowing if dir is empty from here
-                
+                return;
             }
             catch
             {
