@@ -367,8 +367,8 @@ namespace BACnetLibrary
                         ShelveProperty(pvHighLim);
                         ShelveProperty(pvLowLim);
                         ShelveProperty(pvDeadband);
-                        BACnetProperty pvNewH = BACnetProperty.Factory(this._propObjectID.objectID.objectType, PROPERTY_ID.HIGH_LIMIT, null, new BACnetDatatypeSignedInt(20));
-                        BACnetProperty pvNewL = BACnetProperty.Factory(this._propObjectID.objectID.objectType, PROPERTY_ID.LOW_LIMIT, null, new BACnetDatatypeSignedInt(4));
+                        BACnetProperty pvNewH = BACnetProperty.Factory(this._propObjectID.objectID.objectType, PROPERTY_ID.HIGH_LIMIT, null, new BACnetDatatypeUnsignedInt(20));
+                        BACnetProperty pvNewL = BACnetProperty.Factory(this._propObjectID.objectID.objectType, PROPERTY_ID.LOW_LIMIT, null, new BACnetDatatypeUnsignedInt(4));
                         BACnetProperty pvNewB = BACnetProperty.Factory(this._propObjectID.objectID.objectType, PROPERTY_ID.DEADBAND, null, new BACnetDatatypeUnsignedInt(2));
                         Reports.MessageLog($"Alarm limits are not suitable for the given Deadband (H:{pvHighLim}, L:{pvLowLim}, DB:{pvDeadband})");
                         Reports.MessageLog($"Will attempt to adjust to H:{pvNewH}, L:{pvNewL} and DB:{pvNewB}");

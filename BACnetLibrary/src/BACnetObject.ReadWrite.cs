@@ -943,7 +943,7 @@ namespace BACnetLibrary
         /// <returns></returns>
         protected bool MacroEnsureOutOfService()
         {
-            bool? readChanged = this.ReadPropertyBool(PROPERTY_ID.OUT_OF_SERVICE);
+            bool? readChanged = this.ReadPropertyResp(PROPERTY_ID.OUT_OF_SERVICE, errorsTolerated: true, timeoutsTolerated: true) is RespTypeComplexAck resp ? resp.ToBool() : (bool?)null;
             if (!readChanged.HasValue)
             {                                
                                 // false: I cant think of any reason this should return false as I dont believe any change

@@ -2,7 +2,7 @@ namespace BaseLibrary {
 
     public class BTApacket : BuildBufferBase {
         public BTApacket(BTApacketType type) {
-            AddUInt16(0x43);
+            AddUInt16((ushort)type);
         }
     }
 

@@ -887,8 +887,8 @@ namespace GUILibrary
                         if (t.bacnetNode.bacnetRoute.Equals(pkt.route) && 
                             t.device.bacnetDeviceObject != null &&
                             t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance == iAm.objectID.objectInstance &&
-                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.VENDOR_IDENTIFIER).Equals(iAm.vendorID) &&
-                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.MAX_APDU_LENGTH_ACCEPTED).Equals(iAm.maxAPDUlen))
+                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.VENDOR_IDENTIFIER)?.Equals(iAm.vendorID) == true &&
+                            t.device.bacnetDeviceObject.FindProperty(PROPERTY_ID.MAX_APDU_LENGTH_ACCEPTED)?.Equals(iAm.maxAPDUlen) == true)
                         {
                             // One device comes online, and the other others goes offline
                             if (DeactivateDevID(t.device.bacnetDeviceObject.propObjectID.objectID.objectInstance, pkt.route))
