@@ -228,27 +228,26 @@ namespace Tests
             Assert.True(FTP.DirectoryExists("ftp://" + SS + folder + "/", SmartServerStandIns.User, SmartServerStandIns.Password));
             Assert.False(FTP.DirectoryExists("ftp://" + SS + folder + "/missing/", SmartServerStandIns.User, SmartServerStandIns.Password));
 
-            SynchronizationContext context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-            try
-            {
-                // onto the folder's name; into a local folder that is not there; cancelled at its first progress
-                string file = TempFile(Unique("file") + ".txt", "text");
-                Assert.NotNull(Completion(rwceh => FTP.UploadFileAsync(file, SS + folder, SmartServerStandIns.User, SmartServerStandIns.Password, null, rwceh)).Error);
-                Assert.True(FTP.UploadFile(file, SS + folder + "/file.txt", SmartServerStandIns.User, SmartServerStandIns.Password));
-                Assert.True(Completion(rwceh => FTP.DownloadFileAsync(Path.Combine(SmartServerStandIns.Scratch, "missing", "file.txt"), SS + folder + "/file.txt",
-                    SmartServerStandIns.User, SmartServerStandIns.Password, null, rwceh)).Cancelled);
-                string big = TempFile(Unique("big") + ".bin", new string('x', 10000000));
-                Assert.True(Completion(rwceh => FTP.UploadFileAsync(big, SS + folder + "/big.bin", SmartServerStandIns.User, SmartServerStandIns.Password, (s, e) => ((BackgroundWorker)s).CancelAsync(), rwceh)).Cancelled);
-                Assert.False(FTP.FileExists(SS + folder + "/big.bin", SmartServerStandIns.User, SmartServerStandIns.Password));
-            }
-            finally { SynchronizationContext.SetSynchronizationContext(context); }
+            // onto the folder's name; into a local folder that is not there; cancelled at its first progress
+            string file = TempFile(Unique("file") + ".txt", "text");
+            Assert.NotNull(Completion(rwceh => FTP.UploadFileAsync(file, SS + folder, SmartServerStandIns.User, SmartServerStandIns.Password, null, rwceh)).Error);
+            Assert.True(FTP.UploadFile(file, SS + folder + "/file.txt", SmartServerStandIns.User, SmartServerStandIns.Password));
+            Assert.True(Completion(rwceh => FTP.DownloadFileAsync(Path.Combine(SmartServerStandIns.Scratch, "missing", "file.txt"), SS + folder + "/file.txt",
+                SmartServerStandIns.User, SmartServerStandIns.Password, null, rwceh)).Cancelled);
+            string big = TempFile(Unique("big") + ".bin", new string('x', 10000000));
+            Assert.True(Completion(rwceh => FTP.UploadFileAsync(big, SS + folder + "/big.bin", SmartServerStandIns.User, SmartServerStandIns.Password, (s, e) => ((BackgroundWorker)s).CancelAsync(), rwceh)).Cancelled);
+            Assert.False(FTP.FileExists(SS + folder + "/big.bin", SmartServerStandIns.User, SmartServerStandIns.Password));
         }
 
         static RunWorkerCompletedEventArgs Completion(Func<RunWorkerCompletedEventHandler, BackgroundWorker> start)
         {
             RunWorkerCompletedEventArgs completed = null;
-            Assert.NotNull(start((s, e) => completed = e));
+            // the worker posts its completion through the context it starts under: the thread pool's, not a
+            // window's that may be gone (see TemplateChecksItsPointsAndTheirBACnetMapGoesToTheSmartServer)
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            try { Assert.NotNull(start((s, e) => completed = e)); }
+            finally { SynchronizationContext.SetSynchronizationContext(context); }
             Assert.True(WaitUntil(() => completed != null, 30000));
             return completed;
         }
